@@ -1,0 +1,13 @@
+/*
+ * Wrapper serialized as the order-list reply; OrderList stays null when no order matches.
+ */
+using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
+using System.Collections.Generic;
+
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys
+{
+    public class ListOrder
+    {
+        public List<OrderInfo> OrderList { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PartnerTools.Utilities.Result
+{
+    public interface IDataResult<T> : IResult
+    {
+        T Data { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace PartnerTools.Utilities.Result
+{
+    public interface IResult
+    {
+        bool Success { get; }
+        string Message { get; }
+    }
+}

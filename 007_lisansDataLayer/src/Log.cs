@@ -1,0 +1,14 @@
+using System.IO;
+
+namespace lisansDataLayer
+{
+    public static class Log
+    {
+        public static void LogSet(string msg)
+        {
+            StreamWriter streamWriter = new StreamWriter("HYM GBS.txt");
+            streamWriter.WriteLine(msg);
+            streamWriter.Close();
+        }
+    }
+}
