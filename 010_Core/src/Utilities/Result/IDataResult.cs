@@ -1,0 +1,7 @@
+namespace Core.Utilities.Result
+{
+    public interface IDataResult<T> : IResult
+    {
+        T Data { get; }
+    }
+}
