@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Entity.Concrete.OldTableModels
+{
+    public class menu
+    {
+        public int id { get; set; }
+        [StringLength(25)]
+        public string menuAdi { get; set; }
+    }
+}
