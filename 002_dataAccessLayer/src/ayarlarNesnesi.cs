@@ -54,6 +54,15 @@ namespace dataAccessLayer
         /// layout.
         /// </summary>
         public int kisaYolButtonSize { get; set; }
+        public bool AndroidCid { get; set; }
+        public int PortNumber { get; set; }
+        public bool YazdirmaSecenegi { get; set; }
+        public string OdemeButonuAdi { get; set; }
+        public string OkcAppIp { get; set; }
+        public int OkcAppPort { get; set; }
+        public bool TezgahTeraziEkrani { get; set; }
+        public string MutfakYazicisi { get; set; }
+        public bool MutfakYazicisiAktif { get; set; }
         public ayarlarNesnesi()
         {
         }

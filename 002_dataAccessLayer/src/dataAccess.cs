@@ -1073,7 +1073,7 @@ namespace dataAccessLayer
             ayr.dataSource = Properties.Settings.Default.dataSource;
             ayr.user_id = Properties.Settings.Default.user_id;
             ayr.password = Properties.Settings.Default.password;
-            ayr.dataSource = Properties.Settings.Default.dataBase;
+            ayr.database = Properties.Settings.Default.dataBase;
             ayr.IntegratedSecurity = Properties.Settings.Default.integratedSecurity.ToString();
             ayr.firmaAdi = Properties.Settings.Default.firmaAdi;
             ayr.adres = Properties.Settings.Default.adres;

@@ -14,6 +14,8 @@ namespace dataAccessLayer
 
         public String krediKartiToplami { get; set; }
 
+        public String yemekCekiToplami { get; set; }
+
         public String acikHesapToplami { get; set; }
 
         public String iskontoToplami { get; set; }

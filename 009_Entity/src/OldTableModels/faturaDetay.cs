@@ -23,5 +23,6 @@ namespace Entity.Concrete.OldTableModels
         public string vardiyaID { get; set; }
         [StringLength(5)]
         public string kullaniciID { get; set; }
+        public decimal iskonto { get; set; }
     }
 }
