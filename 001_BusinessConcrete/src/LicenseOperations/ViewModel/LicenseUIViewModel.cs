@@ -152,7 +152,7 @@ namespace Business.Concrete.LicenseOperations.ViewModel
                     Customer.SelectBranch.Licenses = new System.Collections.Generic.List<LicenseAppDto>();
                 }
                 Customer.SelectBranch.Licenses.Add(result.LicenseData);
-                License.LicenseKey = KeyHash.HashValue(result.LicenseData.LicenseKey, id);
+                result.LicenseData.LicenseKey = KeyHash.HashValue(result.LicenseData.LicenseKey, id);
                 SetCustomerToFile(Customer);
                 ButtonEnable = false;
                 ButtonText = "LİSANS AKTİF";

@@ -1,0 +1,6 @@
+namespace PartnerTools.Entity.AdminAppDto
+{
+    public class CustomerStatusTagAdminDto
+    {
+    }
+}
