@@ -9,7 +9,6 @@
  * child dialog closes, the grid, list or combo it affects is reloaded.
  */
 using Business.Concrete.LicenseOperations.Helpers;
-using Business.Concrete.LicenseOperations.Services;
 using Business.Concrete.LicenseOperations.ViewModel;
 using Entity.Concrete.Dtos;
 using PartnerTools.Concrete;
@@ -24,9 +23,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using dller = dataAccessLayer.dataAccess;
-using DA = Core.Utilities.General.DriveSerialRead;
-using pType = dataAccessLayer.dataAccess.ayar_kodu;
-using pTypeKullanici = dataAccessLayer.dataAccess.kullanici_kodu;
 
 namespace ObleNo
 {

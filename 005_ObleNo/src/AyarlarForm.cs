@@ -14,16 +14,13 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using dataAccessLayer;
 using System.Data.SqlClient;
-using ExcellOperations;
 using System.Drawing.Printing;
-using BarkoMenGMP3UtilityService.Tools;
 using PartnerTools.Entity.AdminAppDto;
 using PartnerTools.Entity.DbTable;
 using PartnerTools.Concrete;
 using Business.Concrete.LicenseOperations;
 using ObleNo.InterfaceComponents.CustomerAndLicenseUI.EntityViewModel;
 using Business.Concrete.LicenseOperations.ViewModel;
-using Tools;
 
 namespace ObleNo
 {

@@ -9,7 +9,6 @@ using Business.Concrete.LicenseOperations.ViewModel;
 using DataRepository.Concrete.Context;
 using ObleNo.UIControls;
 using ObleNo.UIControls.CustomerLicense;
-using ObleNo.UIControls.DecimalSettingsUC;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -13,7 +13,6 @@ using dataAccessLayer;
 using System.Data.SqlClient;
 using System.Management;
 using DirekYazdir;
-using PARTNERTOOLS;
 using System.Security;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -30,12 +29,12 @@ namespace ObleNo
         /// <summary>
         /// Supplies the SQL connection the report query runs on.
         /// </summary>
-        zalriliaMetodClass sınıfım;
+        sadesMetodClass sınıfım;
         public urunSatisRaporu()
         {
             InitializeComponent();
             acc = new dataAccess();
-            sınıfım = new zalriliaMetodClass();
+            sınıfım = new sadesMetodClass();
             cmtMiktarFiltre.SelectedIndex = 0;
         }
 

@@ -100,7 +100,7 @@ namespace ObleNo
         /// <summary>
         /// Supplies the SQL connection used by TeraziUrunleri.
         /// </summary>
-        zalriliaMetodClass sınıfım = new zalriliaMetodClass();
+        sadesMetodClass sınıfım = new sadesMetodClass();
         public teraziPluForm()
         {
 
