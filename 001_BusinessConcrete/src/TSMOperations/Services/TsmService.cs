@@ -60,7 +60,7 @@ namespace Business.Concrete.TSMOperations.Services
             try
             {
 
-                string address = $"https://clientapp.example/ClientAppHub";
+                string address = System.Configuration.ConfigurationManager.AppSettings["TsmHubAddress"];
 
                 // Automatic reconnect covers short drops. If it gives up, Closed fires and
                 // Connection_Closed makes one more attempt.
