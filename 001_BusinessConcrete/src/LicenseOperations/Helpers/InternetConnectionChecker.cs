@@ -1,5 +1,6 @@
 /*
- * Reports connectivity by sending a GET to a fixed HTTPS address through one shared HttpClient.
+ * Reports connectivity by sending a GET to the address in the InternetCheckAddress setting through
+ * one shared HttpClient.
  * Any exception, such as no network or a timeout, yields false, and so does a non-success status.
  */
 using System.Net.Http;
@@ -16,7 +17,7 @@ namespace Business.Concrete.LicenseOperations.Helpers
         {
             try
             {
-                HttpResponseMessage response = await client.GetAsync("https://www.google.com");
+                HttpResponseMessage response = await client.GetAsync(System.Configuration.ConfigurationManager.AppSettings["InternetCheckAddress"]);
                 return response.IsSuccessStatusCode;
             }
             catch
