@@ -22,7 +22,7 @@ namespace DataRepository.Concrete.EfDal
                 // The balance is cash out minus cash in, plus false-type invoices, minus true-type
                 // invoices, with each empty sum taken as 0. For example, out 100, in 40, a false
                 // invoice of 200 and a true one of 50 give 60 + 200 - 50 = 210.
-                var cariList = context.cari
+                var cariList = (filter == null ? context.cari : context.cari.Where(filter))
                     .GroupJoin(context.kasaHaraket,
                     c => c.id.ToString(),
                     kh => kh.cariNo,
