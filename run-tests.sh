@@ -9,7 +9,7 @@ out=$(mktemp)
 set +e
 # The tests' database file goes to the user's documents folder: give them a fresh one.
 export HOME_TESTS="$PWD/data/testhome"; rm -rf "$HOME_TESTS"; mkdir -p "$HOME_TESTS"
-HOME="$HOME_TESTS" mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+HOME="$HOME_TESTS" xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
   tests/ObleNo.Tests/bin/Debug/ObleNo.Tests.dll -parallel none -noshadow | tee "$out"
 rc=$?
 set -e

@@ -221,6 +221,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                         fatura2.stokGiris = 0.ToString();
                         fatura2.barkod = item.Barcode;
                         fatura2.faturaNo = faturaNo;
+                        fatura2.hareketTipi = true; // true = outgoing; false kept stokCikis at 0
 
                         fatura.stokHareket.Add(fatura2);
                     }
