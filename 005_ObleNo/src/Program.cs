@@ -8,6 +8,9 @@ namespace ObleNo
         [STAThread]
         static void Main()
         {
+            // Mono's ConfigurationManager does not reload a section it has read once, so the
+            // database path goes into the config before anything reads it.
+            Business.Concrete.DataAccess.ConnectionStringConfigurator.UpdateAttachDbPath();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new StartingFom());
