@@ -20,6 +20,8 @@ namespace ObleNo
         public Label label2 = new Label();
         public TextBox textBox1 = new TextBox();
         public TextBox textBox2 = new TextBox();
+        // One font for every instance: Mono can crash finalizing an undisposed dialog's own font.
+        private static readonly Font yazi = new Font("Tahoma", 11F);
 
         public YeniVardiyaForm()
         {
@@ -27,7 +29,7 @@ namespace ObleNo
             StartPosition = FormStartPosition.CenterScreen;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(420, 230);
-            Font = new Font("Tahoma", 11F);
+            Font = yazi;
             label1.Text = "AÇIKLAMA";
             label1.SetBounds(15, 15, 390, 22);
             textBox1.SetBounds(15, 40, 390, 26);
