@@ -129,9 +129,10 @@ namespace dataAccessLayer
             komut.Parameters.Add("telefon", SqlDbType.NVarChar).Value = telNo;
             Baglanti();
             dr = komut.ExecuteReader();
+            CariDto cr = null;
             if (dr.Read())
             {
-                return new CariDto()
+                cr = new CariDto()
                 {
                     id = Convert.ToInt32(dr["id"]),
                     Name = dr["cariAdi"].ToString(),
@@ -142,7 +143,7 @@ namespace dataAccessLayer
             }
             dr.Close();
             Baglanti();
-            return null;
+            return cr;
         }
         public DataTable faturaNoyaGoreArama(string faturaNo)
         {
@@ -1012,11 +1013,14 @@ namespace dataAccessLayer
                 Baglanti();
                 lst.SubItems.Add(bilgisayarListesi[i]);
 
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar", Baglan);
+                komut.Parameters.Add("ilkTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(ilkTarih);
+                komut.Parameters.Add("sonTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(sonTarih);
+                komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = bilgisayarListesi[i];
                 lst.SubItems.Add(komut.ExecuteScalar().ToString());
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut.CommandText = "SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar";
                 lst.SubItems.Add(komut.ExecuteScalar().ToString());
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut.CommandText = "SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar";
                 lst.SubItems.Add(komut.ExecuteScalar().ToString());
                 Baglanti();
                 bilgisayarRapor.Add(lst);
@@ -2110,7 +2114,7 @@ namespace dataAccessLayer
             urun urn = urunKontrolMetodu(barkod); //NORMALDE BARKOD 13 HANE 2(bayrak):5(ürün):5(diğer) diye gitmesi gerek,ancak bizim gönderdiğimiz SD00000000000 2(bayrak):9(ürün) olarak gidiyor.
 
             urn.barkod = barkod + string.Format("{0:D5}", Convert.ToInt16(kiloGram.Replace(",", string.Empty)));//SD000000000002 01900 bu şekilde kod teraziye gidiyor
-            StreamReader sr = new StreamReader(@"Barkod sablonlari\TARTIM ETİKETİ.prn");
+            StreamReader sr = new StreamReader(Path.Combine("Barkod sablonlari", "TARTIM ETİKETİ.prn"));
             string etiket = sr.ReadToEnd();
             sr.Close();
             if (string.IsNullOrEmpty(etiket) && ayr.barkodYaziciAdi != "SEÇİNİZ")
@@ -2258,7 +2262,7 @@ namespace dataAccessLayer
                 else
                 {
                     komut = new SqlCommand(commandString3, Baglan);
-                    komut.Parameters.Add("tarih", SqlDbType.Int).Value = int.Parse(tarih);
+                    komut.Parameters.Add("tarih", SqlDbType.NVarChar).Value = tarih;
                     komut.Parameters.Add("bankaNo", SqlDbType.Int).Value = int.Parse(bankaNo);
                 }
             }

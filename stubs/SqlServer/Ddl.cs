@@ -313,7 +313,7 @@ sealed partial class Session
     {
         tb = tb?.Replace("[", "").Replace("]", ""); tb = tb?.Substring(tb.LastIndexOf('.') + 1);
         if (!HasIdentity(tb)) return "NULL";
-        return (Scalar("SELECT seq FROM sqlite_sequence WHERE name = @p0 COLLATE NOCASE", tb) ?? 1L).ToString();
+        return (Scalar("SELECT seq FROM main.sqlite_sequence WHERE name = @p0 COLLATE NOCASE", tb) ?? 1L).ToString();
     }
 
     static int ObjId(string n) { uint h = 2166136261; foreach (var ch in n.ToLowerInvariant()) h = (h ^ ch) * 16777619; return (int)(h & 0x3FFFFFFF) + 100000; }
