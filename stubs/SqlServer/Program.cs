@@ -68,7 +68,8 @@ static class Server
     public static void AddDb(string n, string path, string coll) => Master("INSERT OR REPLACE INTO __tds_db VALUES (@p0, @p1, coalesce(@p2, (SELECT coll FROM __tds_db WHERE name = @p0), @p3))", n, path, coll, DefaultCollation);
     public static void RemoveDb(string n) => Master("DELETE FROM __tds_db WHERE name = @p0", n);
     public static void SetCollation(string n, string coll) => Master("UPDATE __tds_db SET coll = @p1 WHERE name = @p0", n, coll);
-    public static List<(string name, string coll)> Dbs() => Master("SELECT name, coll FROM __tds_db ORDER BY name <> 'master', rowid").Select(x => ((string)x[0], (string)x[1])).ToList();
+    // A database whose file is gone is gone.
+    public static List<(string name, string coll)> Dbs() => Master("SELECT name, coll, path FROM __tds_db ORDER BY name <> 'master', rowid").Where(x => (string)x[0] == "master" || File.Exists((string)x[2])).Select(x => ((string)x[0], (string)x[1])).ToList();
 
     static void Run(SqliteConnection c, string sql, params object[] ps)
     {

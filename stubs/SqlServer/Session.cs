@@ -98,7 +98,7 @@ sealed partial class Session
                 var path = Server.NormPath(attach);
                 if (name == "") name = Path.GetFileNameWithoutExtension(path);
                 // The catalog belongs to the file that attaches it: a missing file frees the name for its creation.
-                if (!File.Exists(path) && Server.DbPath(name) is string old && old != path) Server.RemoveDb(name);
+                if (!File.Exists(path) && Server.DbPath(name) != null) Server.RemoveDb(name);
                 if (!File.Exists(path)) throw new SqlErr(1832, $"Unable to Attach database file as database '{name}'. Cannot attach the file '{attach}' as database '{name}'.", 14);
                 if (Server.DbPath(name) != path) Server.AddDb(name, path, null);
             }
