@@ -81,6 +81,32 @@ namespace ObleNo.Tests
             Assert.False(service.WorkingPerionOpenControl());
         }
 
+        [Fact]
+        public void ClosingBacksTheDatabaseUpAndKeepsSevenCopies()
+        {
+            var da = new dataAccessLayer.dataAccess();
+            var ayr = da.ayarlar();
+            string eski = ayr.yedekPath, klasor = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(klasor);
+            for (int i = 0; i < 8; i++)
+                System.IO.File.WriteAllText(System.IO.Path.Combine(klasor, $"ZalriliaBarkod_2020010{i}_000000.bak"), "");
+            ayr.yedekPath = klasor;
+            da.ayarkariKaydet(ayr);
+            try
+            {
+                using (var form = new StartingFom())
+                    typeof(StartingFom).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                var yedekler = System.IO.Directory.GetFiles(klasor, "ZalriliaBarkod_*.bak");
+                Assert.Equal(7, yedekler.Length);
+                Assert.Contains(yedekler, f => new System.IO.FileInfo(f).Length > 0 && !f.Contains("_2020"));
+            }
+            finally
+            {
+                ayr.yedekPath = eski;
+                da.ayarkariKaydet(ayr);
+            }
+        }
+
         internal static bool Vardiya(string mode, string kasaDevir = "0")
         {
             using (var form = new YeniVardiyaForm())
