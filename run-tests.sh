@@ -2,7 +2,6 @@
 # Builds every part, starts the stand-ins and runs all tests under Mono.
 set -eo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 dotnet build ObleNo.slnx -nologo -v q -clp:ErrorsOnly
 bash standins.sh
 out=$(mktemp)
