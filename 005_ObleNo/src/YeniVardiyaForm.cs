@@ -8,7 +8,6 @@ using DataRepository.Concrete.EfDal;
 using Entity.Concrete.OldTableModels;
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace ObleNo
@@ -73,10 +72,10 @@ namespace ObleNo
                         MessageBox.Show("AÇIK VARDİYA YOK");
                         return;
                     }
-                    var v = c.vardiya.Single(x => x.id == acikVardiya.id);
-                    v.bitis = DateTime.Now;
-                    v.bitisAciklama = textBox1.Text;
-                    v.kontrol = true;
+                    c.vardiya.Attach(acikVardiya);
+                    acikVardiya.bitis = DateTime.Now;
+                    acikVardiya.bitisAciklama = textBox1.Text;
+                    acikVardiya.kontrol = true;
                 }
                 c.SaveChanges();
             }
