@@ -1,5 +1,8 @@
 // Stands in for SQL Server / LocalDB: a TDS 7.4 endpoint on 127.0.0.1 that runs the statements on SQLite,
 // one SQLite file per database (the AttachDbFilename path when given). Usage: SqlServer [port=1433] [dataDir] [--verbose]
+// Values convert as SQL Server converts them: a number compared with text compares as a number; a value stored by
+// INSERT ... VALUES or UPDATE ... SET takes its column's type ('' into int is 0, a decimal 1 into nvarchar is '1');
+// CAST('' AS int) is 0. Each error goes to the client once, as one ERROR token.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -286,6 +286,7 @@ sealed partial class Session
 
     void Dml(List<Tok> t)
     {
+        if (t[0].Is("INSERT") || t[0].Is("UPDATE")) AssignTypes(t);
         int sel = t.FindIndex(x => x.Is("SELECT")), d = 0;
         for (int k = 0; k < t.Count; k++) { if (t[k].IsOp("(")) d++; else if (t[k].IsOp(")")) d--; else if (d == 0 && t[k].Is("SELECT")) { sel = k; break; } }
         bool query = t[0].Is("SELECT") || t[0].Is("WITH");

@@ -99,6 +99,7 @@ static class Val
             long l;
             if (v is long x) l = x;
             else if (v is double dd) l = (long)Math.Truncate(dd);
+            else if (s != null && s.Trim() == "") l = 0;
             else if (s != null && long.TryParse(s.Trim(), NumberStyles.Integer, Inv, out x)) l = x;
             else if (s != null && double.TryParse(s.Trim(), NumberStyles.Float, Inv, out dd)) l = (long)dd;
             else if (t.Name == "bit" && s != null && bool.TryParse(s.Trim(), out var bb)) l = bb ? 1 : 0;

@@ -33,9 +33,9 @@ sealed partial class Session
             {
                 case K.Str: o = Q(c.T); break;
                 case K.Hex: o = "X'" + c.T + "'"; break;
-                case K.Num: o = c.T; break;
+                case K.Num: o = NumberAgainstText(t, i, a, b) ? $"CAST({c.T} AS NUMERIC)" : c.T; break;
                 case K.SysVar: o = SysVar(c.T); break;
-                case K.Var: o = VarRef(c.T); break;
+                case K.Var: o = VarRef(c.T); if (Find(c.T)?.T?.IsNum == true && NumberAgainstText(t, i, a, b)) o = $"CAST({o} AS NUMERIC)"; break;
                 case K.Op:
                     if (c.T == "(") depth++;
                     else if (c.T == ")") { Close(depth); depth--; }
@@ -99,6 +99,59 @@ sealed partial class Session
         }
         Close(0);
         return sb.ToString();
+    }
+
+    // A number compared with text converts the text to a number, as SQL Server's type precedence
+    // does; SQLite would compare a text column's value as text ('2' > '11'). CAST gives the
+    // number NUMERIC affinity, which SQLite then applies to the text side.
+    static readonly HashSet<string> Comparisons = new() { "=", "<", ">", "<=", ">=", "<>", "!=" };
+    bool NumberAgainstText(List<Tok> t, int i, int a, int b) =>
+        i - 2 >= a && t[i - 1].K == K.Op && Comparisons.Contains(t[i - 1].T) && Stringy(t, i - 2, a, b, true)
+        || i + 2 < b && t[i + 1].K == K.Op && Comparisons.Contains(t[i + 1].T) && Stringy(t, i + 2, a, b, false);
+
+    // A value stored by INSERT ... VALUES or UPDATE ... SET takes its column's type, as SQL
+    // Server converts it: text into an int or bit column ('' is 0, 'True' is 1), a number into a
+    // text column (a decimal 1 is '1'). The value is wrapped in CAST, which Func translates.
+    void AssignTypes(List<Tok> t)
+    {
+        string tb = TargetTable(t); if (tb == null) return;
+        var cols = TableCols("main", tb); if (cols.Count == 0) cols = TableCols("temp", tb);
+        var spans = new List<(int s, int e, SqlType ty)>();
+        void Add(string col, int s, int e)
+        {
+            if (s >= e || !cols.TryGetValue(col, out var ty)) return;
+            var v = Infer(t, s, e);
+            if ((ty.IsInt || ty.Name == "bit") && v?.IsText == true || ty.IsText && v?.IsNum == true) spans.Add((s, e, ty));
+        }
+        int i = t.FindIndex(x => x.IsName && x.T.Equals(tb, StringComparison.OrdinalIgnoreCase));
+        if (i < 0) return;
+        if (t[0].Is("INSERT") && i + 1 < t.Count && t[i + 1].IsOp("("))
+        {
+            var names = Split(t, i + 2, Match(t, i + 1)).Select(x => t[x.e - 1].T).ToList();
+            int v = Match(t, i + 1) + 1;
+            if (v >= t.Count || !t[v].Is("VALUES")) return;
+            for (int p = v + 1; p < t.Count && t[p].IsOp("("); p = Match(t, p) + 2)
+            {
+                var vals = Split(t, p + 1, Match(t, p));
+                for (int k = 0; k < vals.Count && k < names.Count; k++) Add(names[k], vals[k].s, vals[k].e);
+                if (Match(t, p) + 1 >= t.Count || !t[Match(t, p) + 1].IsOp(",")) break;
+            }
+        }
+        else if (t[0].Is("UPDATE") && i + 1 < t.Count && t[i + 1].Is("SET"))
+        {
+            int e = i + 2, d = 0;
+            for (; e < t.Count; e++) { if (t[e].IsOp("(")) d++; else if (t[e].IsOp(")")) d--; else if (d == 0 && (t[e].Is("FROM") || t[e].Is("WHERE") || t[e].Is("OUTPUT") || t[e].Is("OPTION"))) break; }
+            foreach (var (s, x) in Split(t, i + 2, e))
+            {
+                int q = s; while (q + 2 < x && t[q + 1].IsOp(".")) q += 2;
+                if (q + 1 < x && t[q + 1].IsOp("=")) Add(t[q].T, q + 2, x);
+            }
+        }
+        foreach (var (s, e, ty) in spans.OrderByDescending(x => x.s))
+        {
+            t.InsertRange(e, new[] { new Tok { K = K.Id, T = "AS" }, new Tok { K = K.Id, T = ty.Ddl }, new Tok { K = K.Op, T = ")" } });
+            t.InsertRange(s, new[] { new Tok { K = K.Id, T = "CAST" }, new Tok { K = K.Op, T = "(" } });
+        }
     }
 
     string SysVar(string n) => n.ToUpperInvariant() switch

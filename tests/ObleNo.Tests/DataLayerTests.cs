@@ -183,6 +183,22 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void CashCarriedOverCountsEveryEarlierShiftFromTheTenthOn()
+        {
+            var da = new dataAccess();
+            int v;
+            do v = VardiyaVeSatislar(da, Urun(), Urun()); while (v < 11);
+            Assert.True(StartTests.Vardiya("VARDİYA KAPAT"));
+            using (var c = new SdContext())
+            {
+                var onceki = c.kasaHaraket.ToList().Where(k => int.Parse(k.vardiyaID) <= v).ToList();
+                decimal Toplam(string tip) => onceki.Where(k => k.odemeTipi == tip).Sum(k => (k.kasaGiris ?? 0) - (k.kasaCikis ?? 0));
+                Assert.Equal((double)Toplam("NAKİT"), double.Parse(da.KasaDevirNakitHesapla((v + 1).ToString(), null, "0")), 6);
+                Assert.Equal((double)Toplam("KREDİ KARTI"), double.Parse(da.KasaDevirKKHesapla((v + 1).ToString(), null, "0")), 6);
+            }
+        }
+
+        [Fact]
         public void ProfitReportOfTheShiftAndOfAGroup()
         {
             // the VAT is taken off with the divisor "1," + rate, read in the Turkish culture the program runs under
