@@ -2341,8 +2341,9 @@ namespace dataAccessLayer
         {
             SqlCommand cmd = new SqlCommand("SELECT MAX(id) FROM vardiya WHERE kontrol = '0'", Baglan);
             Baglanti();
-            int vardiyaNo = Convert.ToInt32(cmd.ExecuteScalar());
+            object sonuc = cmd.ExecuteScalar();
             Baglanti();
+            int vardiyaNo = sonuc == DBNull.Value ? 0 : Convert.ToInt32(sonuc);
             if (vardiyaNo == 0)
             {
                 return 1;

@@ -3,6 +3,8 @@
  * user's permissions allow, each opened modally, and an exit.
  */
 using Business.Concrete.DataAccess;
+using Business.Concrete.LicenseOperations.ViewModel;
+using ObleNo.InterfaceComponents.CustomerAndLicenseUI;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -49,10 +51,13 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Opens a shift first when none is open, as the staff login does for sales-only users.
+        /// Shows the demo warning and opens a shift first when none is open, as the staff login
+        /// does for sales-only users.
         /// </summary>
         private void SatisAc()
         {
+            if (!LicenseWarning.Instance().WarningPopUp(int.Parse(new dataAccessLayer.dataAccess().satisSayisi())))
+                new FrmDemoPopup().ShowDialog();
             if (!new WorkinPeriodService().WorkingPerionOpenControl())
             {
                 var vardiyaForm = new YeniVardiyaForm { Text = "ÖNCELİKLE VARDİYA AÇILIŞ İŞLEMİNİ GERÇEKLEŞTİRİNİZ " };

@@ -51,13 +51,5 @@ namespace ObleNo.Tests
             Assert.Null(new AppConfigManager().Control());
             Assert.Equal("KAYDOL", vm.ButtonText);
         }
-
-        [Fact]
-        public void DemoPopupShowsAfterTwentyFiveSalesWithoutALicence()
-        {
-            Assert.Null(LicenseWarning.Instance().License);
-            Assert.False(LicenseWarning.Instance().WarningPopUp(26));
-            Assert.Equal("Tomato", LicenseWarning.Instance().DemoLabelColor);
-        }
     }
 }

@@ -32,15 +32,13 @@ namespace ObleNo.Tests
         {
             var order = new Order
             {
-                Id = 3, Note = "masa 4", OrderNumber = "S-3", StatusId = 2, Date = new DateTime(2026, 12, 1), Time = new TimeSpan(12, 30, 0),
+                Id = 3, Note = "masa 4", OrderNumber = "S-3", StatusId = 2, Status = new OrderStatus { Id = 2 }, Date = new DateTime(2026, 12, 1), Time = new TimeSpan(12, 30, 0),
                 Products = new List<OrderProduct>
                 {
                     new OrderProduct { Id = 9, Name = "ÇAY", UnitPrice = 5m, Quantity = 3, Total = 15m, Tax = 10, Barcode = "869", Cost = 2m, UnitName = "ADET", OrderId = 3, Discount = 0.5 }
                 }
             };
             var dto = OrderMapper.ToDto(order);
-            dto.Status = new OrderStatus { Id = 2 };
-            dto.OrderNumber = order.OrderNumber;
             var back = OrderMapper.ToEntity(dto);
 
             Assert.Equal(new object[] { 3, "masa 4", "S-3", 2, order.Date, order.Time }, new object[] { back.Id, back.Note, back.OrderNumber, back.StatusId, back.Date, back.Time });

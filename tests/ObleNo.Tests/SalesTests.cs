@@ -1,8 +1,10 @@
 using Business.Concrete.DataAccess;
+using Business.Concrete.LicenseOperations.ViewModel;
 using DataRepository.Concrete.Context;
 using dataAccessLayer;
 using OKC.Ingenico.DeviceSend;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -152,6 +154,35 @@ namespace ObleNo.Tests
                 Assert.False(c.faturaDetay.Any(d => d.barkod == barkod));
                 Assert.False(c.stokHaraket.Any(s => s.barkod == barkod));
             }
+        }
+
+        [Fact]
+        public void MainMenuSalesShowsTheDemoWarningAfterTwentyFiveSalesWithoutALicence()
+        {
+            var da = new dataAccess();
+            var satis = new SatisForm { kullanıcıID = "1" };
+            string barkod = Urun(1m);
+            while (int.Parse(da.satisSayisi()) < 26)
+            {
+                satis.UrunEkle(barkod);
+                satis.SatisKaydet(null);
+            }
+            var acilan = new List<string>();
+            using (var t = new Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        acilan.Add(f.GetType().Name);
+                        f.Close();
+                    }
+                };
+                t.Start();
+                Ekran.Cagir(new AnaMenuForm { kullaniciID = "1", yt = new yetkiler() }, "SatisAc");
+            }
+            Assert.Equal(new[] { "FrmDemoPopup", "SatisForm" }, acilan.Distinct());
+            Assert.Equal("Tomato", LicenseWarning.Instance().DemoLabelColor);
         }
 
         static void Tikla(Form f, string handler) =>

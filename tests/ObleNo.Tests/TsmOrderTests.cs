@@ -1,4 +1,6 @@
 using Business.Concrete.DataAccess;
+using Business.Concrete.Mappings;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager;
 using Business.Concrete.TSMOperations.Services;
 using DataRepository.Concrete.Context;
@@ -80,6 +82,33 @@ namespace ObleNo.Tests
                 Assert.Equal(2, c.faturaDetay.Count(d => d.faturano == faturaNo));
                 Assert.Equal(new[] { "0 0.5", "0 2" }, c.stokHaraket.Where(s => s.faturano == faturaNo).ToList().Select(s => s.stokGiris + " " + s.stokCikis.ToString(System.Globalization.CultureInfo.InvariantCulture)).OrderBy(x => x));
                 Assert.Equal(new[] { "35 KREDİ KARTI", "50 NAKİT" }, c.kasaHaraket.Where(k => k.faturano == faturaNo).ToList().Select(k => $"{k.kasaGiris:0} {k.odemeTipi}").OrderBy(x => x));
+                Assert.Equal(4, c.Orders.Single(o => o.Id == siparis.Id).StatusId);
+            }
+        }
+
+        [Fact]
+        public void StoredOrderKeepsItsStatusAndNumber()
+        {
+            var siparis = Siparis(3, ("SU", 3m, 1, 10));
+            var dto = OrderMapper.ToDto(new EfOrderDal().GetOrder(siparis.Id));
+            Assert.Equal(siparis.OrderNumber, dto.OrderNumber);
+            using (var c = new SdContext())
+                Assert.Equal(c.OrderStatuses.Single(s => s.Id == 3).Name, new OrderOkcModel(dto).StatusName);
+        }
+
+        [Fact]
+        public void SaleResultWithNoOpenShiftIsBookedToShiftOne()
+        {
+            if (new WorkinPeriodService().WorkingPerionOpenControl())
+                StartTests.Vardiya("VARDİYA KAPAT");
+            var siparis = Siparis(2, ("AYRAN", 10m, 1, 10));
+
+            new HuginOrderManager().SetReceipDocument("{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':10.00,'Definition':'NAKİT'}]}");
+
+            using (var c = new SdContext())
+            {
+                string barkod = siparis.Products.First().Barcode, faturaNo = c.faturaDetay.Single(d => d.barkod == barkod).faturano;
+                Assert.Equal("1", c.fatura.Single(f => f.faturano == faturaNo).vardiyaID);
                 Assert.Equal(4, c.Orders.Single(o => o.Id == siparis.Id).StatusId);
             }
         }

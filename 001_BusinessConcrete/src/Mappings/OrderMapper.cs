@@ -14,6 +14,8 @@ namespace Business.Concrete.Mappings
                 Note = order.Note,
                 Date = order.Date,
                 Time = order.Time,
+                OrderNumber = order.OrderNumber,
+                Status = order.Status,
                 Products = order.Products.Select(x => new OrderProductDto
                 {
                     Id = x.Id,

@@ -104,6 +104,7 @@ namespace ObleNo.UIControls.CustomerLicense
             {
                 FrmLicenseAdd frmLicenseAdd = new FrmLicenseAdd();
                 frmLicenseAdd.ShowDialog();
+                _mainForm.Controls.Clear();
                 _mainForm.Controls.Add(new UserLoginUCPanel(_mainForm));
             }
         }

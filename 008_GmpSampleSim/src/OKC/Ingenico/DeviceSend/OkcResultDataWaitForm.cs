@@ -98,9 +98,8 @@ namespace OKC.Ingenico.DeviceSend
                     else
                         itm.Text = "NAKİT";
 
-                    // Amounts are in hundredths, so 12550 is shown as 125.50 or 125.00, depending
-                    // on the type of payAmount.
-                    itm.SubItems.Add(string.Format("{0:N}", ss.payAmount / 100));
+                    // Amounts are in hundredths, so 12550 is shown as 125.50.
+                    itm.SubItems.Add(string.Format("{0:N}", ss.payAmount / 100m));
 
 
                     // A request with no reply entry at its index is shown with code "0" and a
@@ -164,7 +163,7 @@ namespace OKC.Ingenico.DeviceSend
             if (listView1.Items.Count > 1)
             {
             if (listView1.SelectedItems[0].SubItems[2].Text != "")
-                btnCartCancel.Text = "TEKRAR GÖNDER  " + String.Format("({0:N})", _alinamayanOdemeToplami / 100);
+                btnCartCancel.Text = "TEKRAR GÖNDER  " + String.Format("({0:N})", _alinamayanOdemeToplami / 100m);
 
             else
                 btnCartCancel.Text = "İPTAL GÖNDER  " + String.Format("({0})", listView1.SelectedItems[0].SubItems[1].Text);
