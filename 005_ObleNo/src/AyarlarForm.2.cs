@@ -213,6 +213,7 @@ namespace ObleNo
             // as "SERİ" otherwise.
             ayr.baglantiTuru = rdUsbBaglanti.Checked ? "USB" : "SERİ";
             ayr.cekmeceBaglantiNoktasi = cmbBaglantiNoktasi.Text;
+            ayr.cekmeceKomutu = txtCekmeceKomutu.Text;
             ayr.yedekPath = textBox12.Text;
             ayr.excellYolu = textBox14.Text;
             ayr.msAktif = checkBox14.Checked.ToString();
@@ -261,6 +262,7 @@ namespace ObleNo
             ayr.cekmece = chcCekmece.Checked.ToString();
             ayr.baglantiTuru = rdUsbBaglanti.Checked ? "USB" : "COM";
             ayr.cekmeceBaglantiNoktasi = cmbBaglantiNoktasi.Text;
+            ayr.cekmeceKomutu = txtCekmeceKomutu.Text;
             da.ayarkariKaydet(ayr);
         }
 
@@ -414,6 +416,7 @@ namespace ObleNo
                 // the dialog is shown.
                 frm.cariGuncelleme();
                 frm.ShowDialog();
+                cariListele();
             }
         }
 

@@ -32,6 +32,7 @@ namespace ObleNo.Tests
                     Ekran.Alan<CheckBox>(form, "checkBox12").Checked = true;
                     Ekran.Alan<CheckBox>(form, "chcCekmece").Checked = true;
                     Ekran.Alan<RadioButton>(form, "rdUsbBaglanti").Checked = true;
+                    Ekran.Alan<TextBox>(form, "txtCekmeceKomutu").Text = "27,112,0,25,250";
                     Ekran.Alan<ComboBox>(form, "cmbSatisEkraniDizayn").SelectedValue = "1";
                     Ekran.Alan<TextBox>(form, "txtKisayolButon").Text = "24";
                     Ekran.Alan<TextBox>(form, "txtOkcAppPort").Text = "6001";
@@ -48,6 +49,7 @@ namespace ObleNo.Tests
                     Assert.True(Ekran.Alan<CheckBox>(form, "checkBox12").Checked);
                     Assert.True(Ekran.Alan<CheckBox>(form, "chcCekmece").Checked);
                     Assert.True(Ekran.Alan<RadioButton>(form, "rdUsbBaglanti").Checked);
+                    Assert.Equal("27,112,0,25,250", Ekran.Alan<TextBox>(form, "txtCekmeceKomutu").Text);
                     Assert.Equal("1", Ekran.Alan<ComboBox>(form, "cmbSatisEkraniDizayn").SelectedValue);
                     Assert.Equal("24", Ekran.Alan<TextBox>(form, "txtKisayolButon").Text);
                     Assert.Equal("6001", Ekran.Alan<TextBox>(form, "txtOkcAppPort").Text);

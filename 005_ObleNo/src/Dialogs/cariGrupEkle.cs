@@ -49,9 +49,11 @@ namespace ObleNo
 
         void Listele()
         {
-            lstGruplar.DataSource = new dataAccess().cmbCariGruplari();
             lstGruplar.DisplayMember = "grupAdi";
             lstGruplar.ValueMember = "id";
+            lstGruplar.DataSource = new dataAccess().cmbCariGruplari();
+            lstGruplar.ClearSelected();
+            txtGrupAdi.Text = "";
         }
 
         void Calistir(Func<int> islem)
@@ -59,10 +61,7 @@ namespace ObleNo
             try
             {
                 if (islem() > 0)
-                {
-                    txtGrupAdi.Text = "";
                     Listele();
-                }
             }
             catch (Exception hata)
             {
