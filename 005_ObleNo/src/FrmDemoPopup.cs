@@ -1,6 +1,6 @@
 /*
- * Demo warning shown at staff login when LicenseWarning.WarningPopUp says the demo limits are
- * reached; it only informs and closes.
+ * Demo warning shown before sales (staff login and main menu) when LicenseWarning.WarningPopUp
+ * says the demo limits are reached; it only informs and closes.
  */
 using System.Drawing;
 using System.Windows.Forms;
