@@ -127,14 +127,15 @@ sealed partial class Session
         if (i < 0) return;
         if (t[0].Is("INSERT") && i + 1 < t.Count && t[i + 1].IsOp("("))
         {
-            var names = Split(t, i + 2, Match(t, i + 1)).Select(x => t[x.e - 1].T).ToList();
             int v = Match(t, i + 1) + 1;
+            var names = Split(t, i + 2, v - 1).Select(x => t[x.e - 1].T).ToList();
             if (v >= t.Count || !t[v].Is("VALUES")) return;
-            for (int p = v + 1; p < t.Count && t[p].IsOp("("); p = Match(t, p) + 2)
+            for (int p = v + 1, m; p < t.Count && t[p].IsOp("("); p = m + 2)
             {
-                var vals = Split(t, p + 1, Match(t, p));
+                m = Match(t, p);
+                var vals = Split(t, p + 1, m);
                 for (int k = 0; k < vals.Count && k < names.Count; k++) Add(names[k], vals[k].s, vals[k].e);
-                if (Match(t, p) + 1 >= t.Count || !t[Match(t, p) + 1].IsOp(",")) break;
+                if (m + 1 >= t.Count || !t[m + 1].IsOp(",")) break;
             }
         }
         else if (t[0].Is("UPDATE") && i + 1 < t.Count && t[i + 1].Is("SET"))
