@@ -62,6 +62,16 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void SingleOrderReceiptKeepsAnApostropheInAProductName()
+        {
+            var siparis = Siparis(2, ("KIZ'IN ÇAYI", 5m, 2, 10));
+
+            var belge = JObject.Parse(new HuginOrderManager().GetOrder(siparis.Id, "AB12345678"));
+
+            Assert.Equal("KIZ'IN ÇAYI", (string)belge["SaleItems"][0]["Definition"]);
+        }
+
+        [Fact]
         public void SaleResultBooksTheOrderOnceAndCompletesIt()
         {
             if (!new WorkinPeriodService().WorkingPerionOpenControl())

@@ -136,7 +136,9 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     data.CustomerInfo = new CustomerInfo() { Name = "", ID = "" };
                     data.InvoiceNo = "";
                 }
-                return JsonConvert.SerializeObject(data).Replace("\"", "'");
+                // An apostrophe inside a value (a product name, for example) is written as \u0027,
+                // so it cannot end the single-quoted string that the register reads.
+                return JsonConvert.SerializeObject(data).Replace("'", "\\u0027").Replace("\"", "'");
             }
             catch (Exception ex)
             {
