@@ -148,5 +148,29 @@ namespace ObleNo.Tests
                 tsm.StopConnect();
             }
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task HeartbeatStartsADisconnectedConnectionAgain()
+        {
+            var bagli = new ManualResetEventSlim();
+            var tsm = new TsmService();
+            tsm.ConnectStatusChange += renk => { if (renk == "Lime") bagli.Set(); };
+            tsm.StartAsync(new List<string> { "T3" + Guid.NewGuid().ToString("N").Substring(0, 8) });
+            try
+            {
+                Assert.True(bagli.Wait(TimeSpan.FromSeconds(20)), "hub bağlantısı kurulamadı");
+                tsm.StopConnect();
+                Thread.Sleep(1000);
+
+                await tsm.PingAsync();
+                await tsm.PingAsync();
+
+                Assert.Equal("Lime", tsm.StatusColor);
+            }
+            finally
+            {
+                tsm.StopConnect();
+            }
+        }
     }
 }

@@ -100,13 +100,15 @@ namespace Business.Concrete.TSMOperations.Services
             {
                 return;
             }
-            // Retries with no pause between attempts until both the start and the AddClientList
-            // registration succeed. The counter only numbers the log entries.
+            // Retries every 3 seconds until both the start and the AddClientList registration
+            // succeed. A connection that is already running is not started again, so a failed
+            // registration is retried on it. The counter only numbers the log entries.
             while (!connected)
             {
                 try
                 {
-                    await _connection.StartAsync();
+                    if (_connection.State == HubConnectionState.Disconnected)
+                        await _connection.StartAsync();
                     await _connection.InvokeAsync("AddClientList", devices);
                     StatusColor = "Lime";
                     // Pinging begins only once the devices are registered.
@@ -117,6 +119,7 @@ namespace Business.Concrete.TSMOperations.Services
                 {
                     counter++;
                     Logs.TsmLog.Log($"[Tsm StartAsync] Bağlanma denemesi [{counter}]\n{ex.Message}");
+                    await Task.Delay(3000);
                 }
             }
         }
@@ -175,6 +178,9 @@ namespace Business.Concrete.TSMOperations.Services
         public async void StopConnect()
         {
             Logs.TsmLog.Log("Bağlantı sonlandırıldı Uygulamadan çıkıldı");
+            // StartAsync builds a new connection and timer, which get the restart handler again.
+            _heartbeatTimer.Stop();
+            _connection.Closed -= Connection_Closed;
             await _connection.StopAsync();
         }
         /// <summary>
@@ -185,13 +191,11 @@ namespace Business.Concrete.TSMOperations.Services
         {
             try
             {
-                await _connection.InvokeAsync("IsAlive");
-
-
-                // Reached only after IsAlive has returned; the connection state then decides
-                // between showing "Lime" and starting the connection again.
+                // The connection state decides between calling IsAlive and showing "Lime", and
+                // starting the connection again.
                 if (_connection.State == HubConnectionState.Connected)
                 {
+                    await _connection.InvokeAsync("IsAlive");
                     StatusColor = "Lime";
                 }
                 else
@@ -224,7 +228,7 @@ namespace Business.Concrete.TSMOperations.Services
                 throw new Exception(ex.Message);
             }
         }
-        private async void GetSingleOrder(string okcId,string orderId)
+        private async Task GetSingleOrder(string okcId,string orderId)
         {
             try
             {
@@ -243,7 +247,7 @@ namespace Business.Concrete.TSMOperations.Services
                 throw new Exception(ex.Message);
             }
         }
-        private async void GetOrderList(string okcId)
+        private async Task GetOrderList(string okcId)
         {
             try
             {
