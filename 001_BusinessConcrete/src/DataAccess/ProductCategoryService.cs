@@ -61,9 +61,7 @@ namespace Business.Concrete.DataAccess
             catch (Exception)
             {
 
-                // When loading fails, GetAll returns null rather than an empty collection, so
-                // callers must check for null before binding or iterating.
-                return null;
+                throw;
             }
 
         }
