@@ -153,9 +153,10 @@ namespace ObleNo.Tests
         public async System.Threading.Tasks.Task HeartbeatStartsADisconnectedConnectionAgain()
         {
             var bagli = new ManualResetEventSlim();
+            string kasa = "T3" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var tsm = new TsmService();
             tsm.ConnectStatusChange += renk => { if (renk == "Lime") bagli.Set(); };
-            tsm.StartAsync(new List<string> { "T3" + Guid.NewGuid().ToString("N").Substring(0, 8) });
+            tsm.StartAsync(new List<string> { kasa });
             try
             {
                 Assert.True(bagli.Wait(TimeSpan.FromSeconds(20)), "hub bağlantısı kurulamadı");
@@ -166,6 +167,12 @@ namespace ObleNo.Tests
                 await tsm.PingAsync();
 
                 Assert.Equal("Lime", tsm.StatusColor);
+                // The new connection registered the register again, so the hub reaches it.
+                var istek = (HttpWebRequest)WebRequest.Create($"http://127.0.0.1:5080/tsm/{kasa}/GetOrderList");
+                istek.Method = "POST";
+                istek.ContentLength = 0;
+                using (var cevap = istek.GetResponse())
+                    Assert.Equal(HttpStatusCode.OK, ((HttpWebResponse)cevap).StatusCode);
             }
             finally
             {

@@ -46,6 +46,10 @@ namespace Business.Concrete.TSMOperations.Services
         System.Timers.Timer _heartbeatTimer { get; set; }
         HubConnection _connection { get; set; }
         /// <summary>
+        /// The register ids given to StartAsync; a connection that starts again registers them again.
+        /// </summary>
+        List<string> _devices;
+        /// <summary>
         /// One manager serves every hub request and sale response on this connection.
         /// </summary>
         public HuginOrderManager OrderManager { get; set; } = new HuginOrderManager();
@@ -94,6 +98,7 @@ namespace Business.Concrete.TSMOperations.Services
             // Create runs before the device check, so the connection and timer exist even when the
             // call returns early without connecting.
             Create();
+            _devices = devices;
             int counter = 0;
             bool connected = false;
             if(devices == null || devices.Count == 0)
@@ -160,6 +165,7 @@ namespace Business.Concrete.TSMOperations.Services
             try
             {
                 await _connection.StartAsync();
+                await _connection.InvokeAsync("AddClientList", _devices);
             }
             catch (Exception ex)
             {
@@ -167,13 +173,14 @@ namespace Business.Concrete.TSMOperations.Services
             }
         }
         /// <summary>
-        /// Shows "Lime" again after an automatic reconnect succeeds.
+        /// Registers the devices again on the new connection and shows "Lime" after an automatic
+        /// reconnect succeeds.
         /// </summary>
-        private Task Connection_Reconnected(string arg)
+        private async Task Connection_Reconnected(string arg)
         {
+            await _connection.InvokeAsync("AddClientList", _devices);
             StatusColor = "Lime";
             Logs.TsmLog.Log("Tekrar bağlandı.");
-            return Task.CompletedTask;
         }
         public async void StopConnect()
         {
@@ -201,6 +208,7 @@ namespace Business.Concrete.TSMOperations.Services
                 else
                 {
                     await _connection.StartAsync();
+                    await _connection.InvokeAsync("AddClientList", _devices);
                 }
             }
             catch (Exception ex)
