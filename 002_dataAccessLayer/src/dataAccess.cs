@@ -163,7 +163,7 @@ namespace dataAccessLayer
             try
             {
                 komut = new SqlCommand("INSERT INTO bekleme(cariNo, cariAdi, aciklama, tarih, saat, tutar)" +
-                    "VALUES(@cariNo, @cariAdi, @aciklama, @tarih, @saat, @tutar)", Baglan);
+                    "VALUES(@cariNo, @cariAdi, @aciklama, @tarih, @saat, @tutar); SELECT SCOPE_IDENTITY()", Baglan);
                 komut.Parameters.Add("cariNo", SqlDbType.Int).Value = int.Parse(b.cariNo);
                 komut.Parameters.Add("cariAdi", SqlDbType.NVarChar).Value = b.cariAdi;
                 komut.Parameters.Add("aciklama", SqlDbType.NVarChar).Value = b.aciklama;
@@ -171,12 +171,13 @@ namespace dataAccessLayer
                 komut.Parameters.Add("saat", SqlDbType.Time).Value = b.saat;
                 komut.Parameters.Add("tutar", SqlDbType.Decimal).Value = decimal.Parse(b.tutar);
                 Baglanti();
-                komut.ExecuteNonQuery();
+                int beklemeId = Convert.ToInt32(komut.ExecuteScalar());
                 Baglanti();
                 for (int i = 0; i < bd.Count; i++)
                 {
                     komut = new SqlCommand("INSERT INTO beklemeDetay(bekleme_id, barkod, miktar, birim, fiyat, maliyet, kdv)" +
-                        "VALUES((SELECT IDENT_CURRENT('bekleme')), @barkod, @miktar, @birim, @fiyat, @maliyet, @kdv)", Baglan);
+                        "VALUES(@bekleme_id, @barkod, @miktar, @birim, @fiyat, @maliyet, @kdv)", Baglan);
+                    komut.Parameters.Add("bekleme_id", SqlDbType.Int).Value = beklemeId;
                     komut.Parameters.Add("barkod", SqlDbType.NVarChar).Value = bd[i].barkod;
                     komut.Parameters.Add("miktar", SqlDbType.Float).Value = double.Parse(bd[i].miktar);
                     komut.Parameters.Add("birim", SqlDbType.NVarChar).Value = bd[i].birim;
@@ -191,6 +192,7 @@ namespace dataAccessLayer
             }
             catch (Exception ex)
             {
+                Baglan.Close();
                 result = ex.ToString();
             }
             return result;
@@ -779,7 +781,7 @@ namespace dataAccessLayer
 
             gsrp.araToplam = (double.Parse(gsrp.nakitToplami) + double.Parse(gsrp.krediKartiToplami) + double.Parse(gsrp.yemekCekiToplami) + double.Parse(gsrp.kasaGirisToplam) + double.Parse(gsrp.vardiyaKasaDevir)).ToString("N");
             gsrp.sonuc = (double.Parse(gsrp.araToplam) - double.Parse(gsrp.kasaCikisToplam)).ToString("N");
-            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.vardiyaID = @vardiyaNo AND f.faturaturu = 1 AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat, fd.miktar", Baglan);
+            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.vardiyaID = @vardiyaNo AND f.faturaturu = 1 AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat", Baglan);
             komut.Parameters.Add("vardiyaNo", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
             dr = komut.ExecuteReader();
             double doneStockTotal = 0;
@@ -876,7 +878,7 @@ namespace dataAccessLayer
 
             gsrp.araToplam = (double.Parse(gsrp.nakitToplami) + double.Parse(gsrp.krediKartiToplami) + double.Parse(gsrp.yemekCekiToplami) + double.Parse(gsrp.kasaGirisToplam)).ToString("N");
             gsrp.sonuc = (double.Parse(gsrp.araToplam) - double.Parse(gsrp.kasaCikisToplam)).ToString("N");
-            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.faturatarihi BETWEEN @ilkTarih AND @sonTarih AND f.faturaturu = 1 AND (aciklama = 'perakende satış' OR aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat, fd.miktar", Baglan);
+            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.faturatarihi BETWEEN @ilkTarih AND @sonTarih AND f.faturaturu = 1 AND (aciklama = 'perakende satış' OR aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat", Baglan);
             komut.Parameters.Add("ilkTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(ilkTarih);
             komut.Parameters.Add("sonTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(sonTarih);
             dr = komut.ExecuteReader();
@@ -1975,8 +1977,9 @@ namespace dataAccessLayer
             else
             {
                 komut = new SqlCommand("SELECT f.barkod, f.stokAdi, SUM(f.miktar * f.maliyet) as maliyet_toplam, SUM(f.miktar * f.fiyat) as satış_toplam, " +
-                  "f.kdv as kdv  FROM faturaDetay as f INNER JOIN fatura AS ft ON f.faturano = ft.faturano WHERE (ft.aciklama = 'perakende satış' OR ft.aciklama = 'SATIŞ FATURASI') AND ft.vardiyaID = (SELECT MAX(id) FROM vardiya) AND f.faturano = ft.faturano AND ft.faturaturu = 1 " +
+                  "f.kdv as kdv  FROM faturaDetay as f INNER JOIN fatura AS ft ON f.faturano = ft.faturano WHERE (ft.aciklama = 'perakende satış' OR ft.aciklama = 'SATIŞ FATURASI') AND ft.vardiyaID = @vardiyaNo AND f.faturano = ft.faturano AND ft.faturaturu = 1 " +
                   "GROUP BY f.barkod, f.stokAdi, f.kdv", Baglan);
+                komut.Parameters.Add("vardiyaNo", SqlDbType.NVarChar).Value = vardiyaNo ?? "";
             }
             Baglanti();
             dr = komut.ExecuteReader();

@@ -222,6 +222,17 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void ProfitReportOfAnEarlierShiftGivesThatShift()
+        {
+            var da = new dataAccess();
+            int onceki = VardiyaVeSatislar(da, Urun(maliyet: 4), Urun(maliyet: 8));
+            VardiyaVeSatislar(da, Urun(maliyet: 1), Urun(maliyet: 1));
+            var k = da.kazancRaporuCekVardiya(onceki.ToString(), null, null);
+            Assert.Equal(new[] { 20.0, 50, 30 }, new[] { k.maliyetToplam, k.satisToplam, k.kazancToplam }.Select(double.Parse));
+            Assert.True(StartTests.Vardiya("VARDİYA KAPAT"));
+        }
+
+        [Fact]
         public void UserAuditAndStockDetailReports()
         {
             var da = new dataAccess();
