@@ -119,9 +119,10 @@ namespace dataAccessLayer
             komut.Parameters.Add("telefon", SqlDbType.NVarChar).Value = telNo;
             Baglanti();
             dr = komut.ExecuteReader();
+            cari cr = null;
             if (dr.Read()) 
             {
-                return new cari 
+                cr = new cari 
                 {
                     id = Convert.ToInt32(dr["id"]),
                     cariAdi = dr["cariAdi"].ToString(),
@@ -132,7 +133,7 @@ namespace dataAccessLayer
             }
             dr.Close();
             Baglanti();
-            return null;
+            return cr;
         }
      
         public DataTable faturaNoyaGoreArama(string faturaNo) 
@@ -158,7 +159,7 @@ namespace dataAccessLayer
             string hata = "";
             try
             {
-                komut = new SqlCommand("INSERT INTO bekleme(cariNo, cariAdi, aciklama, tarih, saat, tutar)VALUES(@cariNo, @cariAdi, @aciklama, @tarih, @saat, @tutar)", Baglan);
+                komut = new SqlCommand("INSERT INTO bekleme(cariNo, cariAdi, aciklama, tarih, saat, tutar)VALUES(@cariNo, @cariAdi, @aciklama, @tarih, @saat, @tutar); SELECT SCOPE_IDENTITY()", Baglan);
                 komut.Parameters.Add("cariNo", SqlDbType.Int).Value = int.Parse(b.cariNo);
                 komut.Parameters.Add("cariAdi", SqlDbType.NVarChar).Value = b.cariAdi;
                 komut.Parameters.Add("aciklama", SqlDbType.NVarChar).Value = b.aciklama ;
@@ -166,11 +167,12 @@ namespace dataAccessLayer
                 komut.Parameters.Add("saat", SqlDbType.Time).Value = b.saat;
                 komut.Parameters.Add("tutar", SqlDbType.Decimal).Value = decimal.Parse(b.tutar) ;
                 Baglanti();
-                komut.ExecuteNonQuery();
+                int beklemeId = Convert.ToInt32(komut.ExecuteScalar());
                 Baglanti();
                 for (int i = 0; i < bd.Count; i++)
                 {
-                    komut = new SqlCommand("INSERT INTO beklemeDetay(bekleme_id, barkod, miktar, birim, fiyat, maliyet, kdv)VALUES((SELECT IDENT_CURRENT('bekleme')), @barkod, @miktar, @birim, @fiyat, @maliyet, @kdv)", Baglan);
+                    komut = new SqlCommand("INSERT INTO beklemeDetay(bekleme_id, barkod, miktar, birim, fiyat, maliyet, kdv)VALUES(@bekleme_id, @barkod, @miktar, @birim, @fiyat, @maliyet, @kdv)", Baglan);
+                    komut.Parameters.Add("bekleme_id", SqlDbType.Int).Value = beklemeId;
                     komut.Parameters.Add("barkod", SqlDbType.NVarChar).Value = bd[i].barkod;
                     komut.Parameters.Add("miktar", SqlDbType.Float).Value = double.Parse(bd[i].miktar);
                     komut.Parameters.Add("birim", SqlDbType.NVarChar).Value = bd[i].birim;
@@ -185,6 +187,7 @@ namespace dataAccessLayer
             }
             catch (Exception ex)
             {                
+                Baglan.Close();
                 hata = ex.ToString();
             }
             return hata;
@@ -260,13 +263,13 @@ namespace dataAccessLayer
                 _urun.mevcut = Convert.ToDouble(dr["mevcut"]);
                 _urun.kritikSeviye = Convert.ToDouble(dr["kritikSeviye"]);
             }
-            else 
+            else if (double.TryParse(Barkod, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double barkodSayi))
             {
                 Baglanti();
                 Baglanti();
                 OleDbConnection OleDbConn = new OleDbConnection("Provider = Microsoft.Jet.OLEDB.4.0;Data Source = " + ayr.excellYolu + ";Extended Properties='Excel 8.0;Hdr=Yes;Imex=1;'");
                 OleDbCommand OleDbCmd = new OleDbCommand("SELECT * FROM [Sayfa1$] WHERE barkod = ?", OleDbConn);
-                OleDbCmd.Parameters.Add("barkod", OleDbType.Double).Value = double.Parse(Barkod, System.Globalization.CultureInfo.InvariantCulture);
+                OleDbCmd.Parameters.Add("barkod", OleDbType.Double).Value = barkodSayi;
                 OleDbConn.Open();
                 OleDbDataReader reader = OleDbCmd.ExecuteReader();
                 if (reader.Read())
@@ -766,7 +769,7 @@ namespace dataAccessLayer
             g.sonuc = (double.Parse(g.araToplam) - double.Parse(g.kasaCikisToplam)).ToString("N");
 
             //Stock Satis
-            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.vardiyaID = @vardiyaNo AND f.faturaturu = 1 AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat, fd.miktar",Baglan);
+            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.vardiyaID = @vardiyaNo AND f.faturaturu = 1 AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat",Baglan);
             komut.Parameters.Add("vardiyaNo", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
             dr = komut.ExecuteReader();
             double urunToplam = 0;
@@ -872,7 +875,7 @@ namespace dataAccessLayer
             g.sonuc = (double.Parse(g.araToplam) - double.Parse(g.kasaCikisToplam)).ToString("N");
 
             //Stock Satis
-            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.faturatarihi BETWEEN @ilkTarih AND @sonTarih AND f.faturaturu = 1 AND (aciklama = 'perakende satış' OR aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat, fd.miktar", Baglan);
+            komut = new SqlCommand("SELECT fd.stokAdi, SUM(fd.miktar) AS miktar, fd.fiyat AS fiyat, (sum(fd.miktar) * fd.fiyat) as toplam FROM faturaDetay AS fd INNER JOIN fatura as f ON fd.faturano = f.faturano WHERE f.faturatarihi BETWEEN @ilkTarih AND @sonTarih AND f.faturaturu = 1 AND (aciklama = 'perakende satış' OR aciklama = 'SATIŞ FATURASI') GROUP BY fd.stokAdi, fd.fiyat", Baglan);
             komut.Parameters.Add("ilkTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(ilkTarih);
             komut.Parameters.Add("sonTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(sonTarih);
             dr = komut.ExecuteReader();
@@ -950,11 +953,14 @@ namespace dataAccessLayer
                 item = new ListViewItem();
                 Baglanti();
                 item.SubItems.Add(bilgi[i]);
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar", Baglan);
+                komut.Parameters.Add("ilkTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(ilkTarih);
+                komut.Parameters.Add("sonTarih", SqlDbType.DateTime).Value = Convert.ToDateTime(sonTarih);
+                komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = bilgi[i];
                 item.SubItems.Add(komut.ExecuteScalar().ToString());
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut.CommandText = "SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar";
                 item.SubItems.Add(komut.ExecuteScalar().ToString());
-                komut = new SqlCommand("SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.faturano != '00000' AND f.aciklama = 'perakende satış' group by SUBSTRING(faturano, 1,2)");
+                komut.CommandText = "SELECT COALESCE(SUM(kasaGiris), 0) FROM kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE k.tarih BETWEEN @ilkTarih AND @sonTarih AND k.haraketTipi = 1 AND k.faturano != '00000' AND f.aciklama = 'perakende satış' AND SUBSTRING(k.faturano, 1, 2) = @bilgisayar";
                 item.SubItems.Add(komut.ExecuteScalar().ToString());
                 Baglanti();
                 sat.Add(item);
@@ -1003,7 +1009,7 @@ namespace dataAccessLayer
             ayr.dataSource = Properties.Settings.Default.dataSource;
             ayr.user_id = Properties.Settings.Default.user_id;
             ayr.password = Properties.Settings.Default.password;
-            ayr.dataSource = Properties.Settings.Default.dataBase;
+            ayr.database = Properties.Settings.Default.dataBase;
             ayr.IntegratedSecurity = Properties.Settings.Default.integratedSecurity.ToString();
             ayr.firmaAdi = Properties.Settings.Default.firmaAdi;
             ayr.adres = Properties.Settings.Default.adres;
@@ -1856,10 +1862,11 @@ namespace dataAccessLayer
             }
             else 
             {
-                komut = new SqlCommand("SELECT f.barkod, f.stokAdi, SUM(f.miktar * f.maliyet) as maliyet_toplam, SUM(f.miktar * f.fiyat) as satış_toplam, f.kdv as kdv  FROM faturaDetay as f INNER JOIN fatura AS ft ON f.faturano = ft.faturano WHERE (ft.aciklama = 'perakende satış' OR ft.aciklama = 'SATIŞ FATURASI') AND ft.vardiyaID = (SELECT MAX(id) FROM vardiya) AND f.faturano = ft.faturano AND ft.faturaturu = 1 GROUP BY f.barkod, f.stokAdi, f.kdv", Baglan);
+                komut = new SqlCommand("SELECT f.barkod, f.stokAdi, SUM(f.miktar * f.maliyet) as maliyet_toplam, SUM(f.miktar * f.fiyat) as satış_toplam, f.kdv as kdv  FROM faturaDetay as f INNER JOIN fatura AS ft ON f.faturano = ft.faturano WHERE (ft.aciklama = 'perakende satış' OR ft.aciklama = 'SATIŞ FATURASI') AND ft.vardiyaID = @vardiyaNo AND f.faturano = ft.faturano AND ft.faturaturu = 1 GROUP BY f.barkod, f.stokAdi, f.kdv", Baglan);
             }
             komut.Parameters.Add("ilkTarih", SqlDbType.NVarChar).Value = ilkTarih ?? "";
             komut.Parameters.Add("sonTarih", SqlDbType.NVarChar).Value = sonTarih ?? "";
+            komut.Parameters.Add("vardiyaNo", SqlDbType.NVarChar).Value = vardiyaNo ?? "";
             Baglanti();
             dr = komut.ExecuteReader();
             int sayac = 0;
@@ -2103,6 +2110,8 @@ namespace dataAccessLayer
 
         public void Dispose()
         {
+            Baglan.Dispose();
+            conn.Dispose();
         }
     }
 }
