@@ -1835,7 +1835,7 @@ namespace dataAccessLayer
                 Baglanti();
                 komut = new SqlCommand("ALTER PROCEDURE [dbo].[cariExtre]" +
                     "  @cariNo nvarchar(10), @ilkTarih datetime, @sonTarih datetime AS DECLARE @cariExtre TABLE (id int identity(1, 1)," +
-                    "aciklama nvarchar(50),faturano nvarchar(25), tarih datetime, saat time(2), tutar numeric(8, 2) ) " +
+                    "aciklama nvarchar(50),faturano nvarchar(25), tarih datetime, saat time(2), tutar numeric(18, 2) ) " +
                     "BEGIN INSERT INTO @cariExtre (faturano, aciklama, tarih, saat, tutar) SELECT faturano, aciklama, faturatarihi, " +
                     "saat, tutar FROM fatura WHERE cariNo = @cariNo; INSERT INTO @cariExtre (faturano, aciklama, tarih, saat, tutar) SELECT faturano, " +
                     "'Kasa Hareketi (' + odemeTipi + ')', tarih, saat, kasaCikis + kasaGiris FROM kasaHaraket WHERE cariNo = @cariNo; SELECT * FROM @cariExtre WHERE tarih BETWEEN @ilkTarih " +

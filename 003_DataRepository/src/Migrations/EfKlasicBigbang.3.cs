@@ -116,16 +116,5 @@ namespace DataRepository.Migrations
                 .PrimaryKey(t => t.id);
             
         }
-        
-        public override void Down()
-        {
-            DropTable("dbo.Kullanicis");
-            DropTable("dbo.KasaHarakets");
-            DropTable("dbo.Fiyats");
-            DropTable("dbo.FaturaDetays");
-            DropTable("dbo.Faturas");
-            DropTable("dbo.CariGrups");
-            DropTable("dbo.Caris");
-        }
     }
 }

@@ -153,7 +153,7 @@ namespace DataRepository.Migrations
                         SecurityAnswer = c.String(maxLength: 150),
                         SecurityQuestionId = c.Int(nullable: false),
                         Email = c.String(maxLength: 150),
-                        MobilPhone = c.String(storeType: "date"),
+                        MobilPhone = c.String(maxLength: 50),
                         PhoneNumber = c.String(maxLength: 50),
                         StartDate = c.DateTime(nullable: false, storeType: "date"),
                         EndDate = c.DateTime(storeType: "date"),

@@ -406,7 +406,7 @@ namespace DataRepository.Migrations
                     })
                 .PrimaryKey(t => t.id);
             
-            Sql("CREATE PROCEDURE [dbo].[cariExtre](@cariNo nvarchar(10), @ilkTarih datetime, @sonTarih datetime) AS declare @cariExtre TABLE (id int identity(1, 1), aciklama nvarchar(50), faturano nvarchar(25), tarih datetime, saat time(2), tutar numeric(8, 2)) BEGIN insert into @cariExtre (faturano, aciklama, tarih, saat, tutar) SELECT faturano, aciklama, faturatarihi, saat, tutar FROM fatura WHERE cariNo = @cariNo; insert into @cariExtre(faturano, aciklama, tarih, saat, tutar) SELECT faturano, 'Kasa Hareketi (' + odemeTipi + ')', tarih, saat, kasaCikis + kasaGiris from kasaHaraket WHERE cariNo = @cariNo; select * from @cariExtre where tarih between @ilkTarih and @sonTarih order by faturano, tarih, saat, id desc; END");
+            Sql("CREATE PROCEDURE [dbo].[cariExtre](@cariNo nvarchar(10), @ilkTarih datetime, @sonTarih datetime) AS declare @cariExtre TABLE (id int identity(1, 1), aciklama nvarchar(50), faturano nvarchar(25), tarih datetime, saat time(2), tutar numeric(18, 2)) BEGIN insert into @cariExtre (faturano, aciklama, tarih, saat, tutar) SELECT faturano, aciklama, faturatarihi, saat, tutar FROM fatura WHERE cariNo = @cariNo; insert into @cariExtre(faturano, aciklama, tarih, saat, tutar) SELECT faturano, 'Kasa Hareketi (' + odemeTipi + ')', tarih, saat, kasaCikis + kasaGiris from kasaHaraket WHERE cariNo = @cariNo; select * from @cariExtre where tarih between @ilkTarih and @sonTarih order by faturano, tarih, saat, id desc; END");
         }
     }
 }
