@@ -2,11 +2,17 @@ using Business.Concrete.DataAccess;
 using Business.Concrete.LicenseOperations.ViewModel;
 using DataRepository.Concrete.Context;
 using dataAccessLayer;
+using GmpSampleSim;
 using OKC.Ingenico.DeviceSend;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -183,6 +189,88 @@ namespace ObleNo.Tests
             }
             Assert.Equal(new[] { "FrmDemoPopup", "SatisForm" }, acilan.Distinct());
             Assert.Equal("Tomato", LicenseWarning.Instance().DemoLabelColor);
+        }
+
+        /// <summary>The wait form after the device stand-in has answered the sale's request.</summary>
+        static OkcResultDataWaitForm Bekleme(params ST_PAYMENT_REQUEST[] odemeler)
+        {
+            var form = new OkcResultDataWaitForm(new ExternalDataGet(null, odemeler.ToList(), 0, (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_REQUEST, null, 1));
+            Ekran.Alan<System.Threading.Thread>(form, "threadSend").Join();
+            return form;
+        }
+
+        static FieldInfo Ortak(string ad) => typeof(OkcResultDataWaitForm).GetField(ad, BindingFlags.NonPublic | BindingFlags.Static);
+
+        static void Port(ServiceOkcSend servis, int port) =>
+            typeof(ServiceOkcSend).GetField("_serverPort", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(servis, port);
+
+        [Fact]
+        public void DeviceReplyInTwoSegmentsIsReadWhole()
+        {
+            var cihaz = new TcpListener(IPAddress.Loopback, 0);
+            cihaz.Start();
+            var servis = new ServiceOkcSend();
+            Port(servis, ((IPEndPoint)cihaz.LocalEndpoint).Port);
+            var yanit = Task.Run(() =>
+            {
+                using (var c = cihaz.AcceptTcpClient())
+                {
+                    var akis = c.GetStream();
+                    akis.Read(new byte[8192], 0, 8192);
+                    byte[] cevap = Encoding.UTF8.GetBytes("{\"IslemTipi\":4,\"RedCode\":1,\"AlinamayanOdemeToplami\":1250}");
+                    akis.Write(cevap, 0, 20);
+                    System.Threading.Thread.Sleep(300);
+                    akis.Write(cevap, 20, cevap.Length - 20);
+                }
+            });
+            Assert.True(servis.ServisConnect());
+            var alinan = servis.ServerMessageSend(new ExternalDataGet(null, null, 0, (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_REQUEST, null, 1));
+            yanit.Wait();
+            cihaz.Stop();
+            Assert.Equal(1250u, alinan.AlinamayanOdemeToplami);
+        }
+
+        [Fact]
+        public void ASaleTheDeviceRejectsWithTypeZeroIsNotFinalized()
+        {
+            var form = Bekleme(new ST_PAYMENT_REQUEST { bankBkmId = 0, payAmount = 500 });
+            // the device answers type 0 with a non-zero result code: the sale is rejected
+            Ortak("_externalData").SetValue(null, new ExternalDataGet(null, null, 0, 0, null, 5));
+            Ekran.Cagir(form, "Tmr_Tick1");
+            Assert.Equal(new object[] { DialogResult.None, "İPTAL" }, new object[] { form.DialogResult, Ekran.Alan<Button>(form, "btnBack").Text });
+        }
+
+        [Fact]
+        public void AStatusCheckWithTheDeviceUnreachableSendsNothing()
+        {
+            var form = Bekleme(new ST_PAYMENT_REQUEST { bankBkmId = 0, payAmount = 500 });
+            Ekran.Cagir(form, "ExternalDataContol", new ExternalDataGet(null, null, 0, 12, null, 1));
+            // the device service has stopped since it answered
+            var kapali = new TcpListener(IPAddress.Loopback, 0);
+            kapali.Start();
+            Port((ServiceOkcSend)Ortak("_serviceOkcSend").GetValue(null), ((IPEndPoint)kapali.LocalEndpoint).Port);
+            kapali.Stop();
+            Assert.Equal(new[] { "OKC CİHAZI İLE BAĞLANTI HATASI..." }, Ekran.Kutular(() => Ekran.Cagir(form, "btnBack_Click")));
+        }
+
+        [Fact]
+        public void CancellingSendsTheApprovedAmountOverAThousandWithItsKurus()
+        {
+            var bnk = Banka(new Random().Next(100000, 999999));
+            var eski = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+            try
+            {
+                // cash 1.234,56 is approved, the card payment ending in ,98 is declined
+                var form = Bekleme(new ST_PAYMENT_REQUEST { bankBkmId = 0, payAmount = 123456 }, new ST_PAYMENT_REQUEST { bankBkmId = (uint)bnk.okcBankId, payAmount = 1098 });
+                Ekran.Cagir(form, "Tmr_Tick1");
+                var cevap = (ExternalDataGet)Ortak("_externalData").GetValue(null);
+                Assert.Equal("1.234,56", Ekran.Alan<ListView>(form, "listView1").Items[0].SubItems[1].Text);
+                typeof(OkcResultDataWaitForm).GetField("seciliSatirIndex", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
+                Ekran.Cagir(form, "btnCartCancel_Click");
+                Assert.Equal(new uint[] { 123456 }, cevap.Payment.Select(p => p.payAmount));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = eski; }
         }
 
         static void Tikla(Form f, string handler) =>

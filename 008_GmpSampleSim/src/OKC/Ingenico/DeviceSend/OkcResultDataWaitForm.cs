@@ -49,21 +49,33 @@ namespace OKC.Ingenico.DeviceSend
             _externalData.RedCode = 1;
             _serviceOkcSend = new ServiceOkcSend();
             // The worker thread sends on this socket, so the connection has to be opened before
-            // the thread starts.
-            OkcConnect();
-            threadSend.Start();
+            // the thread starts. Without a connection nothing is sent and staff can only cancel.
+            if (OkcConnect())
+                threadSend.Start();
+            else
+            {
+                btnBack.Text = "İPTAL";
+                btnBack.Visible = true;
+                Opacity = 100;
+            }
         }
-        private void OkcConnect()
+        private bool OkcConnect()
         {
             if (!_serviceOkcSend.ServisConnect())
             {
                 MessageBox.Show("OKC CİHAZI İLE BAĞLANTI HATASI...");
                 threadSend.Abort();
                 tmr.Stop();
+                return false;
             }
+            return true;
         }
         private void Tmr_Tick1(object sender, EventArgs e)
         {
+            // The worker thread writes the reply into the shared _externalData, so the timer reads
+            // it only once the worker has finished.
+            if (threadSend.IsAlive)
+                return;
             // Rows are drawn first and success is checked second, so a finished sale still closes
             // on the same tick.
             TamamlanmayanIslemdeDonenOdemeler();
@@ -131,6 +143,7 @@ namespace OKC.Ingenico.DeviceSend
                 && (_externalData.RedCode != 0))
             {
                 btnBack.Text = "İPTAL";
+                btnBack.Visible = true;
                 Opacity = 100;
                 tmr.Stop();
             }
@@ -181,17 +194,18 @@ namespace OKC.Ingenico.DeviceSend
                     List<ST_PAYMENT> itemsToRemove = new List<ST_PAYMENT>();
                     for (int i = 0; i < listView1.Items.Count; i++)
                     {
-                        // Rows with an empty error code are cancelled. Removing the comma from the
-                        // shown amount returns it to hundredths, so "125,00" becomes 12500.
+                        // Rows with an empty error code are cancelled, each with the amount of its
+                        // request in hundredths, so a row shown as "125,50" cancels 12550.
                         if (listView1.Items[i].SubItems[2].Text == "")
                         {
-                            itemsToRemove.Add(new ST_PAYMENT { payAmount = Convert.ToUInt32(listView1.Items[i].SubItems[1].Text.Replace(",", string.Empty)) });
+                            itemsToRemove.Add(new ST_PAYMENT { payAmount = _paymentRequestList[i].payAmount });
                         }
                     }
                     _externalData.IslemTipi = (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_IPTAL;
                     // Each call to ServisConnect opens a new socket, so the app reconnects before
                     // every send.
-                    OkcConnect();
+                    if (!OkcConnect())
+                        return;
                     _externalData.Payment = itemsToRemove.ToArray();
                     ExternalDataContol(_serviceOkcSend.ServerMessageSend(_externalData));
                 }
@@ -201,7 +215,8 @@ namespace OKC.Ingenico.DeviceSend
                     _externalData.paymentRequest = new List<ST_PAYMENT_REQUEST>();
                     _externalData.paymentRequest.Add(_paymentRequestList[seciliSatirIndex]);
                     _externalData.IslemTipi = (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_IPTAL_SINGLE;
-                    OkcConnect();
+                    if (!OkcConnect())
+                        return;
                     var receivedEkdData = _serviceOkcSend.ServerMessageSend(_externalData);
                     ExternalDataContol(receivedEkdData);
                     TekrarGonderilenOdemeninSonucu(receivedEkdData);
@@ -211,8 +226,8 @@ namespace OKC.Ingenico.DeviceSend
 
         /// <summary>
         /// The reply type decides the screen. Type 5 offers cancel, 4 hides Back, 12 offers a
-        /// status check, and finalize closes with OK. Type 0 sends a finalize request and closes
-        /// only if the reply comes back as finalize.
+        /// status check, and finalize closes with OK. Type 0 with RedCode 0 sends a finalize
+        /// request and closes only if the reply comes back as finalize.
         /// </summary>
         private void ExternalDataContol(ExternalDataGet externalData)
         {
@@ -230,8 +245,12 @@ namespace OKC.Ingenico.DeviceSend
                     break;
 
                 case 0:
+                    // A non-zero RedCode means the device rejected the sale: it is not finalized.
+                    if (externalData.RedCode != 0)
+                        break;
                     _externalData.IslemTipi = (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_FINALIZE_TRANSACTION;
-                    OkcConnect();
+                    if (!OkcConnect())
+                        break;
                     _externalData = _serviceOkcSend.ServerMessageSend(_externalData);
 
                     if (_externalData.IslemTipi == (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_FINALIZE_TRANSACTION)
@@ -268,7 +287,8 @@ namespace OKC.Ingenico.DeviceSend
                 // Type 12 asks the device for status, and the list is then redrawn from the
                 // answer.
                 _externalData.IslemTipi = 12;
-                OkcConnect();
+                if (!OkcConnect())
+                    return;
                 _externalData = _serviceOkcSend.ServerMessageSend(_externalData);
                 TamamlanmayanIslemdeDonenOdemeler();
             }

@@ -31,12 +31,19 @@ namespace OKC.Ingenico.DeviceSend
             byte[] bt = System.Text.Encoding.Default.GetBytes(sendJson);
             _clientSocket.Send(bt);
             byte[] buffer = new byte[4096];
-            // The reply is read with a single Receive of at most 4096 bytes.
-            int received = _clientSocket.Receive(buffer);
-            byte[] data = new byte[received];
-            Array.Copy(buffer, data, received);
+            // The reply has no length prefix, so it is read in chunks until the bytes form one whole
+            // JSON object or the service closes the connection.
+            var data = new System.IO.MemoryStream();
+            ExternalDataGet reply = null;
+            int received;
+            while (reply == null && (received = _clientSocket.Receive(buffer)) > 0)
+            {
+                data.Write(buffer, 0, received);
+                try { reply = JsonConvert.DeserializeObject<ExternalDataGet>(Encoding.Default.GetString(data.ToArray())); }
+                catch (JsonException) { }
+            }
 
-            return JsonConvert.DeserializeObject<ExternalDataGet>(Encoding.Default.GetString(data));
+            return reply ?? JsonConvert.DeserializeObject<ExternalDataGet>(Encoding.Default.GetString(data.ToArray()));
         }
 
         /// <summary>
@@ -48,6 +55,7 @@ namespace OKC.Ingenico.DeviceSend
             try
             {
                 _clientEndPoint = new IPEndPoint(IPAddress.Loopback, 0);
+                _clientSocket?.Close();
                 _clientSocket = new Socket(SocketType.Stream, ProtocolType.Tcp);
                 _clientSocket.Bind(_clientEndPoint);
                 _serverEndPoint = new IPEndPoint(IPAddress.Loopback, _serverPort);
@@ -56,6 +64,7 @@ namespace OKC.Ingenico.DeviceSend
             }
             catch (Exception)
             {
+                _clientSocket?.Close();
                 return false;
             }
 
