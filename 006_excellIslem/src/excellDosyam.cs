@@ -15,7 +15,7 @@ namespace excellIslem
         public string dosyaYolu { get; set; }
         /// <summary>
         /// The connection is built here but opened only inside each method, which closes it before
-        /// returning; an exception in between leaves it open.
+        /// returning; in excellKolonlari an exception in between leaves it open.
         /// </summary>
         public excellDosyam(string fileName)
         {
@@ -64,8 +64,8 @@ namespace excellIslem
             adp = new OleDbDataAdapter(sorgu, excellBaglan);
             dt = new DataTable();
             excellBaglan.Open();
-            adp.Fill(dt);
-            excellBaglan.Close();
+            try { adp.Fill(dt); }
+            finally { excellBaglan.Close(); }
             for (int i = 0; i < dt.Columns.Count; i++)
             {
                 kolonlar.Add(dt.Columns[i].ColumnName.ToString());
@@ -96,7 +96,8 @@ namespace excellIslem
             komut = new OleDbCommand(sorgu, excellBaglan);
             excellBaglan.Open();
             int i = 0;
-            dr = komut.ExecuteReader();
+            // Closing the reader, also when a lookup below throws, closes the connection.
+            using (dr = komut.ExecuteReader(CommandBehavior.CloseConnection))
             while (dr.Read())
             {
                 // Rows are added one per reader row, so i always equals the index of the row just

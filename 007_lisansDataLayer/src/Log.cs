@@ -6,7 +6,7 @@ namespace lisansDataLayer
     {
         public static void LogSet(string msg)
         {
-            StreamWriter streamWriter = new StreamWriter("HYM GBS.txt");
+            StreamWriter streamWriter = new StreamWriter("HYM GBS.txt", true);
             streamWriter.WriteLine(msg);
             streamWriter.Close();
         }

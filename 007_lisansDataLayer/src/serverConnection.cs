@@ -107,6 +107,7 @@ namespace lisansDataLayer
 
                 StreamReader reader = new StreamReader(gelenCevap.GetResponseStream());
                 String vrs = reader.ReadLine();
+                gelenCevap.Close();
 
                 if (versiyon.Contains(vrs))
                 {
