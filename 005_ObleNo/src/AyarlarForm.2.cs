@@ -696,11 +696,11 @@ namespace ObleNo
 
 
 
-                // Passes fixed API credentials and the city id, then binds the returned list as
-                // the district source.
+                // Passes the partner API credentials from the settings and the city id, then
+                // binds the returned list as the district source.
                 List<District> districtList = await districtManager.GetDistrictByCityId(
-                    "<API_USERNAME>",
-                    "<API_PASSWORD>",
+                    System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"],
+                    System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"],
                     selectedItem.Id);
 
                 cmbDistrict.DataSource = districtList;

@@ -149,7 +149,7 @@ namespace ObleNo
         async void GetCities()
         {
             CityManager _manager = new CityManager();
-            cmbCities.DataSource = await _manager.GetCitiesAsync("admin", "admin");
+            cmbCities.DataSource = await _manager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
         }
         /// <summary>
         /// Loads the sellers list for cmbSeller; any failure is shown as a message box and leaves
@@ -160,7 +160,7 @@ namespace ObleNo
             try
             {
                 SellerManager _manager = new SellerManager();
-                cmbSeller.DataSource = await _manager.GetSellersAsync("admin", "admin");
+                cmbSeller.DataSource = await _manager.GetSellersAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
             }
             catch (Exception hata)
             {

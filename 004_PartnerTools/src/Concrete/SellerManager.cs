@@ -5,6 +5,7 @@ using PartnerTools.Server;
 using PartnerTools.Utilities.Result;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Threading.Tasks;
 
 namespace PartnerTools.Concrete
@@ -18,7 +19,7 @@ namespace PartnerTools.Concrete
             _webApiClient = new WebApiClient();
         }
          
-        public async Task<List<SellerAdminDto>> GetSellersAsync(string userName = "admin", string password = "admin")
+        public async Task<List<SellerAdminDto>> GetSellersAsync(string userName = null, string password = null)
         {
             var sellers = new List<SellerAdminDto>();
 
@@ -30,7 +31,7 @@ namespace PartnerTools.Concrete
 
             try
             {
-                var response = await _webApiClient.GetAsync("Seller/GetSeller?userName=" + Uri.EscapeDataString(userName ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? string.Empty) + "&sellerId=" + 0);
+                var response = await _webApiClient.GetAsync("Seller/GetSeller?userName=" + Uri.EscapeDataString(userName ?? ConfigurationManager.AppSettings["PartnerApiUserName"] ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? ConfigurationManager.AppSettings["PartnerApiPassword"] ?? string.Empty) + "&sellerId=" + 0);
 
                 if (response.IsSuccessStatusCode)
                 {

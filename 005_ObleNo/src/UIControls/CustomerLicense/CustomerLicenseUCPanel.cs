@@ -39,7 +39,7 @@ namespace ObleNo.UIControls.CustomerLicense
             CityManager cityManager = new CityManager();
             // Assigning the list selects its first city, which raises
             // cmbCities_SelectedIndexChanged and fills the districts.
-            cmbCities.DataSource = await cityManager.GetCitiesAsync("admin", "admin");
+            cmbCities.DataSource = await cityManager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
         }
         
         private async void GetSellers()
@@ -49,7 +49,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 SellerManager sellerManager = new SellerManager();
                 // A failed seller load shows its message and leaves the seller list empty; the
                 // screen stays usable.
-                cmbSeller.DataSource = await sellerManager.GetSellersAsync("admin", "admin");
+                cmbSeller.DataSource = await sellerManager.GetSellersAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
             }
             catch (Exception ec)
             {
@@ -158,7 +158,7 @@ namespace ObleNo.UIControls.CustomerLicense
             // are left unchanged.
             if (city != null)
             {
-                cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId("admin", "test", city.Id);
+                cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"], city.Id);
             }
         }
         /// <summary>
