@@ -687,23 +687,30 @@ namespace ObleNo
         /// </summary>
         private async void cmbCities_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The cast throws if the item is not a City. A null selection skips the load.
-            var selectedItem = (City)cmbCities.SelectedItem;
-
-            if (selectedItem != null)
+            try
             {
-                DistrictManager districtManager = new DistrictManager();
+                // The cast throws if the item is not a City. A null selection skips the load.
+                var selectedItem = (City)cmbCities.SelectedItem;
+
+                if (selectedItem != null)
+                {
+                    DistrictManager districtManager = new DistrictManager();
 
 
 
-                // Passes the partner API credentials from the settings and the city id, then
-                // binds the returned list as the district source.
-                List<District> districtList = await districtManager.GetDistrictByCityId(
-                    System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"],
-                    System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"],
-                    selectedItem.Id);
+                    // Passes the partner API credentials from the settings and the city id, then
+                    // binds the returned list as the district source.
+                    List<District> districtList = await districtManager.GetDistrictByCityId(
+                        System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"],
+                        System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"],
+                        selectedItem.Id);
 
-                cmbDistrict.DataSource = districtList;
+                    cmbDistrict.DataSource = districtList;
+                }
+            }
+            catch (Exception hata)
+            {
+                MessageBox.Show(hata.Message);
             }
         }
 
@@ -724,9 +731,9 @@ namespace ObleNo
                     txtEmail.Text = string.Empty;
                     txtPhoneNumber.Text = string.Empty;
                     txtAddressDetail.Text = string.Empty;
-                    cmbSeller.SelectedIndex = 0;
-                    cmbCities.SelectedIndex = 0;
-                    cmbDistrict.SelectedIndex = 0;
+                    if (cmbSeller.Items.Count > 0) cmbSeller.SelectedIndex = 0;
+                    if (cmbCities.Items.Count > 0) cmbCities.SelectedIndex = 0;
+                    if (cmbDistrict.Items.Count > 0) cmbDistrict.SelectedIndex = 0;
                 }
             }
             else

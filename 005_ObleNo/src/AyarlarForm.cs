@@ -144,12 +144,20 @@ namespace ObleNo
 
         /// <summary>
         /// Sets the cities combo's DataSource from the partner service once the call finishes.
-        /// Unlike GetSellers, it has no try block here.
+        /// Like GetSellers, any failure is shown as a message box and leaves the combo without a
+        /// DataSource.
         /// </summary>
         async void GetCities()
         {
-            CityManager _manager = new CityManager();
-            cmbCities.DataSource = await _manager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+            try
+            {
+                CityManager _manager = new CityManager();
+                cmbCities.DataSource = await _manager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+            }
+            catch (Exception hata)
+            {
+                MessageBox.Show(hata.Message);
+            }
         }
         /// <summary>
         /// Loads the sellers list for cmbSeller; any failure is shown as a message box and leaves

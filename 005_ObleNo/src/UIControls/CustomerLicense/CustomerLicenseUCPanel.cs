@@ -35,11 +35,17 @@ namespace ObleNo.UIControls.CustomerLicense
         
         private async void GetCities()
         {
-
-            CityManager cityManager = new CityManager();
-            // Assigning the list selects its first city, which raises
-            // cmbCities_SelectedIndexChanged and fills the districts.
-            cmbCities.DataSource = await cityManager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+            try
+            {
+                CityManager cityManager = new CityManager();
+                // Assigning the list selects its first city, which raises
+                // cmbCities_SelectedIndexChanged and fills the districts.
+                cmbCities.DataSource = await cityManager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+            }
+            catch (Exception ec)
+            {
+                MessageBox.Show(ec.Message);
+            }
         }
         
         private async void GetSellers()
@@ -124,11 +130,10 @@ namespace ObleNo.UIControls.CustomerLicense
                 txtEmail.Text = string.Empty;
                 txtPhoneNumber.Text = string.Empty;
                 txtAddressDetail.Text = string.Empty;
-                // The combos must already hold items, since index 0 on an empty list is out of
-                // range.
-                cmbSeller.SelectedIndex = 0;
-                cmbCities.SelectedIndex = 0;
-                cmbDistrict.SelectedIndex = 0;
+                // A combo whose list has not loaded is empty, and index 0 is out of range there.
+                if (cmbSeller.Items.Count > 0) cmbSeller.SelectedIndex = 0;
+                if (cmbCities.Items.Count > 0) cmbCities.SelectedIndex = 0;
+                if (cmbDistrict.Items.Count > 0) cmbDistrict.SelectedIndex = 0;
                 }
             }
             else
@@ -153,12 +158,19 @@ namespace ObleNo.UIControls.CustomerLicense
 
         private async void cmbCities_SelectedIndexChanged(object sender, EventArgs e)
         {
-            City city = (City)cmbCities.SelectedItem;
-            // SelectedItem is null while the city list has no selection, and then the districts
-            // are left unchanged.
-            if (city != null)
+            try
             {
-                cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"], city.Id);
+                City city = (City)cmbCities.SelectedItem;
+                // SelectedItem is null while the city list has no selection, and then the districts
+                // are left unchanged.
+                if (city != null)
+                {
+                    cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"], city.Id);
+                }
+            }
+            catch (Exception ec)
+            {
+                MessageBox.Show(ec.Message);
             }
         }
         /// <summary>
