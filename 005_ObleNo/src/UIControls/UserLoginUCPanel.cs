@@ -138,6 +138,7 @@ namespace ObleNo.UIControls
                         yt = ToYetkiByDataAccessLayer(yt)
                     };
                     frmSatis.ShowDialog();
+                    frmSatis.Dispose();
                 }
                 else
                 {
@@ -149,6 +150,7 @@ namespace ObleNo.UIControls
 
                     };
                     frmAnaMenu.ShowDialog();
+                    frmAnaMenu.Dispose();
                 }
                 // Runs only after the modal form closes, readying the panel for the next user.
                 txtPassword.Clear();

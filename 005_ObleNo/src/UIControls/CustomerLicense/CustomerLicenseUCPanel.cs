@@ -110,6 +110,7 @@ namespace ObleNo.UIControls.CustomerLicense
             {
                 FrmLicenseAdd frmLicenseAdd = new FrmLicenseAdd();
                 frmLicenseAdd.ShowDialog();
+                frmLicenseAdd.Dispose();
                 _mainForm.Controls.Clear();
                 _mainForm.Controls.Add(new UserLoginUCPanel(_mainForm));
             }
@@ -135,6 +136,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 if (cmbCities.Items.Count > 0) cmbCities.SelectedIndex = 0;
                 if (cmbDistrict.Items.Count > 0) cmbDistrict.SelectedIndex = 0;
                 }
+                frmOwnerPassword.Dispose();
             }
             else
             {
@@ -144,11 +146,13 @@ namespace ObleNo.UIControls.CustomerLicense
                 {
                     FrmLicenseAdd frmLicenseAdd = new FrmLicenseAdd();
                     frmLicenseAdd.ShowDialog();
+                    frmLicenseAdd.Dispose();
                     // Clearing the main form first leaves the user login panel as its only
                     // control.
                     _mainForm.Controls.Clear();
                     _mainForm.Controls.Add(new UserLoginUCPanel(_mainForm));
                 }
+                frmowLogin.Dispose();
             }
         }
         private void btnClose_Click(object sender, EventArgs e)
