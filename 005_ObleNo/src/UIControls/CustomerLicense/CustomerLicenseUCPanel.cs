@@ -35,11 +35,17 @@ namespace ObleNo.UIControls.CustomerLicense
         
         private async void GetCities()
         {
-
-            CityManager cityManager = new CityManager();
-            // Assigning the list selects its first city, which raises
-            // cmbCities_SelectedIndexChanged and fills the districts.
-            cmbCities.DataSource = await cityManager.GetCitiesAsync("admin", "admin");
+            try
+            {
+                CityManager cityManager = new CityManager();
+                // Assigning the list selects its first city, which raises
+                // cmbCities_SelectedIndexChanged and fills the districts.
+                cmbCities.DataSource = await cityManager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+            }
+            catch (Exception ec)
+            {
+                MessageBox.Show(ec.Message);
+            }
         }
         
         private async void GetSellers()
@@ -49,7 +55,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 SellerManager sellerManager = new SellerManager();
                 // A failed seller load shows its message and leaves the seller list empty; the
                 // screen stays usable.
-                cmbSeller.DataSource = await sellerManager.GetSellersAsync("admin", "admin");
+                cmbSeller.DataSource = await sellerManager.GetSellersAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
             }
             catch (Exception ec)
             {
@@ -104,6 +110,7 @@ namespace ObleNo.UIControls.CustomerLicense
             {
                 FrmLicenseAdd frmLicenseAdd = new FrmLicenseAdd();
                 frmLicenseAdd.ShowDialog();
+                frmLicenseAdd.Dispose();
                 _mainForm.Controls.Clear();
                 _mainForm.Controls.Add(new UserLoginUCPanel(_mainForm));
             }
@@ -124,12 +131,12 @@ namespace ObleNo.UIControls.CustomerLicense
                 txtEmail.Text = string.Empty;
                 txtPhoneNumber.Text = string.Empty;
                 txtAddressDetail.Text = string.Empty;
-                // The combos must already hold items, since index 0 on an empty list is out of
-                // range.
-                cmbSeller.SelectedIndex = 0;
-                cmbCities.SelectedIndex = 0;
-                cmbDistrict.SelectedIndex = 0;
+                // A combo whose list has not loaded is empty, and index 0 is out of range there.
+                if (cmbSeller.Items.Count > 0) cmbSeller.SelectedIndex = 0;
+                if (cmbCities.Items.Count > 0) cmbCities.SelectedIndex = 0;
+                if (cmbDistrict.Items.Count > 0) cmbDistrict.SelectedIndex = 0;
                 }
+                frmOwnerPassword.Dispose();
             }
             else
             {
@@ -139,11 +146,13 @@ namespace ObleNo.UIControls.CustomerLicense
                 {
                     FrmLicenseAdd frmLicenseAdd = new FrmLicenseAdd();
                     frmLicenseAdd.ShowDialog();
+                    frmLicenseAdd.Dispose();
                     // Clearing the main form first leaves the user login panel as its only
                     // control.
                     _mainForm.Controls.Clear();
                     _mainForm.Controls.Add(new UserLoginUCPanel(_mainForm));
                 }
+                frmowLogin.Dispose();
             }
         }
         private void btnClose_Click(object sender, EventArgs e)
@@ -153,12 +162,19 @@ namespace ObleNo.UIControls.CustomerLicense
 
         private async void cmbCities_SelectedIndexChanged(object sender, EventArgs e)
         {
-            City city = (City)cmbCities.SelectedItem;
-            // SelectedItem is null while the city list has no selection, and then the districts
-            // are left unchanged.
-            if (city != null)
+            try
             {
-                cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId("admin", "test", city.Id);
+                City city = (City)cmbCities.SelectedItem;
+                // SelectedItem is null while the city list has no selection, and then the districts
+                // are left unchanged.
+                if (city != null)
+                {
+                    cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"], city.Id);
+                }
+            }
+            catch (Exception ec)
+            {
+                MessageBox.Show(ec.Message);
             }
         }
         /// <summary>
