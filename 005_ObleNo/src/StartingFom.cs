@@ -77,6 +77,10 @@ namespace ObleNo
 
             this.Show();
             label1.Text = "VERİLER YEDEKLENİYOR\nLÜTFEN BEKLEYİNİZ";
+            // The backup runs on this thread, so the form and its message are painted first
+            // (under Mono the paint waits for the window to be mapped, which DoEvents lets in).
+            this.Refresh();
+            Application.DoEvents();
             BackUpTranaction();
 
             timer.Stop();
@@ -133,8 +137,16 @@ namespace ObleNo
             catch (Exception ex)
             {
                 // A failure in the directory step, the backup command or the clean-up is only
-                // logged, so the load handler still goes on to exit.
-                File.AppendAllText(Path.Combine(backupDir, "yedek_log.txt"), $"{DateTime.Now}  Yedek işleminde ex {ex.Message} / {ex} \n");
+                // logged, so the load handler still goes on to exit. The log goes into the same
+                // folder: when the folder setting is null or the folder cannot be created or
+                // written, the log write fails too, and that failure is dropped.
+                try
+                {
+                    File.AppendAllText(Path.Combine(backupDir, "yedek_log.txt"), $"{DateTime.Now}  Yedek işleminde ex {ex.Message} / {ex} \n");
+                }
+                catch (Exception)
+                {
+                }
             }
         }
     }

@@ -107,6 +107,27 @@ namespace ObleNo.Tests
             }
         }
 
+        [Fact]
+        public void ABackupFolderThatCannotBeCreatedDoesNotStopTheExit()
+        {
+            var da = new dataAccessLayer.dataAccess();
+            var ayr = da.ayarlar();
+            string eski = ayr.yedekPath, dosya = System.IO.Path.GetTempFileName();
+            ayr.yedekPath = System.IO.Path.Combine(dosya, "yedek");
+            da.ayarkariKaydet(ayr);
+            try
+            {
+                using (var form = new StartingFom())
+                    typeof(StartingFom).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            }
+            finally
+            {
+                ayr.yedekPath = eski;
+                da.ayarkariKaydet(ayr);
+                System.IO.File.Delete(dosya);
+            }
+        }
+
         internal static bool Vardiya(string mode, string kasaDevir = "0")
         {
             using (var form = new YeniVardiyaForm())
