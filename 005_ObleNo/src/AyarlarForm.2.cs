@@ -225,18 +225,17 @@ namespace ObleNo
             // This overwrites whatever cmbSatisEkraniDizayn_SelectedIndexChanged put in
             // satisEkraniYerlesim.
             ayr.satisEkraniYerlesim = cmbSatisEkraniDizayn.SelectedValue.ToString();
-            // int.Parse throws FormatException for empty or non-numeric text, here and in the
-            // other parses below. Nothing in this method catches it, so da.ayarkariKaydet is then
-            // not reached.
-            ayr.kisayolButtonSayisi = int.Parse(txtKisayolButon.Text);
+            // A numeric box left empty or holding no number keeps its stored value, here and in
+            // the other parses below, so the other settings are still saved.
+            ayr.kisayolButtonSayisi = int.TryParse(txtKisayolButon.Text, out int kisayolButonSayisi) ? kisayolButonSayisi : ayr.kisayolButtonSayisi;
             ayr.callerId = chcCallerId.Checked;
             ayr.okcKullanimi = chcOkcAP.Checked;
-            ayr.kisaYolButtonSize = int.Parse(txtButtonFontSize.Text);
+            ayr.kisaYolButtonSize = int.TryParse(txtButtonFontSize.Text, out int butonYaziBoyutu) ? butonYaziBoyutu : ayr.kisaYolButtonSize;
             ayr.AndroidCid = chcAndroidCid.Checked;
-            ayr.PortNumber = int.Parse(txtPort.Text);
+            ayr.PortNumber = int.TryParse(txtPort.Text, out int port) ? port : ayr.PortNumber;
             ayr.OdemeButonuAdi = txtPayButtonName.Text;
             ayr.OkcAppIp = txtOkcAppIp.Text;
-            ayr.OkcAppPort = int.Parse(txtOkcAppPort.Text);
+            ayr.OkcAppPort = int.TryParse(txtOkcAppPort.Text, out int okcAppPort) ? okcAppPort : ayr.OkcAppPort;
             ayr.MutfakYazicisi = cmbKitcenPrinter.Text;
             ayr.MutfakYazicisiAktif = chcMutfakYaziciAktif.Checked;
             da.ayarkariKaydet(ayr);
@@ -260,7 +259,7 @@ namespace ObleNo
             ayr.barkodYaziciAdi = comboBox3.Text;
             ayr.satisOtoYazdir = checkBox12.Checked.ToString();
             ayr.cekmece = chcCekmece.Checked.ToString();
-            ayr.baglantiTuru = rdUsbBaglanti.Checked ? "USB" : "COM";
+            ayr.baglantiTuru = rdUsbBaglanti.Checked ? "USB" : "SERİ";
             ayr.cekmeceBaglantiNoktasi = cmbBaglantiNoktasi.Text;
             ayr.cekmeceKomutu = txtCekmeceKomutu.Text;
             da.ayarkariKaydet(ayr);
@@ -353,8 +352,7 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Saves all settings and then closes. If the save throws, for example on a non-numeric
-        /// port, the form stays open.
+        /// Saves all settings and then closes. If the save throws, the form stays open.
         /// </summary>
         private void button25_Click(object sender, EventArgs e)
         {
@@ -517,8 +515,8 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Saves the computer name. Only the exact duplicate-key message, which embeds the entered
-        /// name, is reported. Any other answer that is not "ok" is ignored without a message.
+        /// Saves the computer name. The exact duplicate-key message, which embeds the entered
+        /// name, gets its own notice; any other answer that is not "ok" is shown as it is.
         /// </summary>
         private void button6_Click(object sender, EventArgs e)
         {
@@ -529,6 +527,10 @@ namespace ObleNo
                 if (cevap == "Violation of UNIQUE KEY constraint 'UQ__bilgisay__312E55FE59063A47'. Cannot insert duplicate key in object 'dbo.bilgisayar'. The duplicate key value is (" + txtBilgisayarAdi.Text + ").\r\nThe statement has been terminated.")
                 {
                     MessageBox.Show("BU BİLGİSAYAR ADI ZATEN KAYITLI...");
+                }
+                else
+                {
+                    MessageBox.Show(cevap);
                 }
             }
         }
@@ -613,8 +615,8 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// The port box is shown only while Android caller ID is on. It is still parsed on save
-        /// when hidden, so it must keep a number.
+        /// The port box is shown only while Android caller ID is on. It is still read on save
+        /// when hidden; left empty, it keeps the stored port.
         /// </summary>
         private void chcAndroidCid_CheckedChanged(object sender, EventArgs e)
         {
@@ -674,11 +676,14 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Forces the city text to upper case as it is typed.
+        /// Forces the city text to upper case as it is typed. Setting Text moves the caret, so it
+        /// is put back where the user is typing.
         /// </summary>
         private void cmbCities_TextChanged(object sender, EventArgs e)
         {
+            int konum = cmbCities.SelectionStart;
             cmbCities.Text = cmbCities.Text.ToUpper();
+            cmbCities.SelectionStart = konum;
         }
 
         /// <summary>

@@ -64,6 +64,41 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void AnEmptyNumericBoxKeepsItsValueAndTheRestIsSaved()
+        {
+            ayarlarNesnesi eski = new dataAccess().ayarlar();
+            string firma = "ZALVİ MARKET " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            try
+            {
+                using (var form = Ekran.Ac(new AyarlarForm()))
+                {
+                    Ekran.Alan<TextBox>(form, "textBox10").Text = firma;
+                    Ekran.Alan<TextBox>(form, "txtPort").Text = "";
+                    Assert.Empty(Ekran.Kutular(() => Ekran.Cagir(form, "button25_Click")));
+                }
+                Assert.Equal(firma, new dataAccess().ayarlar().firmaAdi);
+                Assert.Equal(eski.PortNumber, new dataAccess().ayarlar().PortNumber);
+            }
+            finally
+            {
+                new dataAccess().ayarkariKaydet(eski);
+            }
+        }
+
+        [Fact]
+        public void LowerCaseTypedIntoTheCityBoxStaysInOrder()
+        {
+            using (var form = Ekran.Ac(new AyarlarForm()))
+            {
+                var il = Ekran.Alan<ComboBox>(form, "cmbCities");
+                il.Text = "";
+                foreach (char harf in "ankara")
+                    il.SelectedText = harf.ToString();
+                Assert.Equal("ANKARA", il.Text);
+            }
+        }
+
+        [Fact]
         public void ASecondCustomerWithTheSamePhoneIsRefused()
         {
             string telefon = Telefon();
