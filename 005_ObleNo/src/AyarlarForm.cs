@@ -297,6 +297,7 @@ namespace ObleNo
                     button9.Enabled = false;
                     button9.Text = "";
                 }
+                sınıfım.Baglan.Close();
             }
             catch (Exception hata)
             {
@@ -343,15 +344,18 @@ namespace ObleNo
         }
         /// <summary>
         /// Adds every installed printer name to the receipt, barcode and kitchen printer combos. It
-        /// runs each time tab 4 is selected and does not clear the combos first.
+        /// runs each time tab 4 is selected and adds only the names a combo does not hold yet.
         /// </summary>
         void YazıcılarıGetir()
         {
             foreach (string printer in PrinterSettings.InstalledPrinters)
             {
-                comboBox2.Items.Add(printer);
-                comboBox3.Items.Add(printer);
-                cmbKitcenPrinter.Items.Add(printer);
+                if (!comboBox2.Items.Contains(printer))
+                    comboBox2.Items.Add(printer);
+                if (!comboBox3.Items.Contains(printer))
+                    comboBox3.Items.Add(printer);
+                if (!cmbKitcenPrinter.Items.Contains(printer))
+                    cmbKitcenPrinter.Items.Add(printer);
             }
         }
         /// <summary>
@@ -468,6 +472,8 @@ namespace ObleNo
             }
             catch (Exception hata)
             {
+                // Closing the connection rolls back a transaction left open by a failed insert.
+                sınıfım.Baglan.Close();
                 MessageBox.Show(hata.Message);
             }
         }
@@ -533,11 +539,13 @@ namespace ObleNo
             {
                 YazıcılarıGetir();
                 // The cash drawer port combo and comboBox4 get the same system port list. Like the
-                // printers, the ports are appended again on every visit to this tab.
+                // printers, a port is added only when the combo does not hold it yet.
                 foreach (string port in SerialPort.GetPortNames())
                 {
-                    comboBox4.Items.Add(port);
-                    cmbBaglantiNoktasi.Items.Add(port);
+                    if (!comboBox4.Items.Contains(port))
+                        comboBox4.Items.Add(port);
+                    if (!cmbBaglantiNoktasi.Items.Contains(port))
+                        cmbBaglantiNoktasi.Items.Add(port);
                 }
 
             }
@@ -558,7 +566,8 @@ namespace ObleNo
                 // Only comboBox7, whose text comes from msComPort, is filled on tab 8.
                 foreach (string port in SerialPort.GetPortNames())
                 {
-                    comboBox7.Items.Add(port);
+                    if (!comboBox7.Items.Contains(port))
+                        comboBox7.Items.Add(port);
                 }
             }
         }
