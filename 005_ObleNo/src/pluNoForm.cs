@@ -109,13 +109,14 @@ namespace ObleNo
 		}
 
 		/// <summary>
-		/// Accepts a product only if its barcode starts with the two-character scale flag from the
-		/// settings and is at most 7 characters long. With flag F, "F12345" passes, while a
-		/// 13-character retail barcode is rejected and the row is left unchanged.
+		/// Accepts a product only if its barcode is 7 characters long and starts with the
+		/// two-character scale flag from the settings, since the files and the printout take the
+		/// five characters after the flag. With flag 27, "2712345" passes, while a shorter barcode
+		/// or a 13-character retail barcode is rejected and the row is left unchanged.
 		/// </summary>
 		private void stokAktardanGelen(string barkod, string stokAdi, string birim, string fiyat, string kdv, string satisFiyati, string id, string urunOmru, string _satisMaliyet)
 		{
-			if (barkod.Substring(0, 2) == ayr.teraziBayrakKodu && barkod.Length < 8)
+			if (barkod.Length == 7 && barkod.Substring(0, 2) == ayr.teraziBayrakKodu)
 			{
 				dtgListe["stokAdi", seciliSatirIndex].Value = stokAdi;
 				dtgListe["satisFiyati", seciliSatirIndex].Value = satisFiyati;
@@ -135,7 +136,7 @@ namespace ObleNo
 		{
 			// Column 2 is the stokAdi button column, given the AddRange order in
 			// InitializeComponent.
-			if (e.ColumnIndex == 2)
+			if (e.ColumnIndex == 2 && e.RowIndex >= 0)
 			{
 				// Stored before the dialog opens, because the callback has no row argument. The
 				// dialog is modal, so the index cannot change before the callback runs.

@@ -94,6 +94,40 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void PluSlotRefusesAShortScaleBarcodeAndAHeaderClickPicksNoRow()
+        {
+            var da = new dataAccess();
+            ayarlarNesnesi ayr = da.ayarlar();
+            string eskiBayrak = ayr.teraziBayrakKodu;
+            try
+            {
+                // A flag of its own, so that no other test's EKSİK ÜRÜNLER takes the short barcode.
+                ayr.teraziBayrakKodu = "28";
+                da.ayarkariKaydet(ayr);
+                string kod = new Random().Next(10000, 99999).ToString();
+                stok terazi = Urun("TERAZİ ÜRÜNÜ " + kod, "GENEL", 10m, 3, "28" + kod);
+                stok kisa = Urun("KISA BARKOD " + kod, "GENEL", 10m, 3, "28" + kod.Substring(0, 3));
+                da.pluSatiriKaydet(terazi.id.ToString());
+                using (var form = Ekran.Ac(new pluNoForm()))
+                {
+                    var liste = Ekran.Alan<DataGridView>(form, "dtgListe");
+                    int satir = liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["stokId"].Value.ToString() == terazi.id.ToString()).Index;
+                    // The files and the printout take the five characters after the flag.
+                    Assert.Equal(new[] { "ÜRÜN BARKODU TERAZİ İÇİN UYGUN GÖRÜNMÜYOR..." }, Sec(form, satir, kisa.barkod));
+                    // The header of the name column (row -1) sorts; it is no slot to fill.
+                    Assert.Empty(Sec(form, -1, terazi.barkod));
+                    Assert.Equal(terazi.barkod, liste["barkod", satir].Value);
+                }
+                Assert.Equal(1, Convert.ToInt32(ProgramDatabase.Scalar("SELECT COUNT(*) FROM pluTablosu WHERE stokId = @id", new SqlParameter("id", terazi.id))));
+            }
+            finally
+            {
+                ayr.teraziBayrakKodu = eskiBayrak;
+                da.ayarkariKaydet(ayr);
+            }
+        }
+
+        [Fact]
         public void ACountIsSavedReadBackAndCorrectedThroughTheList()
         {
             stok urun = Urun("SAYIM ÜRÜNÜ " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(), "GENEL", 6m, 0);
@@ -154,6 +188,29 @@ namespace ObleNo.Tests
                 sayim.hesapla(satir);
                 return sayim.kaydet();
             }
+        }
+
+        /// <summary>
+        /// Clicks the product-name cell of a PLU row (-1: the column header), picks the product with
+        /// this barcode in the picker if one opens, and gives back the messages shown and any fault.
+        /// </summary>
+        static List<string> Sec(pluNoForm form, int satir, string barkod)
+        {
+            var olanlar = new List<string>();
+            using (var t = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    StokEkleForm secici = Application.OpenForms.OfType<StokEkleForm>().FirstOrDefault();
+                    if (secici == null) return;
+                    t.Stop();
+                    try { secici.urunAktar(secici.lstUrunler.Items.Cast<ListViewItem>().First(i => i.Text == barkod).Index); }
+                    catch (Exception ex) { olanlar.Add(ex.GetType().Name); secici.Close(); }
+                };
+                t.Start();
+                olanlar.AddRange(Ekran.Kutular(() => Ekran.Cagir(form, "dtgListe_CellClick", null, new DataGridViewCellEventArgs(2, satir))));
+            }
+            return olanlar;
         }
 
         static stok Urun(string ad, string grup, decimal fiyat, int omur, string barkod = null)
