@@ -225,9 +225,10 @@ namespace ObleNo
             }
 
             #region Sharp Excel
+            Microsoft.Office.Interop.Excel.Application xlsApp = null;
             try
             {
-                Microsoft.Office.Interop.Excel.Application xlsApp = new Microsoft.Office.Interop.Excel.Application();
+                xlsApp = new Microsoft.Office.Interop.Excel.Application();
                 Excel.Workbook xlsWBook = xlsApp.Workbooks.Add(Type.Missing);
                 Excel.Worksheet sheet = (Excel.Worksheet)xlsWBook.Sheets[1];
                 // dimension is cell A1, so Cells[row, col] on it addresses the same cells as on
@@ -264,19 +265,21 @@ namespace ObleNo
                 // Saved in the classic .xls workbook format, then Excel is quit so its process
                 // does not stay open.
                 xlsWBook.SaveAs(@"C:\PLU\PLUFILE.xls", Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                xlsApp.Quit();
             }
             catch (Exception hata)
             {
                 MessageBox.Show(hata.Message);
             }
+            finally
+            {
+                xlsApp?.Quit();
+            }
             #endregion
 
             #region TEXT DOSYASI
-            StreamWriter writer;
             // ISO-8859-9 is the Turkish Latin code page, so Turkish letters in names are written
             // as single bytes.
-            writer = new StreamWriter(@"C:\PLU\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9"));
+            using (StreamWriter writer = new StreamWriter(@"C:\PLU\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9")))
             for (int i = 0; i < lstView.Items.Count; i++)
             {
                 // Fixed-width record: id left-aligned in 5, PLU right-aligned in 5, 7 spaces,
@@ -290,8 +293,6 @@ namespace ObleNo
                                  lstView.Items[i].SubItems[5].Text.PadLeft(8, ' ').Replace(",", string.Empty) + "         " + //FIYAT
                                  lstView.Items[i].SubItems[6].Text.PadLeft(8, ' '));
             }
-            writer.Flush();
-            writer.Close();
             #endregion
 
             #region DIGI TEXT

@@ -128,6 +128,34 @@ namespace ObleNo.Tests
         }
 
         [Fact]
+        public void TeraziPluTextFileKeepsTheRowsBeforeAShortBarcodeAndIsClosed()
+        {
+            string eskiDizin = Environment.CurrentDirectory;
+            string dizin = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "terazi");
+            try
+            {
+                Directory.CreateDirectory(dizin);
+                Environment.CurrentDirectory = dizin;
+                // The screen shows a message of its own while it opens; it is answered here.
+                teraziPluForm form = null;
+                Ekran.Kutular(() => form = Ekran.Ac(new teraziPluForm()));
+                using (form)
+                {
+                    var liste = Ekran.Alan<ListView>(form, "lstView");
+                    liste.Items.Clear();
+                    liste.Items.Add(new ListViewItem(new[] { "1", "1", "2712345", "DANA KIYMA", "8", "12,50", "5" }));
+                    liste.Items.Add(new ListViewItem(new[] { "2", "2", "27123", "KUZU KIYMA", "8", "10,00", "5" }));
+                    Ekran.Kutular(() => Record.Exception(() => Ekran.Cagir(form, "btnDosyaOluştur_Click")));
+                }
+                Assert.Equal(new[] { "1        1       12345     " + "DANA KIYMA".PadRight(50) + "         1250" + "5".PadLeft(17) }, File.ReadAllLines("C:\\PLU\\PLUFILE.txt", Encoding.GetEncoding("iso-8859-9")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = eskiDizin;
+            }
+        }
+
+        [Fact]
         public void ACountIsSavedReadBackAndCorrectedThroughTheList()
         {
             stok urun = Urun("SAYIM ÜRÜNÜ " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(), "GENEL", 6m, 0);
