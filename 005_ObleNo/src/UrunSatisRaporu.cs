@@ -175,9 +175,10 @@ namespace ObleNo
         /// </summary>
         private void brnExcelImport_Click(object sender, EventArgs e)
         {
+            Excel.Application uyg = null;
             try
             {
-                Excel.Application uyg = new Excel.Application();
+                uyg = new Excel.Application();
                 Excel.Workbook wb = uyg.Workbooks.Add(Type.Missing);
                 Excel.Worksheet ws = wb.Sheets[1];
                 Excel.Range rng = ws.Cells[1, 1];
@@ -201,11 +202,14 @@ namespace ObleNo
                 wb.SaveAs("URUN_SATIŞ.xls",
                 Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, false,
                 Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                uyg.Quit();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                uyg?.Quit();
             }
         }
 

@@ -144,6 +144,7 @@ namespace ObleNo
 				StokEkleForm stokEkleForm = new StokEkleForm();
 				stokEkleForm.stokAktarOlayı += stokAktardanGelen;
 				stokEkleForm.ShowDialog();
+				stokEkleForm.Dispose();
 			}
 		}
 
@@ -172,9 +173,10 @@ namespace ObleNo
 			{
 				Directory.CreateDirectory("C:\\PLU");
 			}
+			Microsoft.Office.Interop.Excel.Application application = null;
 			try
 			{
-				Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
+				application = new Microsoft.Office.Interop.Excel.Application();
 				Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Add();
 				Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets[1];
 				Microsoft.Office.Interop.Excel.Range range = (Microsoft.Office.Interop.Excel.Range)worksheet.Cells[1, 1];
@@ -208,14 +210,18 @@ namespace ObleNo
 					num++;
 				}
 				workbook.SaveAs("C:\\PLU\\PLUFILE.xls", _Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, false, _Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-				application.Quit();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				application?.Quit();
 			}
 			// Fixed-width lines in the Turkish Latin-5 code page. Padding happens before the
 			// commas are removed, so "   12,50" (8 wide) becomes "   1250" (7 wide).
-			StreamWriter streamWriter = new StreamWriter("C:\\PLU\\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9"));
+			using (StreamWriter streamWriter = new StreamWriter("C:\\PLU\\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9")))
 			for (int j = 0; j < dtgListe.Rows.Count; j++)
 			{
 				if (!string.IsNullOrEmpty(dtgListe["pluNo", j].Value.ToString()))
@@ -224,9 +230,7 @@ namespace ObleNo
 						.Replace(",", string.Empty) + "         " + dtgListe["urunOmru", j].Value.ToString().PadLeft(8, ' '));
 				}
 			}
-			streamWriter.Flush();
-			streamWriter.Close();
-			StreamWriter streamWriter2 = new StreamWriter("C:\\PLU\\PLUFILE_DIGI.txt", false, Encoding.GetEncoding("iso-8859-9"));
+			using (StreamWriter streamWriter2 = new StreamWriter("C:\\PLU\\PLUFILE_DIGI.txt", false, Encoding.GetEncoding("iso-8859-9")))
 			for (int k = 0; k < dtgListe.Rows.Count; k++)
 			{
 				if (!string.IsNullOrEmpty(dtgListe["pluNo", k].Value.ToString()))
@@ -238,8 +242,6 @@ namespace ObleNo
 						.Replace(",", string.Empty) + "         " + dtgListe["urunOmru", k].Value.ToString().PadRight(5, ' ') + "           1");
 				}
 			}
-			streamWriter2.Flush();
-			streamWriter2.Close();
 		}
 
 		private void btnYazdir_Click(object sender, EventArgs e)
@@ -250,9 +252,9 @@ namespace ObleNo
 
 		private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			SolidBrush solidBrush = new SolidBrush(Color.Black);
-			new Pen(Color.Black);
-			Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular);
+			using SolidBrush solidBrush = new SolidBrush(Color.Black);
+			using Pen pen = new Pen(Color.Black);
+			using Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular);
 			// Fixed margin added to the running offset. Rows are 20 units apart, starting at
 			// y=100.
 			int num = 135;
