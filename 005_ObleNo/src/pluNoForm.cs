@@ -109,13 +109,14 @@ namespace ObleNo
 		}
 
 		/// <summary>
-		/// Accepts a product only if its barcode starts with the two-character scale flag from the
-		/// settings and is at most 7 characters long. With flag F, "F12345" passes, while a
-		/// 13-character retail barcode is rejected and the row is left unchanged.
+		/// Accepts a product only if its barcode is 7 characters long and starts with the
+		/// two-character scale flag from the settings, since the files and the printout take the
+		/// five characters after the flag. With flag 27, "2712345" passes, while a shorter barcode
+		/// or a 13-character retail barcode is rejected and the row is left unchanged.
 		/// </summary>
 		private void stokAktardanGelen(string barkod, string stokAdi, string birim, string fiyat, string kdv, string satisFiyati, string id, string urunOmru, string _satisMaliyet)
 		{
-			if (barkod.Substring(0, 2) == ayr.teraziBayrakKodu && barkod.Length < 8)
+			if (barkod.Length == 7 && barkod.Substring(0, 2) == ayr.teraziBayrakKodu)
 			{
 				dtgListe["stokAdi", seciliSatirIndex].Value = stokAdi;
 				dtgListe["satisFiyati", seciliSatirIndex].Value = satisFiyati;
@@ -135,7 +136,7 @@ namespace ObleNo
 		{
 			// Column 2 is the stokAdi button column, given the AddRange order in
 			// InitializeComponent.
-			if (e.ColumnIndex == 2)
+			if (e.ColumnIndex == 2 && e.RowIndex >= 0)
 			{
 				// Stored before the dialog opens, because the callback has no row argument. The
 				// dialog is modal, so the index cannot change before the callback runs.
@@ -143,6 +144,7 @@ namespace ObleNo
 				StokEkleForm stokEkleForm = new StokEkleForm();
 				stokEkleForm.stokAktarOlayı += stokAktardanGelen;
 				stokEkleForm.ShowDialog();
+				stokEkleForm.Dispose();
 			}
 		}
 
@@ -171,9 +173,10 @@ namespace ObleNo
 			{
 				Directory.CreateDirectory("C:\\PLU");
 			}
+			Microsoft.Office.Interop.Excel.Application application = null;
 			try
 			{
-				Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.Application();
+				application = new Microsoft.Office.Interop.Excel.Application();
 				Microsoft.Office.Interop.Excel.Workbook workbook = application.Workbooks.Add();
 				Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Sheets[1];
 				Microsoft.Office.Interop.Excel.Range range = (Microsoft.Office.Interop.Excel.Range)worksheet.Cells[1, 1];
@@ -207,14 +210,18 @@ namespace ObleNo
 					num++;
 				}
 				workbook.SaveAs("C:\\PLU\\PLUFILE.xls", _Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, false, _Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-				application.Quit();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				application?.Quit();
 			}
 			// Fixed-width lines in the Turkish Latin-5 code page. Padding happens before the
 			// commas are removed, so "   12,50" (8 wide) becomes "   1250" (7 wide).
-			StreamWriter streamWriter = new StreamWriter("C:\\PLU\\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9"));
+			using (StreamWriter streamWriter = new StreamWriter("C:\\PLU\\PLUFILE.txt", false, Encoding.GetEncoding("iso-8859-9")))
 			for (int j = 0; j < dtgListe.Rows.Count; j++)
 			{
 				if (!string.IsNullOrEmpty(dtgListe["pluNo", j].Value.ToString()))
@@ -223,9 +230,7 @@ namespace ObleNo
 						.Replace(",", string.Empty) + "         " + dtgListe["urunOmru", j].Value.ToString().PadLeft(8, ' '));
 				}
 			}
-			streamWriter.Flush();
-			streamWriter.Close();
-			StreamWriter streamWriter2 = new StreamWriter("C:\\PLU\\PLUFILE_DIGI.txt", false, Encoding.GetEncoding("iso-8859-9"));
+			using (StreamWriter streamWriter2 = new StreamWriter("C:\\PLU\\PLUFILE_DIGI.txt", false, Encoding.GetEncoding("iso-8859-9")))
 			for (int k = 0; k < dtgListe.Rows.Count; k++)
 			{
 				if (!string.IsNullOrEmpty(dtgListe["pluNo", k].Value.ToString()))
@@ -237,8 +242,6 @@ namespace ObleNo
 						.Replace(",", string.Empty) + "         " + dtgListe["urunOmru", k].Value.ToString().PadRight(5, ' ') + "           1");
 				}
 			}
-			streamWriter2.Flush();
-			streamWriter2.Close();
 		}
 
 		private void btnYazdir_Click(object sender, EventArgs e)
@@ -249,9 +252,9 @@ namespace ObleNo
 
 		private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			SolidBrush solidBrush = new SolidBrush(Color.Black);
-			new Pen(Color.Black);
-			Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular);
+			using SolidBrush solidBrush = new SolidBrush(Color.Black);
+			using Pen pen = new Pen(Color.Black);
+			using Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular);
 			// Fixed margin added to the running offset. Rows are 20 units apart, starting at
 			// y=100.
 			int num = 135;
