@@ -1865,7 +1865,7 @@ namespace dataAccessLayer
         {
             dt = new DataTable();
             adaptor = new SqlDataAdapter("SELECT p.pluNo, s.id, s.barkod, s.stokAdi, s.satisFiyati_1, s.teraziUrunOmru FROM stok AS s " +
-                "left JOIN pluTablosu AS p ON s.id = p.stokId where SUBSTRING(s.barkod, 1, 2) = @bayrakKodu and p.pluNo is null", Baglan);
+                "left JOIN pluTablosu AS p ON s.id = p.stokId where SUBSTRING(s.barkod, 1, 2) = @bayrakKodu and LEN(s.barkod) = 7 and p.pluNo is null", Baglan);
             adaptor.SelectCommand.Parameters.Add("bayrakKodu", SqlDbType.NVarChar).Value = ayr.teraziBayrakKodu ?? "";
             Baglanti();
             adaptor.Fill(dt);

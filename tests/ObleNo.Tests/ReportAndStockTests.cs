@@ -73,16 +73,19 @@ namespace ObleNo.Tests
                 // The scale file takes the price as written by a Turkish Windows.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
                 stok urun = Urun("DANA KIYMA " + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), "GENEL", 12.50m, 5, "27" + new Random().Next(10000, 99999));
+                // The files take the five characters after the flag: a shorter scale barcode gets no slot.
+                stok kisa = Urun("KISA KIYMA " + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), "GENEL", 12.50m, 5, "27" + new Random().Next(100, 999));
                 Directory.CreateDirectory(dizin);
                 Environment.CurrentDirectory = dizin;
                 using (var form = Ekran.Ac(new pluNoForm()))
                 {
                     form.btnYeniPlular.PerformClick();
-                    Ekran.Cagir(form, "DosyaOluştur");
+                    Assert.Empty(Ekran.Kutular(() => Ekran.Cagir(form, "DosyaOluştur")));
                 }
                 int pluNo = Convert.ToInt32(ProgramDatabase.Scalar("SELECT pluNo FROM pluTablosu WHERE stokId = @id", new SqlParameter("id", urun.id)));
                 string beklenen = string.Format("{0,-5}{1,5}       {2,-10}{3,-50}         1250                5", urun.id, pluNo, urun.barkod.Substring(2), urun.stokAdi);
                 Assert.Contains(beklenen, File.ReadAllLines("C:\\PLU\\PLUFILE.txt", Encoding.GetEncoding("iso-8859-9")));
+                Assert.Equal(0, Convert.ToInt32(ProgramDatabase.Scalar("SELECT COUNT(*) FROM pluTablosu WHERE stokId = @id", new SqlParameter("id", kisa.id))));
             }
             finally
             {
