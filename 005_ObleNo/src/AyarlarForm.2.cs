@@ -703,11 +703,11 @@ namespace ObleNo
 
 
 
-                    // Passes the partner API credentials from the settings and the city id, then
-                    // binds the returned list as the district source.
+                    // Passes the city id (the manager takes the partner API credentials from the
+                    // settings), then binds the returned list as the district source.
                     List<District> districtList = await districtManager.GetDistrictByCityId(
-                        System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"],
-                        System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"],
+                        null,
+                        null,
                         selectedItem.Id);
 
                     cmbDistrict.DataSource = districtList;

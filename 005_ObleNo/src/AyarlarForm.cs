@@ -152,7 +152,7 @@ namespace ObleNo
             try
             {
                 CityManager _manager = new CityManager();
-                cmbCities.DataSource = await _manager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+                cmbCities.DataSource = await _manager.GetCitiesAsync();
             }
             catch (Exception hata)
             {
@@ -168,7 +168,7 @@ namespace ObleNo
             try
             {
                 SellerManager _manager = new SellerManager();
-                cmbSeller.DataSource = await _manager.GetSellersAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+                cmbSeller.DataSource = await _manager.GetSellersAsync();
             }
             catch (Exception hata)
             {

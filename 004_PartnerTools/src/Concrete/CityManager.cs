@@ -3,6 +3,7 @@ using PartnerTools.Entity.DbTable;
 using PartnerTools.Server;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Threading.Tasks;
 
 namespace PartnerTools.Concrete
@@ -16,7 +17,7 @@ namespace PartnerTools.Concrete
             _webApiClient = new WebApiClient();
         }
 
-        public async Task<List<City>> GetCitiesAsync(string userName, string password)
+        public async Task<List<City>> GetCitiesAsync(string userName = null, string password = null)
         {
             var cities = new List<City>();
 
@@ -28,7 +29,7 @@ namespace PartnerTools.Concrete
 
             try
             {
-                var response = await _webApiClient.GetAsync("City/GetCities?userName=" + Uri.EscapeDataString(userName ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? string.Empty));
+                var response = await _webApiClient.GetAsync("City/GetCities?userName=" + Uri.EscapeDataString(userName ?? ConfigurationManager.AppSettings["PartnerApiUserName"] ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? ConfigurationManager.AppSettings["PartnerApiPassword"] ?? string.Empty));
 
                 if (response.IsSuccessStatusCode)
                 {

@@ -3,6 +3,7 @@ using PartnerTools.Entity.DbTable;
 using PartnerTools.Server;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Threading.Tasks;
 
 namespace PartnerTools.Concrete
@@ -28,7 +29,7 @@ namespace PartnerTools.Concrete
 
             try
             {
-                var response = await _webApiClient.GetAsync("District/GetDistrictByCityId?userName=" + Uri.EscapeDataString(userName ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? string.Empty) + "&cityId=" + cityId);
+                var response = await _webApiClient.GetAsync("District/GetDistrictByCityId?userName=" + Uri.EscapeDataString(userName ?? ConfigurationManager.AppSettings["PartnerApiUserName"] ?? string.Empty) + "&password=" + Uri.EscapeDataString(password ?? ConfigurationManager.AppSettings["PartnerApiPassword"] ?? string.Empty) + "&cityId=" + cityId);
 
                 if (response.IsSuccessStatusCode)
                 {

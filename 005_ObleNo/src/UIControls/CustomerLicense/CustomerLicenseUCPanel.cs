@@ -40,7 +40,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 CityManager cityManager = new CityManager();
                 // Assigning the list selects its first city, which raises
                 // cmbCities_SelectedIndexChanged and fills the districts.
-                cmbCities.DataSource = await cityManager.GetCitiesAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+                cmbCities.DataSource = await cityManager.GetCitiesAsync();
             }
             catch (Exception ec)
             {
@@ -55,7 +55,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 SellerManager sellerManager = new SellerManager();
                 // A failed seller load shows its message and leaves the seller list empty; the
                 // screen stays usable.
-                cmbSeller.DataSource = await sellerManager.GetSellersAsync(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"]);
+                cmbSeller.DataSource = await sellerManager.GetSellersAsync();
             }
             catch (Exception ec)
             {
@@ -169,7 +169,7 @@ namespace ObleNo.UIControls.CustomerLicense
                 // are left unchanged.
                 if (city != null)
                 {
-                    cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(System.Configuration.ConfigurationManager.AppSettings["PartnerApiUserName"], System.Configuration.ConfigurationManager.AppSettings["PartnerApiPassword"], city.Id);
+                    cmbDistrict.DataSource = await new DistrictManager().GetDistrictByCityId(null, null, city.Id);
                 }
             }
             catch (Exception ec)
