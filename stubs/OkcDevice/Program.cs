@@ -1,4 +1,4 @@
-// Stands in for the GMP fiscal device service that ServiceOkcSend (008_GmpSampleSim) talks to on
+// Stands in for the GMP fiscal device service that ServiceOkcSend (GmpSampleSim) talks to on
 // 127.0.0.1:3838: one ExternalDataGet JSON request per connection, one JSON reply (UTF-8, the
 // client's Encoding.Default on Mono/Linux), then the connection is closed.
 // Start: dotnet OkcDevice.dll [taxRateFile]   (writes the device's department/tax list there if given)
