@@ -1,5 +1,5 @@
 /*
- * Receipt layout editor: lists the stored layouts through EfPrintDesinDal and saves the edited
+ * Receipt layout editor: lists the stored layouts through EfPrintDesignDal and saves the edited
  * template text of the chosen one with Update. Names stay as they are (the seed looks for "Fiş").
  */
 using DataRepository.Concrete.EfDal;
@@ -15,7 +15,7 @@ namespace ObleNo
         public ComboBox cmbDizayn = new ComboBox();
         public TextBox txtDizayn = new TextBox();
         public Button btnKaydet = new Button();
-        EfPrintDesinDal printDesinDal = new EfPrintDesinDal();
+        EfPrintDesignDal printDesinDal = new EfPrintDesignDal();
 
         public PrintDesingDetails()
         {

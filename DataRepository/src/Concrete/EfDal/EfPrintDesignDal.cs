@@ -8,7 +8,7 @@ using System.Data.Entity;
 
 namespace DataRepository.Concrete.EfDal
 {
-    public class EfPrintDesinDal
+    public class EfPrintDesignDal
     {
         public List<PrintDesing> GetAll()
         {
