@@ -14,7 +14,7 @@ namespace DataRepository.Concrete.Context
 {
     public class SdContext : DbContext
     {
-        private static string connectingString;
+        private static string connectionString;
 
         /// <summary>
         /// LocalDb is looked up among the configured connection strings; if no connection string
