@@ -1,6 +1,5 @@
 using PartnerTools.Entity.AdminAppDto;
 using PartnerTools.Entity.SaleAppDto;
-using PartnerTools.Entitys.SaleAppDto;
 using PartnerTools.Utilities.Result;
 using System.Threading.Tasks;
 

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using PartnerTools.Abstract;
 using PartnerTools.Entity.AdminAppDto;
 using PartnerTools.Entity.SaleAppDto;
-using PartnerTools.Entitys.SaleAppDto;
 using PartnerTools.Server;
 using PartnerTools.Utilities.Result;
 using System;

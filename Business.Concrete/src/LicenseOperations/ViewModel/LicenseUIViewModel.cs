@@ -3,7 +3,6 @@ using Business.Concrete.LicenseOperation.JsonAppData;
 using Business.Concrete.LicenseOperations.Helpers;
 using Business.Concrete.LicenseOperations.LicenseChainResponsibility.Concrete;
 using PartnerTools.Concrete;
-using PartnerTools.Entitys.SaleAppDto;
 using PartnerTools.Entity.SaleAppDto;
 using System;
 using System.Drawing;

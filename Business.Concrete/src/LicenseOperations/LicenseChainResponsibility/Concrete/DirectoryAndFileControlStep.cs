@@ -1,6 +1,5 @@
 using Business.Concrete.LicenseOperations.LicenseChainResponsibility.Abstract;
 using Core.Utilities.Result;
-using PartnerTools.Entitys.SaleAppDto;
 using System;
 using System.IO;
 using PartnerTools.Entity.SaleAppDto;

@@ -1,6 +1,4 @@
-using PartnerTools.Entity.SaleAppDto;
-
-namespace PartnerTools.Entitys.SaleAppDto
+namespace PartnerTools.Entity.SaleAppDto
 {
     public class LicenseValidationResult
     {
