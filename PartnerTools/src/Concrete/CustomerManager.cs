@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace PartnerTools.Concrete
 {
-    public class CustomerManager : ICustomenrService
+    public class CustomerManager : ICustomerService
     {
         private readonly WebApiClient _webApiClient;
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace SyviRo.Abstract
 {
-    public interface ICustomenrService
+    public interface ICustomerService
     {
         Task<IDataResult<CustomerAppDto>> AddCustomer(CustomerAppDto customer);
         Task<PaginatedResult<List<CustomerAdminDto>>> GetCustomersAdmin(string token, string customerName, string email, int sellerId, int statusId, int pageNumber, int pagesize);
