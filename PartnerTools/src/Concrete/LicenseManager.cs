@@ -105,8 +105,8 @@ namespace PartnerTools.Concrete
             if (result.IsSuccessStatusCode)
             {
                 var successContent = await result.Content.ReadAsStringAsync();
-                var responceLicense = JsonConvert.DeserializeObject<LicenseAdminDto>(successContent);
-                return new SuccessDataResult<LicenseAdminDto>(responceLicense);
+                var responseLicense = JsonConvert.DeserializeObject<LicenseAdminDto>(successContent);
+                return new SuccessDataResult<LicenseAdminDto>(responseLicense);
             }
             var errorContent = await result.Content.ReadAsStringAsync();
             return new ErrorDataResult<LicenseAdminDto>(errorContent);

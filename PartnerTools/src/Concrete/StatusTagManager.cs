@@ -24,11 +24,11 @@ namespace PartnerTools.Concrete
 
         public async Task<IDataResult<List<CustomerStatusTagAdminDto>>> GetStatusTags()
         {
-            var responce = await _webApiClient.GetAsync("StatusTag/GetStatus");
+            var response = await _webApiClient.GetAsync("StatusTag/GetStatus");
 
-            if (responce.IsSuccessStatusCode)
+            if (response.IsSuccessStatusCode)
             {
-                var json = await responce.Content.ReadAsStringAsync();
+                var json = await response.Content.ReadAsStringAsync();
                 var statusTag = JsonConvert.DeserializeObject<List<CustomerStatusTagAdminDto>>(json);
                 return new SuccessDataResult<List<CustomerStatusTagAdminDto>>(statusTag);
             }

@@ -20,10 +20,10 @@ namespace PartnerTools.Concrete
 
             if (result.IsSuccessStatusCode)
             {
-                var responceJson = await result.Content.ReadAsStringAsync();
-                if (!string.IsNullOrEmpty(responceJson))
+                var responseJson = await result.Content.ReadAsStringAsync();
+                if (!string.IsNullOrEmpty(responseJson))
                 {
-                    OnlineUser.Instance.Token = JsonConvert.DeserializeObject<string>(responceJson);
+                    OnlineUser.Instance.Token = JsonConvert.DeserializeObject<string>(responseJson);
                     return new SuccessResult();
                 }
             }
