@@ -58,7 +58,7 @@ namespace ObleNo
         {
             if (!LicenseWarning.Instance().WarningPopUp(int.Parse(new dataAccessLayer.dataAccess().satisSayisi())))
                 new FrmDemoPopup().ShowDialog();
-            if (!new WorkinPeriodService().WorkingPerionOpenControl())
+            if (!new WorkingPeriodService().WorkingPeriodOpenControl())
             {
                 var vardiyaForm = new YeniVardiyaForm { Text = "ÖNCELİKLE VARDİYA AÇILIŞ İŞLEMİNİ GERÇEKLEŞTİRİNİZ " };
                 vardiyaForm.button1.Text = "VARDİYA AÇ";

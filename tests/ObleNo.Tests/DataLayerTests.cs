@@ -54,7 +54,7 @@ namespace ObleNo.Tests
         /// <summary>A new shift with a cash sale (3 x a at 10) and a card sale (1 x b at 20 at bank 1).</summary>
         internal static int VardiyaVeSatislar(dataAccess da, stok a, stok b)
         {
-            if (new Business.Concrete.DataAccess.WorkinPeriodService().WorkingPerionOpenControl())
+            if (new Business.Concrete.DataAccess.WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA KAPAT");
             Assert.True(StartTests.Vardiya("VARDİYA AÇ", "100"));
             int v = da.VardiyaNo();

@@ -24,7 +24,7 @@ namespace ObleNo.Tests
     {
         public SalesTests(ProgramDatabase db)
         {
-            if (!new WorkinPeriodService().WorkingPerionOpenControl())
+            if (!new WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA AÇ");
         }
 

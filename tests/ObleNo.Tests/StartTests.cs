@@ -71,14 +71,14 @@ namespace ObleNo.Tests
         [Fact]
         public void ShiftDialogOpensAndClosesTheShift()
         {
-            var service = new WorkinPeriodService();
-            if (service.WorkingPerionOpenControl())
+            var service = new WorkingPeriodService();
+            if (service.WorkingPeriodOpenControl())
                 Vardiya("VARDİYA KAPAT");
             Assert.True(Vardiya("VARDİYA AÇ", "150"));
-            Assert.True(service.WorkingPerionOpenControl());
+            Assert.True(service.WorkingPeriodOpenControl());
             Assert.Equal(150m, new DataRepository.Concrete.EfDal.EfWorkingPeriodDal().GetWorkingPeriod().kasaDevir);
             Assert.True(Vardiya("VARDİYA KAPAT"));
-            Assert.False(service.WorkingPerionOpenControl());
+            Assert.False(service.WorkingPeriodOpenControl());
         }
 
         [Fact]

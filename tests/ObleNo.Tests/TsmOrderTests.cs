@@ -74,7 +74,7 @@ namespace ObleNo.Tests
         [Fact]
         public void SaleResultBooksTheOrderOnceAndCompletesIt()
         {
-            if (!new WorkinPeriodService().WorkingPerionOpenControl())
+            if (!new WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA AÇ");
             var siparis = Siparis(2, ("AYRAN", 12.50m, 2, 10), ("PEYNİR", 120m, 0.5, 20));
             string sonuc = "{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':50.00,'Definition':'NAKİT'},{'Amount':35.00,'Definition':'EFTPOS'}]}";
@@ -109,7 +109,7 @@ namespace ObleNo.Tests
         [Fact]
         public void SaleResultWithNoOpenShiftIsBookedToShiftOne()
         {
-            if (new WorkinPeriodService().WorkingPerionOpenControl())
+            if (new WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA KAPAT");
             var siparis = Siparis(2, ("AYRAN", 10m, 1, 10));
 

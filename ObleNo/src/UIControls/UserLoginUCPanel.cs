@@ -105,7 +105,7 @@ namespace ObleNo.UIControls
             yetkiler yt = _loginPageViewModel.SelectUser.yetki;
             if (checkPassword.Success)
             {
-                WorkinPeriodService workinPeriodService = new WorkinPeriodService();
+                WorkingPeriodService workingPeriodService = new WorkingPeriodService();
                 // This permission flag alone picks between the sales route and the main menu.
                 if (_loginPageViewModel.SelectUser.yetki.sadeceSatisYap)
                 {
@@ -117,7 +117,7 @@ namespace ObleNo.UIControls
                         FrmDemoPopup frmDemoPopup = new FrmDemoPopup();
                         frmDemoPopup.ShowDialog();
                     }
-                    if (!workinPeriodService.WorkingPerionOpenControl())
+                    if (!workingPeriodService.WorkingPeriodOpenControl())
                     {
                         YeniVardiyaForm VardiyaForm = new YeniVardiyaForm()
                         {

@@ -6,15 +6,15 @@ using DataRepository.Concrete.EfDal;
 
 namespace Business.Concrete.DataAccess
 {
-    public class WorkinPeriodService
+    public class WorkingPeriodService
     {
         EfWorkingPeriodDal _workingPeriodDal;
 
-        public WorkinPeriodService()
+        public WorkingPeriodService()
         {
             _workingPeriodDal = new EfWorkingPeriodDal();
         }
-        public bool WorkingPerionOpenControl()
+        public bool WorkingPeriodOpenControl()
         {
             var workingPeriodDto = _workingPeriodDal.GetWorkingPeriod();
             if (workingPeriodDto == null)
