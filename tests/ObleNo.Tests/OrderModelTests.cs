@@ -51,9 +51,9 @@ namespace ObleNo.Tests
         [InlineData("EFTPOS", "KREDİ KARTI")]
         [InlineData("NAKİT", "NAKİT")]
         [InlineData(null, "NAKİT")]
-        public void ResponcePaymentAnalzer_MapsRegisterPaymentNames(string definition, string expected)
+        public void ResponsePaymentAnalyzer_MapsRegisterPaymentNames(string definition, string expected)
         {
-            Assert.Equal(expected, ResponcePaymentAnalzer.ToTypeName(definition));
+            Assert.Equal(expected, ResponsePaymentAnalyzer.ToTypeName(definition));
         }
     }
 }

@@ -10,7 +10,7 @@
 using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.OrderEntityModels;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponseModels;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Helpers;
 using Business.Concrete.Mappings;
 using DataRepository.Concrete.EfDal;
@@ -152,7 +152,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
             {
                 // Newtonsoft leaves the initialized empty list in place when the reply omits
                 // PayItems, so a reply without payments is logged and nothing is booked.
-                ResponceReceiptDocument data = JsonConvert.DeserializeObject<ResponceReceiptDocument>(document);
+                ResponseReceiptDocument data = JsonConvert.DeserializeObject<ResponseReceiptDocument>(document);
                 if (data.PayItems.Count == 0)
                 {
                     Logs.TsmLog.Log("[SetReceipDocument][Information] PayItem.Count = 0 geldi");
@@ -247,7 +247,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             bankaNo = 0.ToString(),
                             kasaGiris = item.Amount,
                             kasaCikis = 0,
-                            odemeTipi = ResponcePaymentAnalzer.ToTypeName(item.Definition),
+                            odemeTipi = ResponsePaymentAnalyzer.ToTypeName(item.Definition),
                             vardiye_id = int.Parse(vrdNo),
                             hareketTipi = true
                         };

@@ -6,9 +6,9 @@
 using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponseModels
 {
-    public class ResponceItemInfo
+    public class ResponseItemInfo
     {
         /// <summary>
         /// Quantity arrives as a double and Price as text, so price formatting stays exactly as the

@@ -6,13 +6,13 @@
 using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponseModels
 {
     
-    public class ResponceReceiptDocument
+    public class ResponseReceiptDocument
     {
         public Document Document { get; set; } = new Document();
-        public List<ResponceItemInfo> SaleItems { get; set; } = new List<ResponceItemInfo>();
+        public List<ResponseItemInfo> SaleItems { get; set; } = new List<ResponseItemInfo>();
         public List<PaymentInfo> PayItems { get; set; } = new List<PaymentInfo>();
         public decimal SalesTotal { get; set; } /*Belgenin toplamı*/
         public string DiscountCode { get; set; }    /*Promosyonun Noktalı virgül ile ayrılmış kimlik isimleri*/

@@ -4,7 +4,7 @@
  */
 namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Helpers
 {
-    public static class ResponcePaymentAnalzer
+    public static class ResponsePaymentAnalyzer
     {
         public static string ToTypeName(string value)
         {
