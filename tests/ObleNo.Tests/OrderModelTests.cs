@@ -1,5 +1,5 @@
 using Business.Concrete.Mappings;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Helpers;
 using Entity.Concrete.DbModels;
 using Entity.Concrete.Dtos;

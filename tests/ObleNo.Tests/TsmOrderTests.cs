@@ -1,6 +1,6 @@
 using Business.Concrete.DataAccess;
 using Business.Concrete.Mappings;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager;
 using Business.Concrete.TSMOperations.Services;
 using DataRepository.Concrete.Context;

@@ -7,10 +7,10 @@
  * per payment, and finally moves the order to status 4. Each method logs an exception and rethrows
  * it with only its message.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.OrderEntityModels;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponseModels;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.OrderEntityModels;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.ResponseModels;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Helpers;
 using Business.Concrete.Mappings;
 using DataRepository.Concrete.EfDal;

@@ -1,4 +1,4 @@
-namespace Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin
+namespace Business.Concrete.TSMOperations.DataAccess.Entities.Hugin
 {
     public class ItemInfo
     {

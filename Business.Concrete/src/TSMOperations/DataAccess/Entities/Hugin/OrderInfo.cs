@@ -1,7 +1,7 @@
 /*
  * One entry in the order list: id, title and "N"-formatted amount, all held as text.
  */
-namespace Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin
+namespace Business.Concrete.TSMOperations.DataAccess.Entities.Hugin
 {
     public class OrderInfo
     {

@@ -2,12 +2,12 @@
  * Read-only view over an order DTO that the order manager uses to build receipts and invoices.
  * Every property reads the DTO when called, so nothing is cached.
  */
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.OrderEntityModels;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.OrderEntityModels;
 using Entity.Concrete.Dtos;
 using System;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities
 {
     public class OrderOkcModel
     {

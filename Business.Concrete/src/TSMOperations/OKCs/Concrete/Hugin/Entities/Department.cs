@@ -6,7 +6,7 @@
  */
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities
 {
     public class Department
     {

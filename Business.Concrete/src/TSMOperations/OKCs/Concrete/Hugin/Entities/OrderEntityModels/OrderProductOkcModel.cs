@@ -5,7 +5,7 @@
  */
 using Entity.Concrete.Dtos;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.OrderEntityModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.OrderEntityModels
 {
     public class OrderProductOkcModel
     {

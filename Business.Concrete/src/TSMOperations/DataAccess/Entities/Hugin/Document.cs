@@ -5,7 +5,7 @@
  */
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin
+namespace Business.Concrete.TSMOperations.DataAccess.Entities.Hugin
 {
     public class Document
     {

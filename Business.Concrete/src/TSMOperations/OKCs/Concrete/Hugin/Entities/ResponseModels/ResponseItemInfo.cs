@@ -3,10 +3,10 @@
  * deserialization. SetReceipDocument reads only the payments and Document.OrderCode, and builds
  * invoice lines from the stored order, not from these items.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponseModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.ResponseModels
 {
     public class ResponseItemInfo
     {

@@ -1,7 +1,7 @@
 /*
  * A pair of integers, Type and Value, attached to response item lines.
  */
-namespace Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin
+namespace Business.Concrete.TSMOperations.DataAccess.Entities.Hugin
 {
     public class CustomTag
     {

@@ -1,10 +1,10 @@
 /*
  * Wrapper serialized as the order-list reply; OrderList stays null when no order matches.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities
 {
     public class ListOrder
     {

@@ -1,7 +1,7 @@
 /*
  * Customer name and ID; GetOrder sends both as empty strings.
  */
-namespace Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin
+namespace Business.Concrete.TSMOperations.DataAccess.Entities.Hugin
 {
     public class CustomerInfo
     {
