@@ -2,7 +2,7 @@
  * Sales screen: a barcode adds its product (again adds one more), lines show quantity, price and
  * total; NAKİT or KREDİ KARTI (with a bank) pays. With okcKullanimi on, the fiscal device takes the
  * payment first (OkcResultDataWaitForm) and only an OK books the sale. SatisKaydet books it as
- * HuginOrderManager.SetReceipDocument does: invoice, lines, stock out, one cash entry.
+ * HuginOrderManager.SetReceiptDocument does: invoice, lines, stock out, one cash entry.
  */
 using dataAccessLayer;
 using GmpSampleSim;

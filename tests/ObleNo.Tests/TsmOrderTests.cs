@@ -81,8 +81,8 @@ namespace ObleNo.Tests
             string barkod = siparis.Products.First().Barcode;
             int vardiya = new dataAccessLayer.dataAccess().VardiyaNo();
 
-            new HuginOrderManager().SetReceipDocument(sonuc);
-            new HuginOrderManager().SetReceipDocument(sonuc);
+            new HuginOrderManager().SetReceiptDocument(sonuc);
+            new HuginOrderManager().SetReceiptDocument(sonuc);
 
             using (var c = new SdContext())
             {
@@ -113,7 +113,7 @@ namespace ObleNo.Tests
                 StartTests.Vardiya("VARDİYA KAPAT");
             var siparis = Siparis(2, ("AYRAN", 10m, 1, 10));
 
-            new HuginOrderManager().SetReceipDocument("{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':10.00,'Definition':'NAKİT'}]}");
+            new HuginOrderManager().SetReceiptDocument("{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':10.00,'Definition':'NAKİT'}]}");
 
             using (var c = new SdContext())
             {

@@ -219,13 +219,13 @@ namespace Business.Concrete.TSMOperations.Services
         }
         /// <summary>
         /// saleOrder is the register's receipt JSON. Booking it and completing the order are done
-        /// by SetReceipDocument.
+        /// by SetReceiptDocument.
         /// </summary>
         private void SaleResponce(string okcId, string saleOrder)
         {
             try
             {
-                OrderManager.SetReceipDocument(saleOrder);
+                OrderManager.SetReceiptDocument(saleOrder);
                 Logs.TsmLog.Log("Sale işlemi döndü: " + okcId + " - " + saleOrder);
 
 

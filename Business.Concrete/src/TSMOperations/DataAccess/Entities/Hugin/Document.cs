@@ -1,6 +1,6 @@
 /*
  * Receipt header used by both outgoing and returned receipts. GetOrder sets OkcId to the
- * requesting register and OrderCode to the order id as text, and SetReceipDocument later parses
+ * requesting register and OrderCode to the order id as text, and SetReceiptDocument later parses
  * OrderCode back to find that order.
  */
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 /*
  * Turns stored orders into the single-quoted JSON that registers read, and books a register's sale
  * result back into the database. GetOrderList and GetOrder read through one EfOrderDal and return
- * serialized text with every double quote replaced by a single quote. SetReceipDocument takes the
+ * serialized text with every double quote replaced by a single quote. SetReceiptDocument takes the
  * reverse path. It parses the register's receipt, finds the order through Document.OrderCode
  * (which GetOrder filled with the order id), writes an invoice with stock lines and one cash entry
  * per payment, and finally moves the order to status 4. Each method logs an exception and rethrows
@@ -42,7 +42,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
             {
                 var order = new ListOrder();
 
-                // Only orders with StatusId 2 are listed. SetReceipDocument moves a sold order to
+                // Only orders with StatusId 2 are listed. SetReceiptDocument moves a sold order to
                 // 4, which removes it from this list.
                 var orders = _efOrderDal.GetOrdersByFilter(x => x.StatusId == 2);
                 var list = new List<OrderInfo>();
@@ -97,7 +97,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     data.Document.ZNo = 5;
                     data.Document.CashierNum = 0;
                     data.Document.FooterNotes = new List<string>();
-                    // OrderCode carries the order id as text. SetReceipDocument later parses it
+                    // OrderCode carries the order id as text. SetReceiptDocument later parses it
                     // back to find this order when the register's sale result arrives.
                     data.Document.OrderCode = order.Id.ToString();
                     data.Document.TokenId = "";
@@ -146,7 +146,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                 throw new Exception(ex.Message);
             }
         }
-        public void SetReceipDocument(string document)
+        public void SetReceiptDocument(string document)
         {
             try
             {

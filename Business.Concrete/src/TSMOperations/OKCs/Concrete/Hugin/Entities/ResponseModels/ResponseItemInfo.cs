@@ -1,6 +1,6 @@
 /*
  * One sold line as the register reports it inside a returned receipt; it is only ever filled by
- * deserialization. SetReceipDocument reads only the payments and Document.OrderCode, and builds
+ * deserialization. SetReceiptDocument reads only the payments and Document.OrderCode, and builds
  * invoice lines from the stored order, not from these items.
  */
 using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;

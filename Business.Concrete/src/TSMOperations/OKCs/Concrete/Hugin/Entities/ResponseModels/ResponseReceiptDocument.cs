@@ -1,5 +1,5 @@
 /*
- * Shape of the sale result that a register sends back, read by SetReceipDocument. Its list and
+ * Shape of the sale result that a register sends back, read by SetReceiptDocument. Its list and
  * object members start initialized, so a reply that omits them deserializes to empty values rather
  * than null.
  */
