@@ -1,6 +1,6 @@
 /*
  * Fixed lookup from VAT rate to register department id, used when building receipt lines. Rates 0,
- * 1, 10 and 20 map to departments 1, 2, 3 and 4. Depatments builds a new list on every read, so
+ * 1, 10 and 20 map to departments 1, 2, 3 and 4. Departments builds a new list on every read, so
  * changes made to it are not kept. Each rate appears once, which is what lets GetOrder use
  * SingleOrDefault.
  */
@@ -12,7 +12,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities
     {
         public int TaxRate { get; set; }
         public int DepartmentId { get; set; }
-        public static List<Department> Depatments
+        public static List<Department> Departments
         {
             get
             {

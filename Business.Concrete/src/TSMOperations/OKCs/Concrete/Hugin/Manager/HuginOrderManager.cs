@@ -115,7 +115,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             Quantity = item.Quantity,
                             Amount = item.Total,
                             PLUNo = 0,
-                            DepartmentId = Department.Depatments.Where(x => x.TaxRate == item.TaxRate).SingleOrDefault().DepartmentId,
+                            DepartmentId = Department.Departments.Where(x => x.TaxRate == item.TaxRate).SingleOrDefault().DepartmentId,
                             VatRate = item.TaxRate,
                             Definition = item.Name,
                             Barcode = item.Barcode,
