@@ -294,7 +294,7 @@ namespace ObleNo.Tests
         {
             var da = new dataAccess();
             string grup = "G" + Kod();
-            new Business.Concrete.DataAccess.ProductCategoryService().StetaControl(new Entity.Concrete.DbModels.ProductCategory { Name = grup, OkcTaxSectionId = 3 });
+            new Business.Concrete.DataAccess.ProductCategoryService().StateControl(new Entity.Concrete.DbModels.ProductCategory { Name = grup, OkcTaxSectionId = 3 });
             var u = Urun(grup);
             da.faturaKaydet(Fatura(da.FaturaNoOlustur(), false, "1", true, DateTime.Now, "0", (u, 7, 4m)), true);
             da.faturaKaydet(Fatura(da.FaturaNoOlustur(), true, "1", true, DateTime.Now, "0", (u, 2, 10m)), true);

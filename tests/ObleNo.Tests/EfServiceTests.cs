@@ -24,11 +24,11 @@ namespace ObleNo.Tests
         {
             var s = new ProductCategoryService();
             string ad = "G" + Kod();
-            Assert.True(s.StetaControl(new ProductCategory { Name = ad, OkcTaxSectionId = 2 }).Success);
+            Assert.True(s.StateControl(new ProductCategory { Name = ad, OkcTaxSectionId = 2 }).Success);
             var grup = s.GetAll().Single(c => c.Name == ad);
             var u = Urun(ad);
             grup.Name = ad + "X";
-            Assert.True(s.StetaControl(grup).Success);
+            Assert.True(s.StateControl(grup).Success);
             Assert.Equal(ad + "X", new EfProductDal().GetByBarcode(u.barkod).stokGrup);
             Assert.Equal(u.id, new EfProductDal().GetAll(x => x.stokGrup == ad + "X").Single().id);
             Assert.True(s.Delete(grup.Id).Success);

@@ -1,6 +1,6 @@
 /*
  * Saves, deletes and lists ProductCategory rows through EfProductCategoryDal and turns exceptions
- * into results. StetaControl inserts when Id is 0 and updates otherwise, Delete removes by id, and
+ * into results. StateControl inserts when Id is 0 and updates otherwise, Delete removes by id, and
  * each returns an ErrorResult with a message on failure.
  */
 using Entity.Concrete.DbModels;
@@ -20,7 +20,7 @@ namespace Business.Concrete.DataAccess
             _productCategoryDal = new EfProductCategoryDal();
         }
 
-        public IResult StetaControl(ProductCategory productCategory)
+        public IResult StateControl(ProductCategory productCategory)
         {
             try
             {
