@@ -15,7 +15,7 @@ namespace Business.Concrete.DataAccess
         {
             _efUserDal = new EfUserDal();
         }
-        public List<kullanici> GetUser()
+        public List<kullanici> GetUsers()
         {
             return _efUserDal.GetUsers();
         }

@@ -14,7 +14,7 @@ namespace Business.Concrete.LoginOperations
         public LoginPageViewModel()
         {
             _userService = new UserService();
-            Users = new ObservableCollection<kullanici>(_userService.GetUser());
+            Users = new ObservableCollection<kullanici>(_userService.GetUsers());
         }
 
         public IResult PasswordCheck(kullanici user, string password)
