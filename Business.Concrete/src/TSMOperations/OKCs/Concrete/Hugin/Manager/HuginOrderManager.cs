@@ -203,29 +203,29 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // invoice number.
                     foreach (var item in orderokcmodel.Products)
                     {
-                        faturaDetayNesnesi stokhrkt = new faturaDetayNesnesi();
-                        stokhrkt.miktar = item.Quantity.ToString("N");
-                        stokhrkt.kdv = item.TaxRate.ToString();
-                        stokhrkt.fiyat = item.Price.ToString("N");
-                        stokhrkt.iskonto = "0,00";
-                        stokhrkt.birim = item.UnitName;
+                        faturaDetayNesnesi faturaDetay = new faturaDetayNesnesi();
+                        faturaDetay.miktar = item.Quantity.ToString("N");
+                        faturaDetay.kdv = item.TaxRate.ToString();
+                        faturaDetay.fiyat = item.Price.ToString("N");
+                        faturaDetay.iskonto = "0,00";
+                        faturaDetay.birim = item.UnitName;
                         // maliyet receives Count, which formats the product's Cost.
-                        stokhrkt.maliyet = item.Count;
-                        stokhrkt.stokAdi = item.Name;
-                        stokhrkt.kullaniciId = 1.ToString();
-                        stokhrkt.faturaNo = faturaNo;
-                        stokhrkt.vardiyaId = vrdNo;
-                        stokhrkt.barkod = item.Barcode;
-                        stokhrkt.stokId = "0";
-                        fatura.faturaDetay.Add(stokhrkt);
-                        StokHareketNesnesi fatura2 = new StokHareketNesnesi();
-                        fatura2.stokCikis = item.Quantity.ToString("N");
-                        fatura2.stokGiris = 0.ToString();
-                        fatura2.barkod = item.Barcode;
-                        fatura2.faturaNo = faturaNo;
-                        fatura2.hareketTipi = true; // true = outgoing; false kept stokCikis at 0
+                        faturaDetay.maliyet = item.Count;
+                        faturaDetay.stokAdi = item.Name;
+                        faturaDetay.kullaniciId = 1.ToString();
+                        faturaDetay.faturaNo = faturaNo;
+                        faturaDetay.vardiyaId = vrdNo;
+                        faturaDetay.barkod = item.Barcode;
+                        faturaDetay.stokId = "0";
+                        fatura.faturaDetay.Add(faturaDetay);
+                        StokHareketNesnesi stokHareket = new StokHareketNesnesi();
+                        stokHareket.stokCikis = item.Quantity.ToString("N");
+                        stokHareket.stokGiris = 0.ToString();
+                        stokHareket.barkod = item.Barcode;
+                        stokHareket.faturaNo = faturaNo;
+                        stokHareket.hareketTipi = true; // true = outgoing; false kept stokCikis at 0
 
-                        fatura.stokHareket.Add(fatura2);
+                        fatura.stokHareket.Add(stokHareket);
                     }
 
                     // The writes happen in this order: invoice, then cash entries, then the status
