@@ -24,7 +24,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
 {
     public class HuginOrderManager
     {
-        #region ConstructureCore
+        #region Constructor
         public HuginOrderManager()
         {
             _efOrderDal = new EfOrderDal();
@@ -51,7 +51,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // The amount sums the products' Total values and formats the result with "N".
                     // For example, Totals of 12.5 and 7.25 give 19.75, shown with two decimals in
                     // the current culture's number format.
-                    var data = new OrderInfo() { OrderId = item.Id.ToString(), OrderTitle = $"{"PKT"} - {item.Id.ToString()} ", OrderAmount = item.Products.Sum(x => x.Total).ToString("N") };
+                    var data = new OrderInfo() { OrderId = item.Id.ToString(), OrderTitle = $"PKT - {item.Id} ", OrderAmount = item.Products.Sum(x => x.Total).ToString("N") };
                     list.Add(data);
                     // OrderList is assigned only inside the loop, so with no matching orders it
                     // stays null and the result is {'OrderList':null}.
