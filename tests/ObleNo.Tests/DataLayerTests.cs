@@ -54,7 +54,7 @@ namespace ObleNo.Tests
         /// <summary>A new shift with a cash sale (3 x a at 10) and a card sale (1 x b at 20 at bank 1).</summary>
         internal static int VardiyaVeSatislar(dataAccess da, stok a, stok b)
         {
-            if (new Business.Concrete.DataAccess.WorkinPeriodService().WorkingPerionOpenControl())
+            if (new Business.Concrete.DataAccess.WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA KAPAT");
             Assert.True(StartTests.Vardiya("VARDİYA AÇ", "100"));
             int v = da.VardiyaNo();
@@ -294,7 +294,7 @@ namespace ObleNo.Tests
         {
             var da = new dataAccess();
             string grup = "G" + Kod();
-            new Business.Concrete.DataAccess.ProductCategoryService().StetaControl(new Entity.Concrete.DbModels.ProductCategory { Name = grup, OkcTaxSectionId = 3 });
+            new Business.Concrete.DataAccess.ProductCategoryService().StateControl(new Entity.Concrete.DbModels.ProductCategory { Name = grup, OkcTaxSectionId = 3 });
             var u = Urun(grup);
             da.faturaKaydet(Fatura(da.FaturaNoOlustur(), false, "1", true, DateTime.Now, "0", (u, 7, 4m)), true);
             da.faturaKaydet(Fatura(da.FaturaNoOlustur(), true, "1", true, DateTime.Now, "0", (u, 2, 10m)), true);

@@ -1,6 +1,6 @@
 using Business.Concrete.DataAccess;
 using Business.Concrete.Mappings;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager;
 using Business.Concrete.TSMOperations.Services;
 using DataRepository.Concrete.Context;
@@ -74,15 +74,15 @@ namespace ObleNo.Tests
         [Fact]
         public void SaleResultBooksTheOrderOnceAndCompletesIt()
         {
-            if (!new WorkinPeriodService().WorkingPerionOpenControl())
+            if (!new WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA AÇ");
             var siparis = Siparis(2, ("AYRAN", 12.50m, 2, 10), ("PEYNİR", 120m, 0.5, 20));
             string sonuc = "{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':50.00,'Definition':'NAKİT'},{'Amount':35.00,'Definition':'EFTPOS'}]}";
             string barkod = siparis.Products.First().Barcode;
             int vardiya = new dataAccessLayer.dataAccess().VardiyaNo();
 
-            new HuginOrderManager().SetReceipDocument(sonuc);
-            new HuginOrderManager().SetReceipDocument(sonuc);
+            new HuginOrderManager().SetReceiptDocument(sonuc);
+            new HuginOrderManager().SetReceiptDocument(sonuc);
 
             using (var c = new SdContext())
             {
@@ -109,11 +109,11 @@ namespace ObleNo.Tests
         [Fact]
         public void SaleResultWithNoOpenShiftIsBookedToShiftOne()
         {
-            if (new WorkinPeriodService().WorkingPerionOpenControl())
+            if (new WorkingPeriodService().WorkingPeriodOpenControl())
                 StartTests.Vardiya("VARDİYA KAPAT");
             var siparis = Siparis(2, ("AYRAN", 10m, 1, 10));
 
-            new HuginOrderManager().SetReceipDocument("{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':10.00,'Definition':'NAKİT'}]}");
+            new HuginOrderManager().SetReceiptDocument("{'Document':{'OrderCode':'" + siparis.Id + "'},'PayItems':[{'Amount':10.00,'Definition':'NAKİT'}]}");
 
             using (var c = new SdContext())
             {

@@ -1,16 +1,16 @@
 /*
  * Turns stored orders into the single-quoted JSON that registers read, and books a register's sale
  * result back into the database. GetOrderList and GetOrder read through one EfOrderDal and return
- * serialized text with every double quote replaced by a single quote. SetReceipDocument takes the
+ * serialized text with every double quote replaced by a single quote. SetReceiptDocument takes the
  * reverse path. It parses the register's receipt, finds the order through Document.OrderCode
  * (which GetOrder filled with the order id), writes an invoice with stock lines and one cash entry
  * per payment, and finally moves the order to status 4. Each method logs an exception and rethrows
  * it with only its message.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.OrderEntityModels;
-using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.OrderEntityModels;
+using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.ResponseModels;
 using Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Helpers;
 using Business.Concrete.Mappings;
 using DataRepository.Concrete.EfDal;
@@ -24,7 +24,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
 {
     public class HuginOrderManager
     {
-        #region ConstructureCore
+        #region Constructor
         public HuginOrderManager()
         {
             _efOrderDal = new EfOrderDal();
@@ -42,7 +42,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
             {
                 var order = new ListOrder();
 
-                // Only orders with StatusId 2 are listed. SetReceipDocument moves a sold order to
+                // Only orders with StatusId 2 are listed. SetReceiptDocument moves a sold order to
                 // 4, which removes it from this list.
                 var orders = _efOrderDal.GetOrdersByFilter(x => x.StatusId == 2);
                 var list = new List<OrderInfo>();
@@ -51,7 +51,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // The amount sums the products' Total values and formats the result with "N".
                     // For example, Totals of 12.5 and 7.25 give 19.75, shown with two decimals in
                     // the current culture's number format.
-                    var data = new OrderInfo() { OrderId = item.Id.ToString(), OrderTitle = $"{"PKT"} - {item.Id.ToString()} ", OrderAmount = item.Products.Sum(x => x.Total).ToString("N") };
+                    var data = new OrderInfo() { OrderId = item.Id.ToString(), OrderTitle = $"PKT - {item.Id} ", OrderAmount = item.Products.Sum(x => x.Total).ToString("N") };
                     list.Add(data);
                     // OrderList is assigned only inside the loop, so with no matching orders it
                     // stays null and the result is {'OrderList':null}.
@@ -97,7 +97,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     data.Document.ZNo = 5;
                     data.Document.CashierNum = 0;
                     data.Document.FooterNotes = new List<string>();
-                    // OrderCode carries the order id as text. SetReceipDocument later parses it
+                    // OrderCode carries the order id as text. SetReceiptDocument later parses it
                     // back to find this order when the register's sale result arrives.
                     data.Document.OrderCode = order.Id.ToString();
                     data.Document.TokenId = "";
@@ -115,7 +115,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             Quantity = item.Quantity,
                             Amount = item.Total,
                             PLUNo = 0,
-                            DepartmentId = Department.Depatments.Where(x => x.TaxRate == item.TaxRate).SingleOrDefault().DepartmentId,
+                            DepartmentId = Department.Departments.Where(x => x.TaxRate == item.TaxRate).SingleOrDefault().DepartmentId,
                             VatRate = item.TaxRate,
                             Definition = item.Name,
                             Barcode = item.Barcode,
@@ -146,13 +146,13 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                 throw new Exception(ex.Message);
             }
         }
-        public void SetReceipDocument(string document)
+        public void SetReceiptDocument(string document)
         {
             try
             {
                 // Newtonsoft leaves the initialized empty list in place when the reply omits
                 // PayItems, so a reply without payments is logged and nothing is booked.
-                ResponceReceiptDocument data = JsonConvert.DeserializeObject<ResponceReceiptDocument>(document);
+                ResponseReceiptDocument data = JsonConvert.DeserializeObject<ResponseReceiptDocument>(document);
                 if (data.PayItems.Count == 0)
                 {
                     Logs.TsmLog.Log("[SetReceipDocument][Information] PayItem.Count = 0 geldi");
@@ -203,29 +203,29 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // invoice number.
                     foreach (var item in orderokcmodel.Products)
                     {
-                        faturaDetayNesnesi stokhrkt = new faturaDetayNesnesi();
-                        stokhrkt.miktar = item.Quantity.ToString("N");
-                        stokhrkt.kdv = item.TaxRate.ToString();
-                        stokhrkt.fiyat = item.Price.ToString("N");
-                        stokhrkt.iskonto = "0,00";
-                        stokhrkt.birim = item.UnitName;
+                        faturaDetayNesnesi faturaDetay = new faturaDetayNesnesi();
+                        faturaDetay.miktar = item.Quantity.ToString("N");
+                        faturaDetay.kdv = item.TaxRate.ToString();
+                        faturaDetay.fiyat = item.Price.ToString("N");
+                        faturaDetay.iskonto = "0,00";
+                        faturaDetay.birim = item.UnitName;
                         // maliyet receives Count, which formats the product's Cost.
-                        stokhrkt.maliyet = item.Count;
-                        stokhrkt.stokAdi = item.Name;
-                        stokhrkt.kullaniciId = 1.ToString();
-                        stokhrkt.faturaNo = faturaNo;
-                        stokhrkt.vardiyaId = vrdNo;
-                        stokhrkt.barkod = item.Barcode;
-                        stokhrkt.stokId = "0";
-                        fatura.faturaDetay.Add(stokhrkt);
-                        StokHareketNesnesi fatura2 = new StokHareketNesnesi();
-                        fatura2.stokCikis = item.Quantity.ToString("N");
-                        fatura2.stokGiris = 0.ToString();
-                        fatura2.barkod = item.Barcode;
-                        fatura2.faturaNo = faturaNo;
-                        fatura2.hareketTipi = true; // true = outgoing; false kept stokCikis at 0
+                        faturaDetay.maliyet = item.Count;
+                        faturaDetay.stokAdi = item.Name;
+                        faturaDetay.kullaniciId = 1.ToString();
+                        faturaDetay.faturaNo = faturaNo;
+                        faturaDetay.vardiyaId = vrdNo;
+                        faturaDetay.barkod = item.Barcode;
+                        faturaDetay.stokId = "0";
+                        fatura.faturaDetay.Add(faturaDetay);
+                        StokHareketNesnesi stokHareket = new StokHareketNesnesi();
+                        stokHareket.stokCikis = item.Quantity.ToString("N");
+                        stokHareket.stokGiris = 0.ToString();
+                        stokHareket.barkod = item.Barcode;
+                        stokHareket.faturaNo = faturaNo;
+                        stokHareket.hareketTipi = true; // true = outgoing; false kept stokCikis at 0
 
-                        fatura.stokHareket.Add(fatura2);
+                        fatura.stokHareket.Add(stokHareket);
                     }
 
                     // The writes happen in this order: invoice, then cash entries, then the status
@@ -247,7 +247,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             bankaNo = 0.ToString(),
                             kasaGiris = item.Amount,
                             kasaCikis = 0,
-                            odemeTipi = ResponcePaymentAnalzer.ToTypeName(item.Definition),
+                            odemeTipi = ResponsePaymentAnalyzer.ToTypeName(item.Definition),
                             vardiye_id = int.Parse(vrdNo),
                             hareketTipi = true
                         };

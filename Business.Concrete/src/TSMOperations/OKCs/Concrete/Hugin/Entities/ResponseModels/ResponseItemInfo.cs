@@ -1,14 +1,14 @@
 /*
  * One sold line as the register reports it inside a returned receipt; it is only ever filled by
- * deserialization. SetReceipDocument reads only the payments and Document.OrderCode, and builds
+ * deserialization. SetReceiptDocument reads only the payments and Document.OrderCode, and builds
  * invoice lines from the stored order, not from these items.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.ResponseModels
 {
-    public class ResponceItemInfo
+    public class ResponseItemInfo
     {
         /// <summary>
         /// Quantity arrives as a double and Price as text, so price formatting stays exactly as the

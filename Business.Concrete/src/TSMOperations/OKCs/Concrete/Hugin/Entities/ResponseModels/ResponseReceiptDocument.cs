@@ -1,18 +1,18 @@
 /*
- * Shape of the sale result that a register sends back, read by SetReceipDocument. Its list and
+ * Shape of the sale result that a register sends back, read by SetReceiptDocument. Its list and
  * object members start initialized, so a reply that omits them deserializes to empty values rather
  * than null.
  */
-using Business.Concrete.TSMOperations.DataAccess.Entitys.Hugin;
+using Business.Concrete.TSMOperations.DataAccess.Entities.Hugin;
 using System.Collections.Generic;
 
-namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entitys.ResponceModels
+namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Entities.ResponseModels
 {
     
-    public class ResponceReceiptDocument
+    public class ResponseReceiptDocument
     {
         public Document Document { get; set; } = new Document();
-        public List<ResponceItemInfo> SaleItems { get; set; } = new List<ResponceItemInfo>();
+        public List<ResponseItemInfo> SaleItems { get; set; } = new List<ResponseItemInfo>();
         public List<PaymentInfo> PayItems { get; set; } = new List<PaymentInfo>();
         public decimal SalesTotal { get; set; } /*Belgenin toplamı*/
         public string DiscountCode { get; set; }    /*Promosyonun Noktalı virgül ile ayrılmış kimlik isimleri*/
