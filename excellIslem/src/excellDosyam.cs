@@ -68,7 +68,7 @@ namespace excellIslem
             finally { excellBaglan.Close(); }
             for (int i = 0; i < dt.Columns.Count; i++)
             {
-                kolonlar.Add(dt.Columns[i].ColumnName.ToString());
+                kolonlar.Add(dt.Columns[i].ColumnName);
             }
             return kolonlar;
         }
