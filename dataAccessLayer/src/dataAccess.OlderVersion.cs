@@ -431,7 +431,7 @@ namespace dataAccessLayer
             return ugl;
         }
 
-        public void FiyatDegisikligiLoggla(urun _urun, string tarih, string saat) 
+        public void FiyatDegisikligiLogla(urun _urun, string tarih, string saat) 
         {
             komut = new SqlCommand("INSERT INTO fiyatDegisiklikleri(tarih, saat, barkod, stokAdi, maliyet, satisFiyati)VALUES(@tarih, @saat, @barkod, @stokAdi, @maliyet, @satisFiyati)", Baglan);
             komut.Parameters.Add("tarih", SqlDbType.DateTime).Value = tarih;
@@ -1776,7 +1776,7 @@ namespace dataAccessLayer
         /// <param name="ilkTarih">ilk tarih</param>
         /// <param name="sonTarih">son tarih</param>
         /// <returns>Denetim satırları</returns>
-        public ListViewItem[] kullaiciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih) 
+        public ListViewItem[] kullaniciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih) 
         {
             dt = new DataTable();
             ListViewItem[] satirlar = null;
@@ -1913,7 +1913,7 @@ namespace dataAccessLayer
             return true;
         }
 
-        public KazancRaporNesnesi KazantcRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup) 
+        public KazancRaporNesnesi KazancRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup) 
         {
             KazancRaporNesnesi k = new KazancRaporNesnesi();            
             if (vardiyaNo != "0")
@@ -2034,7 +2034,7 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             Baglanti();            
-            FiyatDegisikligiLoggla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
+            FiyatDegisikligiLogla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
         }
 
         /// <summary>

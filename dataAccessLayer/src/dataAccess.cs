@@ -444,7 +444,7 @@ namespace dataAccessLayer
             Baglanti();
             return listeTutucu;
         }
-        public void FiyatDegisikligiLoggla(urun _urun, string tarih, string saat)
+        public void FiyatDegisikligiLogla(urun _urun, string tarih, string saat)
         {
             komut = new SqlCommand("INSERT INTO fiyatDegisiklikleri(tarih, saat, barkod, stokAdi, maliyet, satisFiyati)" +
                 "VALUES(@tarih, @saat, @barkod, @stokAdi, @maliyet, @satisFiyati)", Baglan);
@@ -1903,7 +1903,7 @@ namespace dataAccessLayer
         }
 
 
-        public ListViewItem[] kullaiciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih)
+        public ListViewItem[] kullaniciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih)
         {
             dt = new DataTable();
             string sorguString = "SELECT k.kullaniciAdi, kd.islem, kd.tarih, kd.saat FROM kullaniciDenetimi kd INNER JOIN kullanici k ON k.id = kd.kullaniciId WHERE kd.kullaniciId = @kullaniciId " +
@@ -2031,7 +2031,7 @@ namespace dataAccessLayer
 
         }
 
-        public KazancRaporNesnesi KazantcRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup)
+        public KazancRaporNesnesi KazancRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup)
         {
             KazancRaporNesnesi raporNesne = new KazancRaporNesnesi();
             if (vardiyaNo != "0")
@@ -2190,7 +2190,7 @@ namespace dataAccessLayer
             komut.ExecuteNonQuery();
             Baglanti();
 
-            FiyatDegisikligiLoggla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
+            FiyatDegisikligiLogla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
         }
 
         public DataTable TopluFiyatDegistir(string text)

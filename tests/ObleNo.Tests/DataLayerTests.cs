@@ -213,9 +213,9 @@ namespace ObleNo.Tests
                 var k = da.kazancRaporuCekVardiya(v.ToString(), null, null);
                 Assert.Equal(new[] { "20,00", "50,00", "30,00", "6,06" }, new[] { k.maliyetToplam, k.satisToplam, k.kazancToplam, k.kdvToplam });
                 Assert.Equal(50m, decimal.Parse(da.kazancRaporuCekVardiya("0", gun, gun).satisToplam) - gunOnce);
-                var g = da.KazantcRaporuCekStoklarGrubaGöre(v.ToString(), null, null, grup);
+                var g = da.KazancRaporuCekStoklarGrubaGöre(v.ToString(), null, null, grup);
                 Assert.Equal(new[] { "20,00", "50,00", "30,00" }, new[] { g.maliyetToplam, g.satisToplam, g.kazancToplam });
-                Assert.Equal("50,00", da.KazantcRaporuCekStoklarGrubaGöre("0", gun, gun, grup).satisToplam);
+                Assert.Equal("50,00", da.KazancRaporuCekStoklarGrubaGöre("0", gun, gun, grup).satisToplam);
                 Assert.True(StartTests.Vardiya("VARDİYA KAPAT"));
             }
             finally { Thread.CurrentThread.CurrentCulture = eski; }
@@ -238,7 +238,7 @@ namespace ObleNo.Tests
             var da = new dataAccess();
             string islem = "SATIŞ SİLDİ " + Kod();
             Assert.Equal(1, da.kullaniciDenetimSatirEkle("1", islem, DateTime.Today.ToShortDateString(), DateTime.Now.ToLongTimeString()));
-            var satir = da.kullaiciDenetimRaporu("1", DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString()).Single(l => l.SubItems[1].Text == islem);
+            var satir = da.kullaniciDenetimRaporu("1", DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString()).Single(l => l.SubItems[1].Text == islem);
             Assert.Equal("KULLANICI", satir.Text);
 
             var u = Urun();
