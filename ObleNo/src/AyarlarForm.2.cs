@@ -4,7 +4,7 @@
  * through da, and open child dialogs for owner, licence, print-design and fiscal panels. Most
  * setting controls only change fields of the shared ayr object in memory.
  * ayarlariNesnesiniGuncelle copies every setting control into ayr and hands it to
- * da.ayarkariKaydet, and button25 runs it before closing. openFileDialog1 is shared by several
+ * da.ayarlariKaydet, and button25 runs it before closing. openFileDialog1 is shared by several
  * pickers, so a Title or Filter set by one handler stays in place for the next. After a modal
  * child dialog closes, the grid, list or combo it affects is reloaded.
  */
@@ -238,7 +238,7 @@ namespace ObleNo
             ayr.OkcAppPort = int.TryParse(txtOkcAppPort.Text, out int okcAppPort) ? okcAppPort : ayr.OkcAppPort;
             ayr.MutfakYazicisi = cmbKitcenPrinter.Text;
             ayr.MutfakYazicisiAktif = chcMutfakYaziciAktif.Checked;
-            da.ayarkariKaydet(ayr);
+            da.ayarlariKaydet(ayr);
         }
 
 
@@ -262,7 +262,7 @@ namespace ObleNo
             ayr.baglantiTuru = rdUsbBaglanti.Checked ? "USB" : "SERİ";
             ayr.cekmeceBaglantiNoktasi = cmbBaglantiNoktasi.Text;
             ayr.cekmeceKomutu = txtCekmeceKomutu.Text;
-            da.ayarkariKaydet(ayr);
+            da.ayarlariKaydet(ayr);
         }
 
         /// <summary>

@@ -968,7 +968,7 @@ namespace dataAccessLayer
             return sat;
         }
 
-        public void ayarkariKaydet(ayarlarNesnesi ayr)
+        public void ayarlariKaydet(ayarlarNesnesi ayr)
         {
             Properties.Settings.Default.firmaAdi = ayr.firmaAdi;
             Properties.Settings.Default.adres = ayr.adres;

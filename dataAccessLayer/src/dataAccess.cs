@@ -1030,7 +1030,7 @@ namespace dataAccessLayer
             return bilgisayarRapor;
         }
 
-        public void ayarkariKaydet(ayarlarNesnesi ayr)
+        public void ayarlariKaydet(ayarlarNesnesi ayr)
         {
             Properties.Settings.Default.firmaAdi = ayr.firmaAdi;
             Properties.Settings.Default.adres = ayr.adres;

@@ -69,7 +69,7 @@ namespace ObleNo.Tests
             try
             {
                 ayr.teraziBayrakKodu = "27";
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
                 // The scale file takes the price as written by a Turkish Windows.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
                 stok urun = Urun("DANA KIYMA " + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), "GENEL", 12.50m, 5, "27" + new Random().Next(10000, 99999));
@@ -92,7 +92,7 @@ namespace ObleNo.Tests
                 Thread.CurrentThread.CurrentCulture = eskiKultur;
                 Environment.CurrentDirectory = eskiDizin;
                 ayr.teraziBayrakKodu = eskiBayrak;
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
             }
         }
 
@@ -106,7 +106,7 @@ namespace ObleNo.Tests
             {
                 // A flag of its own, so that no other test's EKSİK ÜRÜNLER takes the short barcode.
                 ayr.teraziBayrakKodu = "28";
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
                 string kod = new Random().Next(10000, 99999).ToString();
                 stok terazi = Urun("TERAZİ ÜRÜNÜ " + kod, "GENEL", 10m, 3, "28" + kod);
                 stok kisa = Urun("KISA BARKOD " + kod, "GENEL", 10m, 3, "28" + kod.Substring(0, 3));
@@ -126,7 +126,7 @@ namespace ObleNo.Tests
             finally
             {
                 ayr.teraziBayrakKodu = eskiBayrak;
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
             }
         }
 

@@ -108,7 +108,7 @@ namespace ObleNo.Tests
             var da = new dataAccess();
             var ayr = da.ayarlar();
             ayr.okcKullanimi = true;
-            da.ayarkariKaydet(ayr);
+            da.ayarlariKaydet(ayr);
             var form = new SatisForm { kullanıcıID = "1" };
             form.UrunEkle(barkod);
             string hataKodu = null;
@@ -149,7 +149,7 @@ namespace ObleNo.Tests
             {
                 surucu.Stop();
                 ayr.okcKullanimi = false;
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
             }
 
             Assert.False(zamanAsimi);

@@ -59,7 +59,7 @@ namespace ObleNo.Tests
             }
             finally
             {
-                new dataAccess().ayarkariKaydet(eski);
+                new dataAccess().ayarlariKaydet(eski);
             }
         }
 
@@ -81,7 +81,7 @@ namespace ObleNo.Tests
             }
             finally
             {
-                new dataAccess().ayarkariKaydet(eski);
+                new dataAccess().ayarlariKaydet(eski);
             }
         }
 

@@ -91,7 +91,7 @@ namespace ObleNo.Tests
             for (int i = 0; i < 8; i++)
                 System.IO.File.WriteAllText(System.IO.Path.Combine(klasor, $"ZalriliaBarkod_2020010{i}_000000.bak"), "");
             ayr.yedekPath = klasor;
-            da.ayarkariKaydet(ayr);
+            da.ayarlariKaydet(ayr);
             try
             {
                 using (var form = new StartingFom())
@@ -103,7 +103,7 @@ namespace ObleNo.Tests
             finally
             {
                 ayr.yedekPath = eski;
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
             }
         }
 
@@ -114,7 +114,7 @@ namespace ObleNo.Tests
             var ayr = da.ayarlar();
             string eski = ayr.yedekPath, dosya = System.IO.Path.GetTempFileName();
             ayr.yedekPath = System.IO.Path.Combine(dosya, "yedek");
-            da.ayarkariKaydet(ayr);
+            da.ayarlariKaydet(ayr);
             try
             {
                 using (var form = new StartingFom())
@@ -123,7 +123,7 @@ namespace ObleNo.Tests
             finally
             {
                 ayr.yedekPath = eski;
-                da.ayarkariKaydet(ayr);
+                da.ayarlariKaydet(ayr);
                 System.IO.File.Delete(dosya);
             }
         }
