@@ -143,7 +143,7 @@ namespace ObleNo
             decimal toplam = Toplam;
             faturaNesnesi fatura = new faturaNesnesi
             {
-                fatutaNo = faturaNo,
+                faturaNo = faturaNo,
                 tutar = toplam.ToString("N"),
                 faturaTuru = true,
                 aciklama = "perakende satış",

@@ -1100,11 +1100,11 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fd = new faturaDetayNesnesi();
-            komut = fd.faturaNesnesiVarsaSil(ft.fatutaNo);
+            komut = fd.faturaNesnesiVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi sh = new StokHareketNesnesi();
-            komut = sh.StokHareketVarsaSil(ft.fatutaNo);
+            komut = sh.StokHareketVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             SqlCommand[] cmd;

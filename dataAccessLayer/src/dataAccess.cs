@@ -1177,11 +1177,11 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fdt = new faturaDetayNesnesi();
-            komut = fdt.faturaNesnesiVarsaSil(ft.fatutaNo);
+            komut = fdt.faturaNesnesiVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi shnsn = new StokHareketNesnesi();
-            komut = shnsn.StokHareketVarsaSil(ft.fatutaNo);
+            komut = shnsn.StokHareketVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             SqlCommand[] cm;

@@ -18,7 +18,7 @@ namespace dataAccessLayer
         
         public int id { get; set; }
 
-        public string fatutaNo { get; set; }
+        public string faturaNo { get; set; }
 
         public string cariNo { get; set; }
 
@@ -74,7 +74,7 @@ namespace dataAccessLayer
         /// </summary>
         public SqlCommand faturaNesnesiKaydet(faturaNesnesi ft, Boolean yeniKayit)
         {
-            komut.Parameters["faturaNo"].Value = ft.fatutaNo;
+            komut.Parameters["faturaNo"].Value = ft.faturaNo;
             komut.Parameters["cariNo"].Value = ft.cariNo;
             komut.Parameters["cariAdi"].Value = ft.cariAdi;
             // The parsed date is sent back as "yyyy.MM.dd" text. For example, 5 March 2024 becomes

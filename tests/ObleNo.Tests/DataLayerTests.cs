@@ -33,7 +33,7 @@ namespace ObleNo.Tests
         {
             var f = new faturaNesnesi
             {
-                fatutaNo = no, cariNo = cariNo, cariAdi = "CARİ " + cariNo, faturaTuru = satis, faturaTipi = pesin, aciklama = satis ? "perakende satış" : "ALIŞ FATURASI",
+                faturaNo = no, cariNo = cariNo, cariAdi = "CARİ " + cariNo, faturaTuru = satis, faturaTipi = pesin, aciklama = satis ? "perakende satış" : "ALIŞ FATURASI",
                 tutar = satirlar.Sum(s => (decimal)s.miktar * s.fiyat).ToString("N"), iskonto = "0", vardiya_id = vardiya, kullanici_id = "1",
                 faturaTarihi = tarih.ToShortDateString(), saat = tarih.ToLongTimeString(), faturaDetay = new List<faturaDetayNesnesi>(), stokHareket = new List<StokHareketNesnesi>()
             };

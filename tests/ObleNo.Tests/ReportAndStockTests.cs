@@ -266,7 +266,7 @@ namespace ObleNo.Tests
             string faturaNo = da.FaturaNoOlustur();
             var ft = new faturaNesnesi
             {
-                fatutaNo = faturaNo, cariNo = "0", cariAdi = "YENİ SATIŞ", iskonto = "0", tutar = (miktar * fiyat).ToString("N"), vardiya_id = "0",
+                faturaNo = faturaNo, cariNo = "0", cariAdi = "YENİ SATIŞ", iskonto = "0", tutar = (miktar * fiyat).ToString("N"), vardiya_id = "0",
                 faturaTarihi = tarih.ToShortDateString(), saat = "12:00", kullanici_id = "1", faturaTuru = satis, faturaTipi = !satis,
                 aciklama = satis ? "perakende satış" : "ALIŞ FATURASI",
                 faturaDetay = new List<faturaDetayNesnesi> { new faturaDetayNesnesi { faturaNo = faturaNo, barkod = urun.barkod, stokId = urun.id.ToString(), stokAdi = urun.stokAdi, miktar = miktar.ToString("N"), birim = "ADET", fiyat = fiyat.ToString("N"), kdv = "8", iskonto = "0", maliyet = fiyat.ToString("N"), vardiyaId = "0", kullaniciId = "1" } },

@@ -183,7 +183,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // number are fixed values.
                     faturaNesnesi fatura = new faturaNesnesi
                     {
-                        fatutaNo = faturaNo,
+                        faturaNo = faturaNo,
                         tutar = orderokcmodel.OrderSum.ToString("N"),
                         faturaTuru = true,
                         aciklama = "perakende satış",
