@@ -188,7 +188,7 @@ namespace ObleNo
                 kasaGiris = toplam,
                 kasaCikis = 0,
                 odemeTipi = bnk == null ? "NAKİT" : "KREDİ KARTI",
-                vardiye_id = int.Parse(vrdNo),
+                vardiya_id = int.Parse(vrdNo),
                 hareketTipi = true
             });
             satirlar.Clear();

@@ -334,7 +334,7 @@ namespace dataAccessLayer
             komut.Parameters.Add("kasaGiris", SqlDbType.Decimal).Value = k.kasaGiris;
             komut.Parameters.Add("kasaCikis", SqlDbType.Decimal).Value = k.kasaCikis;
             komut.Parameters.Add("odemeTipi", SqlDbType.NVarChar).Value = k.odemeTipi;
-            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiye_id;
+            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiya_id;
             komut.Parameters.Add("haraketTipi", SqlDbType.Bit).Value = k.hareketTipi;
             komut.Parameters.Add("bankaNo", SqlDbType.NVarChar).Value = k.bankaNo;
             Baglanti();
@@ -375,7 +375,7 @@ namespace dataAccessLayer
                 k.kasaCikis = Convert.ToDecimal(dr["kasaCikis"]);
                 k.kasaGiris = Convert.ToDecimal(dr["kasaGiris"]);
                 k.odemeTipi = dr["odemeTipi"].ToString();
-                k.vardiye_id = Convert.ToInt32(dr["vardiyaID"]);
+                k.vardiya_id = Convert.ToInt32(dr["vardiyaID"]);
                 KHL.Add(k);
             }
             dr.Close();

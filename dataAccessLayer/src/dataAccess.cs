@@ -343,7 +343,7 @@ namespace dataAccessLayer
             komut.Parameters.Add("kasaGiris", SqlDbType.Decimal).Value = k.kasaGiris;
             komut.Parameters.Add("kasaCikis", SqlDbType.Decimal).Value = k.kasaCikis;
             komut.Parameters.Add("odemeTipi", SqlDbType.NVarChar).Value = k.odemeTipi;
-            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiye_id;
+            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiya_id;
             komut.Parameters.Add("haraketTipi", SqlDbType.Bit).Value = k.hareketTipi;
             komut.Parameters.Add("bankaNo", SqlDbType.NVarChar).Value = k.bankaNo;
             Baglanti();
@@ -384,7 +384,7 @@ namespace dataAccessLayer
                     kasaCikis = Convert.ToDecimal(dr["kasaCikis"]),
                     kasaGiris = Convert.ToDecimal(dr["kasaGiris"]),
                     odemeTipi = dr["odemeTipi"].ToString(),
-                    vardiye_id = Convert.ToInt32(dr["vardiyaID"])
+                    vardiya_id = Convert.ToInt32(dr["vardiyaID"])
                 };
                 kasaHareketleri.Add(hrt);
             }

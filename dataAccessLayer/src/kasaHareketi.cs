@@ -15,7 +15,7 @@ namespace dataAccessLayer
         public decimal kasaGiris { get; set; }
         public decimal kasaCikis { get; set; }
         public string odemeTipi { get; set; }
-        public int vardiye_id { get; set; }
+        public int vardiya_id { get; set; }
         public bool hareketTipi { get; set; }
         public kasaHareketi()
         {

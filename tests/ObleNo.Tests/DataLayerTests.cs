@@ -48,7 +48,7 @@ namespace ObleNo.Tests
         internal static kasaHareketi Kasa(string faturaNo, string cariNo, string odemeTipi, decimal giris, decimal cikis, DateTime tarih, int vardiya, string bankaNo = "0") => new kasaHareketi
         {
             faturaNo = faturaNo, cariNo = cariNo, cariAdi = "CARİ " + cariNo, odemeTipi = odemeTipi, kasaGiris = giris, kasaCikis = cikis, tarih = tarih.ToShortDateString(),
-            saat = tarih.ToLongTimeString(), bankaNo = bankaNo, vardiye_id = vardiya, hareketTipi = giris > 0
+            saat = tarih.ToLongTimeString(), bankaNo = bankaNo, vardiya_id = vardiya, hareketTipi = giris > 0
         };
 
         /// <summary>A new shift with a cash sale (3 x a at 10) and a card sale (1 x b at 20 at bank 1).</summary>
@@ -115,7 +115,7 @@ namespace ObleNo.Tests
 
             da.kasaHareketiKaydet(Kasa(no, "1", "NAKİT", 30, 0, DateTime.Now, 0));
             var k = da.kasaHareketiGetir(no).Single();
-            Assert.Equal(new object[] { 30m, 0m, "NAKİT", true, 0 }, new object[] { k.kasaGiris, k.kasaCikis, k.odemeTipi, k.hareketTipi, k.vardiye_id });
+            Assert.Equal(new object[] { 30m, 0m, "NAKİT", true, 0 }, new object[] { k.kasaGiris, k.kasaCikis, k.odemeTipi, k.hareketTipi, k.vardiya_id });
             Assert.Equal(1, da.kasaHareketiSil(k.id.ToString()));
             Assert.Empty(da.kasaHareketiGetir(no));
 

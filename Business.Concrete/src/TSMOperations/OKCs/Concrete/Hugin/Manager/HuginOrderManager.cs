@@ -248,7 +248,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             kasaGiris = item.Amount,
                             kasaCikis = 0,
                             odemeTipi = ResponcePaymentAnalzer.ToTypeName(item.Definition),
-                            vardiye_id = int.Parse(vrdNo),
+                            vardiya_id = int.Parse(vrdNo),
                             hareketTipi = true
                         };
                         _DataAccess.kasaHareketiKaydet(kasa);
