@@ -11,7 +11,7 @@ namespace dataAccessLayer
         public String stokAdi { get; set; }
         public String stokMiktari { get; set; }
         public String kritikSeviye { get; set; }
-        public Color reng { get; set; }
+        public Color renk { get; set; }
         /// <summary>
         /// Call this after setting all three strings. A null or unparsable quantity throws.
         /// </summary>
@@ -21,11 +21,11 @@ namespace dataAccessLayer
             // as green.
             if (Double.Parse(stokMiktari) < Double.Parse(kritikSeviye))
             {
-                reng = Color.Red;
+                renk = Color.Red;
             }
             else
             {
-                reng = Color.Green;
+                renk = Color.Green;
             }
 
             // Truncates the name in place to 10 characters, so calling this again leaves it

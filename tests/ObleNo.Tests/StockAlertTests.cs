@@ -13,7 +13,7 @@ namespace ObleNo.Tests
         {
             var uyari = new stokAdetUyari { stokAdi = "SÜT", stokMiktari = miktar, kritikSeviye = kritik };
             uyari.stokGorselBilgisi();
-            Assert.Equal(Color.FromName(renk), uyari.reng);
+            Assert.Equal(Color.FromName(renk), uyari.renk);
         }
 
         [Fact]
