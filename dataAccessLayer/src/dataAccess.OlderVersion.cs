@@ -1100,7 +1100,7 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fd = new faturaDetayNesnesi();
-            komut = fd.faturaNesnesiVarsaSil(ft.faturaNo);
+            komut = fd.faturaDetayVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi sh = new StokHareketNesnesi();
@@ -1113,7 +1113,7 @@ namespace dataAccessLayer
             cmd3.Connection = Baglan;
             for (int i = 0; i < ft.faturaDetay.Count; i++)
             {
-                cmd = fd.faturaNesnesiKaydet(ft.faturaDetay[i]);
+                cmd = fd.faturaDetayKaydet(ft.faturaDetay[i]);
                 cmd[0].Connection = Baglan;
                 cmd[0].ExecuteNonQuery();
                 if (!ft.faturaTuru)

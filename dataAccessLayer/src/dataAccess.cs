@@ -1177,7 +1177,7 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fdt = new faturaDetayNesnesi();
-            komut = fdt.faturaNesnesiVarsaSil(ft.faturaNo);
+            komut = fdt.faturaDetayVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi shnsn = new StokHareketNesnesi();
@@ -1189,7 +1189,7 @@ namespace dataAccessLayer
             cmd.Connection = Baglan;
             for (int i = 0; i < ft.faturaDetay.Count; i++)
             {
-                cm = fdt.faturaNesnesiKaydet(ft.faturaDetay[i]);
+                cm = fdt.faturaDetayKaydet(ft.faturaDetay[i]);
                 cm[0].Connection = Baglan;
                 cm[0].ExecuteNonQuery();
                 if (!ft.faturaTuru)

@@ -44,7 +44,7 @@ namespace dataAccessLayer
         public string kullaniciId { get; set; }
         public faturaDetayNesnesi()
         {
-            // The parameters must exist before any save, because faturaNesnesiKaydet only assigns
+            // The parameters must exist before any save, because faturaDetayKaydet only assigns
             // values by name.
             komut = new SqlCommand[2];
             parametreOlustur();
@@ -75,7 +75,7 @@ namespace dataAccessLayer
         /// <summary>
         /// Removes every line of an invoice, so a save can re-insert the full set of lines.
         /// </summary>
-        public SqlCommand faturaNesnesiVarsaSil(string faturaNo)
+        public SqlCommand faturaDetayVarsaSil(string faturaNo)
         {
             Sil = new SqlCommand("DELETE faturaDetay WHERE faturaNo = @faturaNo");
             Sil.Parameters.Add("faturaNo", SqlDbType.NVarChar).Value = faturaNo;
@@ -89,7 +89,7 @@ namespace dataAccessLayer
         /// first result's values. Run the first pair before building the next. The string fields
         /// must parse under the current culture, or this throws FormatException. Null also throws.
         /// </summary>
-        public SqlCommand[] faturaNesnesiKaydet(faturaDetayNesnesi ftn)
+        public SqlCommand[] faturaDetayKaydet(faturaDetayNesnesi ftn)
         {
             komut[0].Parameters["id"].Value = ftn.id;
             komut[0].Parameters["barkod"].Value = ftn.barkod;
