@@ -463,20 +463,20 @@ namespace dataAccessLayer
 
         public List<kisaYolBaslik> urunKisaYolBasliklari()
         {
-            List<kisaYolBaslik> beytlist = new List<kisaYolBaslik>();
+            List<kisaYolBaslik> baslikListesi = new List<kisaYolBaslik>();
             komut = new SqlCommand("SELECT * FROM menu", Baglan);
             Baglanti();
             dr = komut.ExecuteReader();
             while (dr.Read())
             {
-                kisaYolBaslik yeniBeyt = new kisaYolBaslik();
-                yeniBeyt.id = Convert.ToInt32(dr["id"]);
-                yeniBeyt.baslikAdi = dr["menuAdi"].ToString();
-                beytlist.Add(yeniBeyt);
+                kisaYolBaslik yeniBaslik = new kisaYolBaslik();
+                yeniBaslik.id = Convert.ToInt32(dr["id"]);
+                yeniBaslik.baslikAdi = dr["menuAdi"].ToString();
+                baslikListesi.Add(yeniBaslik);
             }
             dr.Close();
             Baglanti();
-            return beytlist;
+            return baslikListesi;
         }
 
         public DataTable uruneGoreFaturaBul(string barkod)
@@ -2162,19 +2162,19 @@ namespace dataAccessLayer
 
         public decimal GetSelectedProductPrice(string barkod, string fiyatAdi)
         {
-            decimal urunAdi;
-            urunAdi = 0;
+            decimal fiyat;
+            fiyat = 0;
             komut = new SqlCommand("SELECT satisFiyati_1, satisFiyati_2, satisFiyati_3 FROM stok WHERE barkod = @barkod", Baglan);
             komut.Parameters.Add("barkod", SqlDbType.NVarChar).Value = barkod;
             Baglanti();
             dr = komut.ExecuteReader();
             if (dr.Read())
             {
-                urunAdi = Convert.ToDecimal(dr[fiyatAdi]);
+                fiyat = Convert.ToDecimal(dr[fiyatAdi]);
             }
             dr.Close();
             Baglanti();
-            return urunAdi;
+            return fiyat;
         }
 
         public void TopluFiyatGuncelle(urun urn)
