@@ -60,10 +60,10 @@ namespace dataAccessLayer
 
         public dataAccess()
         {
-            Baglan = new SqlConnection(GetConnectingString());
+            Baglan = new SqlConnection(GetConnectionString());
         }
 
-        public static string GetConnectingString()
+        public static string GetConnectionString()
         {
             var connStr = ConfigurationManager.ConnectionStrings["LocalDb"]?.ConnectionString;
             return connStr ?? string.Empty;
