@@ -965,21 +965,21 @@ namespace dataAccessLayer
             else
             {
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 ListViewItem lstWievCash = new ListViewItem();
                 lstWievCash.Text = "NAKİT";
                 lstWievCash.SubItems.Add(komut.ExecuteScalar().ToString());
                 lstViews.Add(lstWievCash);
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 lstWievCash = new ListViewItem();
                 lstWievCash.Text = "KREDİ KARTI";
                 lstWievCash.SubItems.Add(komut.ExecuteScalar().ToString());
                 lstViews.Add(lstWievCash);
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = @PayTypeName AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 komut.Parameters.Add("PayTypeName", SqlDbType.NVarChar).Value = ayr.OdemeButonuAdi;
                 lstWievCash = new ListViewItem();
@@ -1993,8 +1993,8 @@ namespace dataAccessLayer
                 ListViewItem kzc = new ListViewItem();
                 kzc.Text = dr["barkod"].ToString();
                 kzc.SubItems.Add(dr["stokAdi"].ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])).ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])).ToString());
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])));
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])));
                 //KAZANÇ
                 kzc.SubItems.Add(string.Format("{0:N}", (Convert.ToDouble(dr["satış_toplam"]) - Convert.ToDouble(dr["maliyet_toplam"]))));
                 //KAZANÇ
@@ -2062,8 +2062,8 @@ namespace dataAccessLayer
                 ListViewItem kzc = new ListViewItem();
                 kzc.Text = dr["barkod"].ToString();
                 kzc.SubItems.Add(dr["stokAdi"].ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])).ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])).ToString());
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])));
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])));
                 //KAZANÇ
                 kzc.SubItems.Add(string.Format("{0:N}", (Convert.ToDouble(dr["satış_toplam"]) - Convert.ToDouble(dr["maliyet_toplam"]))));
                 //KAZANÇ
@@ -2338,7 +2338,7 @@ namespace dataAccessLayer
         public string FaturaNoOlustur()
         {
             ayr = ayarlar();
-            return ayr.bilgisayarAdi + "-PKT" + string.Format("{0:D5}", idNo()).ToString();
+            return ayr.bilgisayarAdi + "-PKT" + string.Format("{0:D5}", idNo());
         }
         public int VardiyaNo()
         {
