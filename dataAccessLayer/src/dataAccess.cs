@@ -1185,8 +1185,6 @@ namespace dataAccessLayer
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             SqlCommand[] cm;
-            SqlCommand cmd = new SqlCommand();
-            cmd.Connection = Baglan;
             for (int i = 0; i < ft.faturaDetay.Count; i++)
             {
                 cm = fdt.faturaDetayKaydet(ft.faturaDetay[i]);
