@@ -60,10 +60,10 @@ namespace dataAccessLayer
 
         public dataAccess()
         {
-            Baglan = new SqlConnection(GetConnectingString());
+            Baglan = new SqlConnection(GetConnectionString());
         }
 
-        public static string GetConnectingString()
+        public static string GetConnectionString()
         {
             var connStr = ConfigurationManager.ConnectionStrings["LocalDb"]?.ConnectionString;
             return connStr ?? string.Empty;
@@ -343,7 +343,7 @@ namespace dataAccessLayer
             komut.Parameters.Add("kasaGiris", SqlDbType.Decimal).Value = k.kasaGiris;
             komut.Parameters.Add("kasaCikis", SqlDbType.Decimal).Value = k.kasaCikis;
             komut.Parameters.Add("odemeTipi", SqlDbType.NVarChar).Value = k.odemeTipi;
-            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiye_id;
+            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiya_id;
             komut.Parameters.Add("haraketTipi", SqlDbType.Bit).Value = k.hareketTipi;
             komut.Parameters.Add("bankaNo", SqlDbType.NVarChar).Value = k.bankaNo;
             Baglanti();
@@ -384,7 +384,7 @@ namespace dataAccessLayer
                     kasaCikis = Convert.ToDecimal(dr["kasaCikis"]),
                     kasaGiris = Convert.ToDecimal(dr["kasaGiris"]),
                     odemeTipi = dr["odemeTipi"].ToString(),
-                    vardiye_id = Convert.ToInt32(dr["vardiyaID"])
+                    vardiya_id = Convert.ToInt32(dr["vardiyaID"])
                 };
                 kasaHareketleri.Add(hrt);
             }
@@ -444,7 +444,7 @@ namespace dataAccessLayer
             Baglanti();
             return listeTutucu;
         }
-        public void FiyatDegisikligiLoggla(urun _urun, string tarih, string saat)
+        public void FiyatDegisikligiLogla(urun _urun, string tarih, string saat)
         {
             komut = new SqlCommand("INSERT INTO fiyatDegisiklikleri(tarih, saat, barkod, stokAdi, maliyet, satisFiyati)" +
                 "VALUES(@tarih, @saat, @barkod, @stokAdi, @maliyet, @satisFiyati)", Baglan);
@@ -463,20 +463,20 @@ namespace dataAccessLayer
 
         public List<kisaYolBaslik> urunKisaYolBasliklari()
         {
-            List<kisaYolBaslik> beytlist = new List<kisaYolBaslik>();
+            List<kisaYolBaslik> baslikListesi = new List<kisaYolBaslik>();
             komut = new SqlCommand("SELECT * FROM menu", Baglan);
             Baglanti();
             dr = komut.ExecuteReader();
             while (dr.Read())
             {
-                kisaYolBaslik yeniBeyt = new kisaYolBaslik();
-                yeniBeyt.id = Convert.ToInt32(dr["id"]);
-                yeniBeyt.baslikAdi = dr["menuAdi"].ToString();
-                beytlist.Add(yeniBeyt);
+                kisaYolBaslik yeniBaslik = new kisaYolBaslik();
+                yeniBaslik.id = Convert.ToInt32(dr["id"]);
+                yeniBaslik.baslikAdi = dr["menuAdi"].ToString();
+                baslikListesi.Add(yeniBaslik);
             }
             dr.Close();
             Baglanti();
-            return beytlist;
+            return baslikListesi;
         }
 
         public DataTable uruneGoreFaturaBul(string barkod)
@@ -965,21 +965,21 @@ namespace dataAccessLayer
             else
             {
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = 'NAKİT' AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 ListViewItem lstWievCash = new ListViewItem();
                 lstWievCash.Text = "NAKİT";
                 lstWievCash.SubItems.Add(komut.ExecuteScalar().ToString());
                 lstViews.Add(lstWievCash);
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = 'KREDİ KARTI' AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 lstWievCash = new ListViewItem();
                 lstWievCash.Text = "KREDİ KARTI";
                 lstWievCash.SubItems.Add(komut.ExecuteScalar().ToString());
                 lstViews.Add(lstWievCash);
                 komut = new SqlCommand("Select Coalesce(Sum(kasaGiris), 0) From kasaHaraket AS k INNER JOIN fatura AS f ON k.faturano = f.faturano  WHERE LEFT(k.faturano, 2) = @bilgisayar AND k.vardiyaID = @vardiyaId AND k.haraketTipi = 1 AND k.odemeTipi = @PayTypeName AND k.faturano != '00000' AND (f.aciklama = 'perakende satış' OR f.aciklama = 'SATIŞ FATURASI')", Baglan);
-                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = Convert.ToInt32(vardiyaNo);
+                komut.Parameters.Add("vardiyaID", SqlDbType.Int).Value = vardiyaNo;
                 komut.Parameters.Add("bilgisayar", SqlDbType.NVarChar).Value = pointName;
                 komut.Parameters.Add("PayTypeName", SqlDbType.NVarChar).Value = ayr.OdemeButonuAdi;
                 lstWievCash = new ListViewItem();
@@ -1030,7 +1030,7 @@ namespace dataAccessLayer
             return bilgisayarRapor;
         }
 
-        public void ayarkariKaydet(ayarlarNesnesi ayr)
+        public void ayarlariKaydet(ayarlarNesnesi ayr)
         {
             Properties.Settings.Default.firmaAdi = ayr.firmaAdi;
             Properties.Settings.Default.adres = ayr.adres;
@@ -1177,19 +1177,17 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fdt = new faturaDetayNesnesi();
-            komut = fdt.faturaNesnesiVarsaSil(ft.fatutaNo);
+            komut = fdt.faturaDetayVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi shnsn = new StokHareketNesnesi();
-            komut = shnsn.StokHareketVarsaSil(ft.fatutaNo);
+            komut = shnsn.StokHareketVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             SqlCommand[] cm;
-            SqlCommand cmd = new SqlCommand();
-            cmd.Connection = Baglan;
             for (int i = 0; i < ft.faturaDetay.Count; i++)
             {
-                cm = fdt.faturaNesnesiKaydet(ft.faturaDetay[i]);
+                cm = fdt.faturaDetayKaydet(ft.faturaDetay[i]);
                 cm[0].Connection = Baglan;
                 cm[0].ExecuteNonQuery();
                 if (!ft.faturaTuru)
@@ -1903,7 +1901,7 @@ namespace dataAccessLayer
         }
 
 
-        public ListViewItem[] kullaiciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih)
+        public ListViewItem[] kullaniciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih)
         {
             dt = new DataTable();
             string sorguString = "SELECT k.kullaniciAdi, kd.islem, kd.tarih, kd.saat FROM kullaniciDenetimi kd INNER JOIN kullanici k ON k.id = kd.kullaniciId WHERE kd.kullaniciId = @kullaniciId " +
@@ -1993,8 +1991,8 @@ namespace dataAccessLayer
                 ListViewItem kzc = new ListViewItem();
                 kzc.Text = dr["barkod"].ToString();
                 kzc.SubItems.Add(dr["stokAdi"].ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])).ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])).ToString());
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])));
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])));
                 //KAZANÇ
                 kzc.SubItems.Add(string.Format("{0:N}", (Convert.ToDouble(dr["satış_toplam"]) - Convert.ToDouble(dr["maliyet_toplam"]))));
                 //KAZANÇ
@@ -2031,7 +2029,7 @@ namespace dataAccessLayer
 
         }
 
-        public KazancRaporNesnesi KazantcRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup)
+        public KazancRaporNesnesi KazancRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup)
         {
             KazancRaporNesnesi raporNesne = new KazancRaporNesnesi();
             if (vardiyaNo != "0")
@@ -2062,8 +2060,8 @@ namespace dataAccessLayer
                 ListViewItem kzc = new ListViewItem();
                 kzc.Text = dr["barkod"].ToString();
                 kzc.SubItems.Add(dr["stokAdi"].ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])).ToString());
-                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])).ToString());
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["maliyet_toplam"])));
+                kzc.SubItems.Add(string.Format("{0:N}", Convert.ToDouble(dr["satış_toplam"])));
                 //KAZANÇ
                 kzc.SubItems.Add(string.Format("{0:N}", (Convert.ToDouble(dr["satış_toplam"]) - Convert.ToDouble(dr["maliyet_toplam"]))));
                 //KAZANÇ
@@ -2162,19 +2160,19 @@ namespace dataAccessLayer
 
         public decimal GetSelectedProductPrice(string barkod, string fiyatAdi)
         {
-            decimal urunAdi;
-            urunAdi = 0;
+            decimal fiyat;
+            fiyat = 0;
             komut = new SqlCommand("SELECT satisFiyati_1, satisFiyati_2, satisFiyati_3 FROM stok WHERE barkod = @barkod", Baglan);
             komut.Parameters.Add("barkod", SqlDbType.NVarChar).Value = barkod;
             Baglanti();
             dr = komut.ExecuteReader();
             if (dr.Read())
             {
-                urunAdi = Convert.ToDecimal(dr[fiyatAdi]);
+                fiyat = Convert.ToDecimal(dr[fiyatAdi]);
             }
             dr.Close();
             Baglanti();
-            return urunAdi;
+            return fiyat;
         }
 
         public void TopluFiyatGuncelle(urun urn)
@@ -2190,7 +2188,7 @@ namespace dataAccessLayer
             komut.ExecuteNonQuery();
             Baglanti();
 
-            FiyatDegisikligiLoggla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
+            FiyatDegisikligiLogla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
         }
 
         public DataTable TopluFiyatDegistir(string text)
@@ -2338,7 +2336,7 @@ namespace dataAccessLayer
         public string FaturaNoOlustur()
         {
             ayr = ayarlar();
-            return ayr.bilgisayarAdi + "-PKT" + string.Format("{0:D5}", idNo()).ToString();
+            return ayr.bilgisayarAdi + "-PKT" + string.Format("{0:D5}", idNo());
         }
         public int VardiyaNo()
         {

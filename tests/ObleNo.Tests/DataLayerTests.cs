@@ -33,7 +33,7 @@ namespace ObleNo.Tests
         {
             var f = new faturaNesnesi
             {
-                fatutaNo = no, cariNo = cariNo, cariAdi = "CARİ " + cariNo, faturaTuru = satis, faturaTipi = pesin, aciklama = satis ? "perakende satış" : "ALIŞ FATURASI",
+                faturaNo = no, cariNo = cariNo, cariAdi = "CARİ " + cariNo, faturaTuru = satis, faturaTipi = pesin, aciklama = satis ? "perakende satış" : "ALIŞ FATURASI",
                 tutar = satirlar.Sum(s => (decimal)s.miktar * s.fiyat).ToString("N"), iskonto = "0", vardiya_id = vardiya, kullanici_id = "1",
                 faturaTarihi = tarih.ToShortDateString(), saat = tarih.ToLongTimeString(), faturaDetay = new List<faturaDetayNesnesi>(), stokHareket = new List<StokHareketNesnesi>()
             };
@@ -48,7 +48,7 @@ namespace ObleNo.Tests
         internal static kasaHareketi Kasa(string faturaNo, string cariNo, string odemeTipi, decimal giris, decimal cikis, DateTime tarih, int vardiya, string bankaNo = "0") => new kasaHareketi
         {
             faturaNo = faturaNo, cariNo = cariNo, cariAdi = "CARİ " + cariNo, odemeTipi = odemeTipi, kasaGiris = giris, kasaCikis = cikis, tarih = tarih.ToShortDateString(),
-            saat = tarih.ToLongTimeString(), bankaNo = bankaNo, vardiye_id = vardiya, hareketTipi = giris > 0
+            saat = tarih.ToLongTimeString(), bankaNo = bankaNo, vardiya_id = vardiya, hareketTipi = giris > 0
         };
 
         /// <summary>A new shift with a cash sale (3 x a at 10) and a card sale (1 x b at 20 at bank 1).</summary>
@@ -115,7 +115,7 @@ namespace ObleNo.Tests
 
             da.kasaHareketiKaydet(Kasa(no, "1", "NAKİT", 30, 0, DateTime.Now, 0));
             var k = da.kasaHareketiGetir(no).Single();
-            Assert.Equal(new object[] { 30m, 0m, "NAKİT", true, 0 }, new object[] { k.kasaGiris, k.kasaCikis, k.odemeTipi, k.hareketTipi, k.vardiye_id });
+            Assert.Equal(new object[] { 30m, 0m, "NAKİT", true, 0 }, new object[] { k.kasaGiris, k.kasaCikis, k.odemeTipi, k.hareketTipi, k.vardiya_id });
             Assert.Equal(1, da.kasaHareketiSil(k.id.ToString()));
             Assert.Empty(da.kasaHareketiGetir(no));
 
@@ -213,9 +213,9 @@ namespace ObleNo.Tests
                 var k = da.kazancRaporuCekVardiya(v.ToString(), null, null);
                 Assert.Equal(new[] { "20,00", "50,00", "30,00", "6,06" }, new[] { k.maliyetToplam, k.satisToplam, k.kazancToplam, k.kdvToplam });
                 Assert.Equal(50m, decimal.Parse(da.kazancRaporuCekVardiya("0", gun, gun).satisToplam) - gunOnce);
-                var g = da.KazantcRaporuCekStoklarGrubaGöre(v.ToString(), null, null, grup);
+                var g = da.KazancRaporuCekStoklarGrubaGöre(v.ToString(), null, null, grup);
                 Assert.Equal(new[] { "20,00", "50,00", "30,00" }, new[] { g.maliyetToplam, g.satisToplam, g.kazancToplam });
-                Assert.Equal("50,00", da.KazantcRaporuCekStoklarGrubaGöre("0", gun, gun, grup).satisToplam);
+                Assert.Equal("50,00", da.KazancRaporuCekStoklarGrubaGöre("0", gun, gun, grup).satisToplam);
                 Assert.True(StartTests.Vardiya("VARDİYA KAPAT"));
             }
             finally { Thread.CurrentThread.CurrentCulture = eski; }
@@ -238,7 +238,7 @@ namespace ObleNo.Tests
             var da = new dataAccess();
             string islem = "SATIŞ SİLDİ " + Kod();
             Assert.Equal(1, da.kullaniciDenetimSatirEkle("1", islem, DateTime.Today.ToShortDateString(), DateTime.Now.ToLongTimeString()));
-            var satir = da.kullaiciDenetimRaporu("1", DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString()).Single(l => l.SubItems[1].Text == islem);
+            var satir = da.kullaniciDenetimRaporu("1", DateTime.Today.ToShortDateString(), DateTime.Today.ToShortDateString()).Single(l => l.SubItems[1].Text == islem);
             Assert.Equal("KULLANICI", satir.Text);
 
             var u = Urun();

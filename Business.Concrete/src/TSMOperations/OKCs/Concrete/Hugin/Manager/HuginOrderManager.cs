@@ -183,7 +183,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                     // number are fixed values.
                     faturaNesnesi fatura = new faturaNesnesi
                     {
-                        fatutaNo = faturaNo,
+                        faturaNo = faturaNo,
                         tutar = orderokcmodel.OrderSum.ToString("N"),
                         faturaTuru = true,
                         aciklama = "perakende satış",
@@ -248,7 +248,7 @@ namespace Business.Concrete.TSMOperations.OKCs.Concrete.Hugin.Manager
                             kasaGiris = item.Amount,
                             kasaCikis = 0,
                             odemeTipi = ResponsePaymentAnalyzer.ToTypeName(item.Definition),
-                            vardiye_id = int.Parse(vrdNo),
+                            vardiya_id = int.Parse(vrdNo),
                             hareketTipi = true
                         };
                         _DataAccess.kasaHareketiKaydet(kasa);

@@ -334,7 +334,7 @@ namespace dataAccessLayer
             komut.Parameters.Add("kasaGiris", SqlDbType.Decimal).Value = k.kasaGiris;
             komut.Parameters.Add("kasaCikis", SqlDbType.Decimal).Value = k.kasaCikis;
             komut.Parameters.Add("odemeTipi", SqlDbType.NVarChar).Value = k.odemeTipi;
-            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiye_id;
+            komut.Parameters.Add("vardiyaID", SqlDbType.NVarChar).Value = k.vardiya_id;
             komut.Parameters.Add("haraketTipi", SqlDbType.Bit).Value = k.hareketTipi;
             komut.Parameters.Add("bankaNo", SqlDbType.NVarChar).Value = k.bankaNo;
             Baglanti();
@@ -375,7 +375,7 @@ namespace dataAccessLayer
                 k.kasaCikis = Convert.ToDecimal(dr["kasaCikis"]);
                 k.kasaGiris = Convert.ToDecimal(dr["kasaGiris"]);
                 k.odemeTipi = dr["odemeTipi"].ToString();
-                k.vardiye_id = Convert.ToInt32(dr["vardiyaID"]);
+                k.vardiya_id = Convert.ToInt32(dr["vardiyaID"]);
                 KHL.Add(k);
             }
             dr.Close();
@@ -431,7 +431,7 @@ namespace dataAccessLayer
             return ugl;
         }
 
-        public void FiyatDegisikligiLoggla(urun _urun, string tarih, string saat) 
+        public void FiyatDegisikligiLogla(urun _urun, string tarih, string saat) 
         {
             komut = new SqlCommand("INSERT INTO fiyatDegisiklikleri(tarih, saat, barkod, stokAdi, maliyet, satisFiyati)VALUES(@tarih, @saat, @barkod, @stokAdi, @maliyet, @satisFiyati)", Baglan);
             komut.Parameters.Add("tarih", SqlDbType.DateTime).Value = tarih;
@@ -968,7 +968,7 @@ namespace dataAccessLayer
             return sat;
         }
 
-        public void ayarkariKaydet(ayarlarNesnesi ayr)
+        public void ayarlariKaydet(ayarlarNesnesi ayr)
         {
             Properties.Settings.Default.firmaAdi = ayr.firmaAdi;
             Properties.Settings.Default.adres = ayr.adres;
@@ -1100,11 +1100,11 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             faturaDetayNesnesi fd = new faturaDetayNesnesi();
-            komut = fd.faturaNesnesiVarsaSil(ft.fatutaNo);
+            komut = fd.faturaDetayVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             StokHareketNesnesi sh = new StokHareketNesnesi();
-            komut = sh.StokHareketVarsaSil(ft.fatutaNo);
+            komut = sh.StokHareketVarsaSil(ft.faturaNo);
             komut.Connection = Baglan;
             komut.ExecuteNonQuery();
             SqlCommand[] cmd;
@@ -1113,7 +1113,7 @@ namespace dataAccessLayer
             cmd3.Connection = Baglan;
             for (int i = 0; i < ft.faturaDetay.Count; i++)
             {
-                cmd = fd.faturaNesnesiKaydet(ft.faturaDetay[i]);
+                cmd = fd.faturaDetayKaydet(ft.faturaDetay[i]);
                 cmd[0].Connection = Baglan;
                 cmd[0].ExecuteNonQuery();
                 if (!ft.faturaTuru)
@@ -1776,7 +1776,7 @@ namespace dataAccessLayer
         /// <param name="ilkTarih">ilk tarih</param>
         /// <param name="sonTarih">son tarih</param>
         /// <returns>Denetim satırları</returns>
-        public ListViewItem[] kullaiciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih) 
+        public ListViewItem[] kullaniciDenetimRaporu(string kullaniciId, string ilkTarih, string sonTarih) 
         {
             dt = new DataTable();
             ListViewItem[] satirlar = null;
@@ -1913,7 +1913,7 @@ namespace dataAccessLayer
             return true;
         }
 
-        public KazancRaporNesnesi KazantcRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup) 
+        public KazancRaporNesnesi KazancRaporuCekStoklarGrubaGöre(string vardiyaNo, string ilkTarih, string sonTarih, string grup) 
         {
             KazancRaporNesnesi k = new KazancRaporNesnesi();            
             if (vardiyaNo != "0")
@@ -2034,7 +2034,7 @@ namespace dataAccessLayer
             Baglanti();
             komut.ExecuteNonQuery();
             Baglanti();            
-            FiyatDegisikligiLoggla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
+            FiyatDegisikligiLogla(urn, DateTime.Now.ToShortDateString(), DateTime.Now.ToShortTimeString());
         }
 
         /// <summary>
