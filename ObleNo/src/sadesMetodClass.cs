@@ -12,7 +12,7 @@ namespace ObleNo
 {
     public class sadesMetodClass
     {
-        public SqlConnection Baglan = new SqlConnection(ConnectionStringConfigurator.GetConnectingString("LocalDb"));
+        public SqlConnection Baglan = new SqlConnection(ConnectionStringConfigurator.GetConnectionString("LocalDb"));
 
         public void baglanti()
         {

@@ -22,7 +22,7 @@ namespace ObleNo.Tests
 
         public static object Scalar(string sql, params SqlParameter[] parameters)
         {
-            using (var c = new SqlConnection(ConnectionStringConfigurator.GetConnectingString()))
+            using (var c = new SqlConnection(ConnectionStringConfigurator.GetConnectionString()))
             using (var cmd = new SqlCommand(sql, c))
             {
                 cmd.Parameters.AddRange(parameters);

@@ -12,7 +12,7 @@ namespace Business.Concrete.DataAccess
     public static class CollationManager
     {
         private const string DesiredCollation = "Turkish_CI_AS";
-        private static string connectionString = ConnectionStringConfigurator.GetConnectingString("LocalDb");
+        private static string connectionString = ConnectionStringConfigurator.GetConnectionString("LocalDb");
 
         public static void EnsureCollation()
         {

@@ -41,7 +41,7 @@ namespace Business.Concrete.DataAccess
             }
         }
 
-        public static string GetConnectingString(string name = "LocalDb")
+        public static string GetConnectionString(string name = "LocalDb")
         {
             // An unknown name makes the indexer return null, and this line then throws
             // NullReferenceException.
@@ -50,7 +50,7 @@ namespace Business.Concrete.DataAccess
 
         public static string GetDBType()
         {
-            if (GetConnectingString("LocalDb").Contains("MSSQLLocalDB"))
+            if (GetConnectionString("LocalDb").Contains("MSSQLLocalDB"))
                 return "LocalDB";
             return "SqlExpress";
         }
