@@ -1,6 +1,6 @@
 /*
  * The session window: it hosts one docked panel at a time (licence panel, staff login). Closing it
- * ends the session; StartingFom then backs the database up and exits. While it is open it keeps
+ * ends the session; StartingForm then backs the database up and exits. While it is open it keeps
  * the TSM hub connection for the registers whose protocol is TSM and shows its colour.
  */
 using Business.Concrete.DataAccess;

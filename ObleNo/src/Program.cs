@@ -13,7 +13,7 @@ namespace ObleNo
             Business.Concrete.DataAccess.ConnectionStringConfigurator.UpdateAttachDbPath();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new StartingFom());
+            Application.Run(new StartingForm());
         }
     }
 }

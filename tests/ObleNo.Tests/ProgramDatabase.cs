@@ -5,7 +5,7 @@ using Xunit;
 namespace ObleNo.Tests
 {
     /// <summary>
-    /// The database as the program's start prepares it (StartingFom_Load): the connection string
+    /// The database as the program's start prepares it (StartingForm_Load): the connection string
     /// pointed at the documents folder, then the migrations. The tests' HOME is a fresh folder, so
     /// the first ApplyMigration creates the database.
     /// </summary>

@@ -94,8 +94,8 @@ namespace ObleNo.Tests
             da.ayarkariKaydet(ayr);
             try
             {
-                using (var form = new StartingFom())
-                    typeof(StartingFom).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                using (var form = new StartingForm())
+                    typeof(StartingForm).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 var yedekler = System.IO.Directory.GetFiles(klasor, "ZalriliaBarkod_*.bak");
                 Assert.Equal(7, yedekler.Length);
                 Assert.Contains(yedekler, f => new System.IO.FileInfo(f).Length > 0 && !f.Contains("_2020"));
@@ -117,8 +117,8 @@ namespace ObleNo.Tests
             da.ayarkariKaydet(ayr);
             try
             {
-                using (var form = new StartingFom())
-                    typeof(StartingFom).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                using (var form = new StartingForm())
+                    typeof(StartingForm).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
             }
             finally
             {

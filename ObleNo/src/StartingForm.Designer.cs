@@ -1,6 +1,6 @@
 namespace ObleNo
 {
-    partial class StartingFom
+    partial class StartingForm
     {
         /// <summary>
         /// Gerekli tasarımcı değişkeni.
@@ -74,7 +74,7 @@ namespace ObleNo
             this.pictureBox1.TabIndex = 1;
             this.pictureBox1.TabStop = false;
             // 
-            // StartingFom
+            // StartingForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -84,11 +84,11 @@ namespace ObleNo
             this.Controls.Add(this.tblZemin);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "StartingFom";
+            this.Name = "StartingForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "StartingFom";
             this.TransparencyKey = System.Drawing.Color.DimGray;
-            this.Load += new System.EventHandler(this.StartingFom_Load);
+            this.Load += new System.EventHandler(this.StartingForm_Load);
             this.tblZemin.ResumeLayout(false);
             this.tblZemin.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

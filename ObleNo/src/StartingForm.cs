@@ -20,12 +20,12 @@ using System.Windows.Forms;
 
 namespace ObleNo
 {
-    public partial class StartingFom : Form
+    public partial class StartingForm : Form
     {
         private Timer timer;
         private int dotCount = 0;
         private string baseText = "";
-        public StartingFom()
+        public StartingForm()
         {
             InitializeComponent();
 
@@ -43,7 +43,7 @@ namespace ObleNo
             dotCount = (dotCount + 1) % 4; // 0,1,2,3
             label1.Text = baseText + new string('.', dotCount);
         }
-        private async void StartingFom_Load(object sender, EventArgs e)
+        private async void StartingForm_Load(object sender, EventArgs e)
         {
             ConnectionStringConfigurator.UpdateAttachDbPath();
 
