@@ -81,12 +81,12 @@ namespace ObleNo
             // (under Mono the paint waits for the window to be mapped, which DoEvents lets in).
             this.Refresh();
             Application.DoEvents();
-            BackUpTranaction();
+            BackUpTransaction();
 
             timer.Stop();
             Application.Exit();
         }
-        private void BackUpTranaction()
+        private void BackUpTransaction()
         {
             string backupDir = new dataAccessLayer.dataAccess().ayarlar().yedekPath;
             try

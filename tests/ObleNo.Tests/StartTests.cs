@@ -95,7 +95,7 @@ namespace ObleNo.Tests
             try
             {
                 using (var form = new StartingForm())
-                    typeof(StartingForm).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    typeof(StartingForm).GetMethod("BackUpTransaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 var yedekler = System.IO.Directory.GetFiles(klasor, "ZalriliaBarkod_*.bak");
                 Assert.Equal(7, yedekler.Length);
                 Assert.Contains(yedekler, f => new System.IO.FileInfo(f).Length > 0 && !f.Contains("_2020"));
@@ -118,7 +118,7 @@ namespace ObleNo.Tests
             try
             {
                 using (var form = new StartingForm())
-                    typeof(StartingForm).GetMethod("BackUpTranaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    typeof(StartingForm).GetMethod("BackUpTransaction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
             }
             finally
             {
