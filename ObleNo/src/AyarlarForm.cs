@@ -459,18 +459,18 @@ namespace ObleNo
                 if (textBox1.Text != "")
                 {
                     sınıfım.baglanti();
-                    SqlTransaction satisIslemGecmisi = sınıfım.Baglan.BeginTransaction();
-                    using (SqlCommand HmZ = new SqlCommand("INSERT INTO banka(bankaAdi, bakiye, okcBankId, pos)VALUES(@bankaAdi,'0.00', @okcBankId, @pos)", sınıfım.Baglan))
+                    SqlTransaction islem = sınıfım.Baglan.BeginTransaction();
+                    using (SqlCommand kmtBankaEkle = new SqlCommand("INSERT INTO banka(bankaAdi, bakiye, okcBankId, pos)VALUES(@bankaAdi,'0.00', @okcBankId, @pos)", sınıfım.Baglan))
                     {
-                        HmZ.Parameters.AddWithValue("@bankaAdi", textBox1.Text);
-                        HmZ.Parameters.AddWithValue("@okcBankId", txtOkcBankId.Text);
+                        kmtBankaEkle.Parameters.AddWithValue("@bankaAdi", textBox1.Text);
+                        kmtBankaEkle.Parameters.AddWithValue("@okcBankId", txtOkcBankId.Text);
                         // Stores the OKC checkbox state as text, so the pos column holds "True" or
                         // "False".
-                        HmZ.Parameters.AddWithValue("@pos", chcOkcAP.Checked.ToString());
-                        HmZ.Transaction = satisIslemGecmisi;
-                        HmZ.ExecuteNonQuery();
+                        kmtBankaEkle.Parameters.AddWithValue("@pos", chcOkcAP.Checked.ToString());
+                        kmtBankaEkle.Transaction = islem;
+                        kmtBankaEkle.ExecuteNonQuery();
                     }
-                    satisIslemGecmisi.Commit();
+                    islem.Commit();
                     sınıfım.Baglan.Close();
                     // The name box is cleared after the commit and close, then the list is
                     // reloaded so the new row and its id appear.
