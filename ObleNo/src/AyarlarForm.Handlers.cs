@@ -236,7 +236,7 @@ namespace ObleNo
             ayr.OdemeButonuAdi = txtPayButtonName.Text;
             ayr.OkcAppIp = txtOkcAppIp.Text;
             ayr.OkcAppPort = int.TryParse(txtOkcAppPort.Text, out int okcAppPort) ? okcAppPort : ayr.OkcAppPort;
-            ayr.MutfakYazicisi = cmbKitcenPrinter.Text;
+            ayr.MutfakYazicisi = cmbKitchenPrinter.Text;
             ayr.MutfakYazicisiAktif = chcMutfakYaziciAktif.Checked;
             da.ayarkariKaydet(ayr);
         }
@@ -564,7 +564,7 @@ namespace ObleNo
         /// Sends the selected bank row to the edit dialog and writes the returned values back into
         /// the list. The list columns are 0 id, 1 name, 3 okcBankId and 4 pos.
         /// </summary>
-        private void btnBankUbdate_Click(object sender, EventArgs e)
+        private void btnBankUpdate_Click(object sender, EventArgs e)
         {
             if (listView1.SelectedItems.Count > 0)
             {

@@ -362,8 +362,8 @@ namespace ObleNo
                     comboBox2.Items.Add(printer);
                 if (!comboBox3.Items.Contains(printer))
                     comboBox3.Items.Add(printer);
-                if (!cmbKitcenPrinter.Items.Contains(printer))
-                    cmbKitcenPrinter.Items.Add(printer);
+                if (!cmbKitchenPrinter.Items.Contains(printer))
+                    cmbKitchenPrinter.Items.Add(printer);
             }
         }
         /// <summary>
@@ -421,7 +421,7 @@ namespace ObleNo
             chcTezgahTeraziEkrani.Checked = ayr.TezgahTeraziEkrani;
 
             chcMutfakYaziciAktif.Checked = ayr.MutfakYazicisiAktif;
-            cmbKitcenPrinter.Text = ayr.MutfakYazicisi;
+            cmbKitchenPrinter.Text = ayr.MutfakYazicisi;
         }
         private void cariListele()
         {

@@ -37,7 +37,7 @@ namespace ObleNo.Tests
                     Ekran.Alan<TextBox>(form, "txtKisayolButon").Text = "24";
                     Ekran.Alan<TextBox>(form, "txtOkcAppPort").Text = "6001";
                     Ekran.Alan<CheckBox>(form, "chcMutfakYaziciAktif").Checked = true;
-                    Ekran.Alan<ComboBox>(form, "cmbKitcenPrinter").Text = "MUTFAK";
+                    Ekran.Alan<ComboBox>(form, "cmbKitchenPrinter").Text = "MUTFAK";
                     Assert.Empty(Ekran.Kutular(() => Ekran.Cagir(form, "button25_Click")));
                 }
                 // Read again from user.config, as a new start would.
@@ -54,7 +54,7 @@ namespace ObleNo.Tests
                     Assert.Equal("24", Ekran.Alan<TextBox>(form, "txtKisayolButon").Text);
                     Assert.Equal("6001", Ekran.Alan<TextBox>(form, "txtOkcAppPort").Text);
                     Assert.True(Ekran.Alan<CheckBox>(form, "chcMutfakYaziciAktif").Checked);
-                    Assert.Equal("MUTFAK", Ekran.Alan<ComboBox>(form, "cmbKitcenPrinter").Text);
+                    Assert.Equal("MUTFAK", Ekran.Alan<ComboBox>(form, "cmbKitchenPrinter").Text);
                 }
             }
             finally
