@@ -364,7 +364,7 @@ namespace ObleNo
         /// Opens the sign-up or licence dialog depending on the button caption. The two checks are
         /// independent, and any other caption does nothing.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOwnerSingUp_Click(object sender, EventArgs e)
         {
             if (btnOwnerSingUp.Text == "KAYDOL")
             {
@@ -660,10 +660,10 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Although wired to the Leave event, this validates txtPhoneNumber. On failure it shows
-        /// the validator's message and returns focus to the phone box.
+        /// Validates txtPhoneNumber when it loses focus. On failure it shows the validator's
+        /// message and returns focus to the phone box.
         /// </summary>
-        private void txtKullaniciKodu_Leave(object sender, EventArgs e)
+        private void txtPhoneNumber_Leave(object sender, EventArgs e)
         {
             PhoneNumberValidator validator = new PhoneNumberValidator();
 
