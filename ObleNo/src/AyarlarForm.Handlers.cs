@@ -22,7 +22,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using dller = dataAccessLayer.dataAccess;
 
 namespace ObleNo
 {
