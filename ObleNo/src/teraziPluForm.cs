@@ -31,7 +31,7 @@ namespace ObleNo
         FlowLayoutPanel flwLayout;
         Button btnYenile, btnDuzelt, btnDosyaOluştur, btnProgramAc, btnYazdır;
         /// <summary>
-        /// Settings are read once through da in ayarkariGetir; ayr stays null until Load has run
+        /// Settings are read once through da in ayarlariGetir; ayr stays null until Load has run
         /// it.
         /// </summary>
         dataAccessLayer.dataAccess da;
@@ -46,7 +46,7 @@ namespace ObleNo
         /// Called from Load after the list is filled; btnProgramAc_Click depends on ayr being set
         /// here.
         /// </summary>
-        private void ayarkariGetir()
+        private void ayarlariGetir()
         {
             da = new dataAccessLayer.dataAccess();
             ayr = da.ayarlar();
@@ -395,7 +395,7 @@ namespace ObleNo
         private void teraziPluForm_Load(object sender, EventArgs e)
         {
             TeraziUrunleri();
-            ayarkariGetir();
+            ayarlariGetir();
         }
 
         private void label13_Click(object sender, EventArgs e)
