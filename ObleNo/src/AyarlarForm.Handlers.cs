@@ -646,7 +646,7 @@ namespace ObleNo
 
         private void button13_Click(object sender, EventArgs e)
         {
-            PrintDesingDetails pd = new PrintDesingDetails();
+            PrintDesignDetails pd = new PrintDesignDetails();
             pd.ShowDialog();
         }
 

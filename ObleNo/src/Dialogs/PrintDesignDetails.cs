@@ -10,14 +10,14 @@ using System.Windows.Forms;
 
 namespace ObleNo
 {
-    public class PrintDesingDetails : Form
+    public class PrintDesignDetails : Form
     {
         public ComboBox cmbDizayn = new ComboBox();
         public TextBox txtDizayn = new TextBox();
         public Button btnKaydet = new Button();
         EfPrintDesinDal printDesinDal = new EfPrintDesinDal();
 
-        public PrintDesingDetails()
+        public PrintDesignDetails()
         {
             Text = "FİŞ DİZAYNI";
             StartPosition = FormStartPosition.CenterScreen;
