@@ -43,9 +43,9 @@ namespace ObleNo
             this.tutar = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.label1 = new System.Windows.Forms.Label();
             this.txtSonucDeğer = new System.Windows.Forms.TextBox();
-            this.cmtMiktarFiltre = new System.Windows.Forms.ComboBox();
+            this.cmbMiktarFiltre = new System.Windows.Forms.ComboBox();
             this.cmbFiyatFiltre = new System.Windows.Forms.ComboBox();
-            this.brnExcelImport = new System.Windows.Forms.Button();
+            this.btnExcelExport = new System.Windows.Forms.Button();
             this.barcode = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.tblZeminPanel.SuspendLayout();
             this.SuspendLayout();
@@ -70,9 +70,9 @@ namespace ObleNo
             this.tblZeminPanel.Controls.Add(this.lstÜrünListesi, 0, 2);
             this.tblZeminPanel.Controls.Add(this.label1, 3, 3);
             this.tblZeminPanel.Controls.Add(this.txtSonucDeğer, 5, 3);
-            this.tblZeminPanel.Controls.Add(this.cmtMiktarFiltre, 4, 0);
+            this.tblZeminPanel.Controls.Add(this.cmbMiktarFiltre, 4, 0);
             this.tblZeminPanel.Controls.Add(this.cmbFiyatFiltre, 5, 0);
-            this.tblZeminPanel.Controls.Add(this.brnExcelImport, 0, 3);
+            this.tblZeminPanel.Controls.Add(this.btnExcelExport, 0, 3);
             this.tblZeminPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tblZeminPanel.Location = new System.Drawing.Point(0, 0);
             this.tblZeminPanel.Margin = new System.Windows.Forms.Padding(4);
@@ -252,19 +252,19 @@ namespace ObleNo
             this.txtSonucDeğer.TabIndex = 8;
             this.txtSonucDeğer.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
-            // cmtMiktarFiltre
+            // cmbMiktarFiltre
             // 
-            this.cmtMiktarFiltre.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cmtMiktarFiltre.Font = new System.Drawing.Font("Palatino Linotype", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.cmtMiktarFiltre.FormattingEnabled = true;
-            this.cmtMiktarFiltre.Items.AddRange(new object[] {
+            this.cmbMiktarFiltre.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbMiktarFiltre.Font = new System.Drawing.Font("Palatino Linotype", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.cmbMiktarFiltre.FormattingEnabled = true;
+            this.cmbMiktarFiltre.Items.AddRange(new object[] {
             "EN ÇOK SATAN",
             "EN AZ SATAN"});
-            this.cmtMiktarFiltre.Location = new System.Drawing.Point(669, 4);
-            this.cmtMiktarFiltre.Margin = new System.Windows.Forms.Padding(4);
-            this.cmtMiktarFiltre.Name = "cmtMiktarFiltre";
-            this.cmtMiktarFiltre.Size = new System.Drawing.Size(214, 35);
-            this.cmtMiktarFiltre.TabIndex = 11;
+            this.cmbMiktarFiltre.Location = new System.Drawing.Point(669, 4);
+            this.cmbMiktarFiltre.Margin = new System.Windows.Forms.Padding(4);
+            this.cmbMiktarFiltre.Name = "cmbMiktarFiltre";
+            this.cmbMiktarFiltre.Size = new System.Drawing.Size(214, 35);
+            this.cmbMiktarFiltre.TabIndex = 11;
             // 
             // cmbFiyatFiltre
             // 
@@ -280,21 +280,21 @@ namespace ObleNo
             this.cmbFiyatFiltre.Size = new System.Drawing.Size(216, 35);
             this.cmbFiyatFiltre.TabIndex = 12;
             // 
-            // brnExcelImport
+            // btnExcelExport
             // 
-            this.brnExcelImport.BackColor = System.Drawing.Color.OrangeRed;
-            this.brnExcelImport.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.brnExcelImport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.brnExcelImport.Font = new System.Drawing.Font("Palatino Linotype", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.brnExcelImport.ForeColor = System.Drawing.Color.White;
-            this.brnExcelImport.Location = new System.Drawing.Point(1, 500);
-            this.brnExcelImport.Margin = new System.Windows.Forms.Padding(1);
-            this.brnExcelImport.Name = "brnExcelImport";
-            this.brnExcelImport.Size = new System.Drawing.Size(164, 41);
-            this.brnExcelImport.TabIndex = 13;
-            this.brnExcelImport.Text = "EXCEL";
-            this.brnExcelImport.UseVisualStyleBackColor = false;
-            this.brnExcelImport.Click += new System.EventHandler(this.brnExcelImport_Click);
+            this.btnExcelExport.BackColor = System.Drawing.Color.OrangeRed;
+            this.btnExcelExport.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btnExcelExport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnExcelExport.Font = new System.Drawing.Font("Palatino Linotype", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.btnExcelExport.ForeColor = System.Drawing.Color.White;
+            this.btnExcelExport.Location = new System.Drawing.Point(1, 500);
+            this.btnExcelExport.Margin = new System.Windows.Forms.Padding(1);
+            this.btnExcelExport.Name = "btnExcelExport";
+            this.btnExcelExport.Size = new System.Drawing.Size(164, 41);
+            this.btnExcelExport.TabIndex = 13;
+            this.btnExcelExport.Text = "EXCEL";
+            this.btnExcelExport.UseVisualStyleBackColor = false;
+            this.btnExcelExport.Click += new System.EventHandler(this.btnExcelExport_Click);
             // 
             // barcode
             // 
@@ -336,9 +336,9 @@ namespace ObleNo
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txtToplamAdet;
-        private System.Windows.Forms.ComboBox cmtMiktarFiltre;
+        private System.Windows.Forms.ComboBox cmbMiktarFiltre;
         private System.Windows.Forms.ComboBox cmbFiyatFiltre;
-        private System.Windows.Forms.Button brnExcelImport;
+        private System.Windows.Forms.Button btnExcelExport;
         private System.Windows.Forms.ColumnHeader barcode;
     }
 }

@@ -35,7 +35,7 @@ namespace ObleNo
             InitializeComponent();
             acc = new dataAccess();
             sınıfım = new sadesMetodClass();
-            cmtMiktarFiltre.SelectedIndex = 0;
+            cmbMiktarFiltre.SelectedIndex = 0;
         }
 
 
@@ -173,7 +173,7 @@ namespace ObleNo
         /// amount as displayed text; the barcode is not exported. Any failure is shown in a message
         /// box.
         /// </summary>
-        private void brnExcelImport_Click(object sender, EventArgs e)
+        private void btnExcelExport_Click(object sender, EventArgs e)
         {
             Excel.Application uyg = null;
             try
@@ -219,8 +219,8 @@ namespace ObleNo
             // by raporuGetir.
             string stokBarkod = lstÜrünListesi.SelectedItems[0].SubItems[3].Text;
             string urunAdı=lstÜrünListesi.SelectedItems[0].SubItems[0].Text;
-            urunSatisReportDetayForm mdx = new urunSatisReportDetayForm(acc,stokBarkod,urunAdı);
-            mdx.ShowDialog();
+            urunSatisReportDetayForm detayForm = new urunSatisReportDetayForm(acc,stokBarkod,urunAdı);
+            detayForm.ShowDialog();
         }
     }
 }
