@@ -34,7 +34,7 @@ namespace ObleNo.UIControls
             this.flvKullanicilar = new System.Windows.Forms.FlowLayoutPanel();
             this.tblZemin = new System.Windows.Forms.TableLayoutPanel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.lblVerisyon = new System.Windows.Forms.Label();
+            this.lblVersiyon = new System.Windows.Forms.Label();
             this.lblClose = new System.Windows.Forms.Label();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -131,7 +131,7 @@ namespace ObleNo.UIControls
             this.tblZemin.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 51.14246F));
             this.tblZemin.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 3.299513F));
             this.tblZemin.Controls.Add(this.panel2, 1, 1);
-            this.tblZemin.Controls.Add(this.lblVerisyon, 0, 3);
+            this.tblZemin.Controls.Add(this.lblVersiyon, 0, 3);
             this.tblZemin.Controls.Add(this.lblClose, 2, 3);
             this.tblZemin.Controls.Add(this.tableLayoutPanel2, 2, 1);
             this.tblZemin.Controls.Add(this.lblDemoUyari, 0, 0);
@@ -158,20 +158,20 @@ namespace ObleNo.UIControls
             this.panel2.Size = new System.Drawing.Size(515, 321);
             this.panel2.TabIndex = 0;
             // 
-            // lblVerisyon
+            // lblVersiyon
             // 
-            this.lblVerisyon.AutoSize = true;
-            this.lblVerisyon.BackColor = System.Drawing.Color.Transparent;
-            this.tblZemin.SetColumnSpan(this.lblVerisyon, 2);
-            this.lblVerisyon.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.lblVerisyon.Font = new System.Drawing.Font("Palatino Linotype", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.lblVerisyon.Location = new System.Drawing.Point(5, 725);
-            this.lblVerisyon.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
-            this.lblVerisyon.Name = "lblVerisyon";
-            this.lblVerisyon.Size = new System.Drawing.Size(625, 37);
-            this.lblVerisyon.TabIndex = 55;
-            this.lblVerisyon.Text = "GalleVo Zalrilia Yazılım / BRINENOR Barkod v";
-            this.lblVerisyon.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblVersiyon.AutoSize = true;
+            this.lblVersiyon.BackColor = System.Drawing.Color.Transparent;
+            this.tblZemin.SetColumnSpan(this.lblVersiyon, 2);
+            this.lblVersiyon.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.lblVersiyon.Font = new System.Drawing.Font("Palatino Linotype", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.lblVersiyon.Location = new System.Drawing.Point(5, 725);
+            this.lblVersiyon.Margin = new System.Windows.Forms.Padding(5, 0, 5, 0);
+            this.lblVersiyon.Name = "lblVersiyon";
+            this.lblVersiyon.Size = new System.Drawing.Size(625, 37);
+            this.lblVersiyon.TabIndex = 55;
+            this.lblVersiyon.Text = "GalleVo Zalrilia Yazılım / BRINENOR Barkod v";
+            this.lblVersiyon.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lblClose
             // 
@@ -535,7 +535,7 @@ namespace ObleNo.UIControls
         private System.Windows.Forms.Label lblDemoUyari;
         private System.Windows.Forms.TableLayoutPanel tblZemin;
         private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.Label lblVerisyon;
+        private System.Windows.Forms.Label lblVersiyon;
         private System.Windows.Forms.Label lblClose;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private System.Windows.Forms.Panel panel1;

@@ -37,7 +37,7 @@ namespace ObleNo.UIControls
             this.Dock = DockStyle.Fill;
             // Appends to the designer text instead of replacing it, so the label shows the
             // designer prefix ending in "v" followed by the file version read above.
-            lblVerisyon.Text += versiyon;
+            lblVersiyon.Text += versiyon;
             _loginPageViewModel = new LoginPageViewModel();
             lblDemoUyari.BackColor = Color.FromName(LicenseWarning.Instance().DemoLabelColor);
             InstallDataHelper.WriteInstallDate();
@@ -144,7 +144,7 @@ namespace ObleNo.UIControls
                 {
                     AnaMenuForm frmAnaMenu = new AnaMenuForm()
                     {
-                        lblVersiyon = { Text = lblVerisyon.Text },
+                        lblVersiyon = { Text = lblVersiyon.Text },
                         kullaniciID = _loginPageViewModel.SelectUser.id.ToString(),
                         yt = ToYetkiByDataAccessLayer(yt),
 
