@@ -7,7 +7,6 @@
  * scales writes the files first and then starts the program path from the settings.
  */
 using dataAccessLayer;
-using Microsoft.CSharp.RuntimeBinder;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -15,7 +14,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using _Excel = Microsoft.Office.Interop.Excel;
@@ -189,25 +187,24 @@ namespace ObleNo
 				range.Cells[1, 7] = "STK";
 				// The sheet row advances for every grid row. A row skipped for an empty PLU number
 				// therefore leaves a blank sheet row.
-				int num = 2;
+				int sheetRow = 2;
 				for (int i = 0; i < dtgListe.Rows.Count; i++)
 				{
 					if (!string.IsNullOrEmpty(dtgListe["pluNo", i].Value.ToString()))
 					{
-						range.Cells[num, 1] = dtgListe["stokId", i].Value.ToString();
-						range.Cells[num, 2] = dtgListe["pluNo", i].Value.ToString();
+						range.Cells[sheetRow, 1] = dtgListe["stokId", i].Value.ToString();
+						range.Cells[sheetRow, 2] = dtgListe["pluNo", i].Value.ToString();
 						// Drops the two flag characters and keeps the next five, so F12345 becomes
 						// 12345.
-						range.Cells[num, 3] = dtgListe["barkod", i].Value.ToString().Substring(2, 5);
-						range.Cells[num, 4] = dtgListe["stokAdi", i].Value.ToString();
+						range.Cells[sheetRow, 3] = dtgListe["barkod", i].Value.ToString().Substring(2, 5);
+						range.Cells[sheetRow, 4] = dtgListe["stokAdi", i].Value.ToString();
 						// Only the commas are removed from the price text, so "12,50" becomes
 						// "1250".
-						string value = string.Format("{0:D5}", dtgListe["satisFiyati", i].Value.ToString()).Replace(",", string.Empty);
-						range.Cells[num, 5] = value;
-						range.Cells[num, 6] = "1";
-						range.Cells[num, 7] = dtgListe["urunOmru", i].Value.ToString();
+						range.Cells[sheetRow, 5] = string.Format("{0:D5}", dtgListe["satisFiyati", i].Value.ToString()).Replace(",", string.Empty);
+						range.Cells[sheetRow, 6] = "1";
+						range.Cells[sheetRow, 7] = dtgListe["urunOmru", i].Value.ToString();
 					}
-					num++;
+					sheetRow++;
 				}
 				workbook.SaveAs("C:\\PLU\\PLUFILE.xls", _Excel.XlFileFormat.xlWorkbookNormal, Type.Missing, Type.Missing, false, false, _Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 			}
@@ -257,25 +254,25 @@ namespace ObleNo
 			using Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular);
 			// Fixed margin added to the running offset. Rows are 20 units apart, starting at
 			// y=100.
-			int num = 135;
+			int margin = 135;
 			System.Drawing.Printing.PageSettings defaultPageSettings = printDocument1.DefaultPageSettings;
-			int num2 = 0;
+			int offset = 0;
 			while (i < dtgListe.Rows.Count)
 			{
-				e.Graphics.DrawString(dtgListe["pluNo", i].Value.ToString(), font, solidBrush, 0f, 100 + num2);
-				e.Graphics.DrawString(dtgListe["barkod", i].Value.ToString().Substring(2, 5), font, solidBrush, 25f, 100 + num2);
-				e.Graphics.DrawString(dtgListe["stokAdi", i].Value.ToString(), font, solidBrush, 100f, 100 + num2);
+				e.Graphics.DrawString(dtgListe["pluNo", i].Value.ToString(), font, solidBrush, 0f, 100 + offset);
+				e.Graphics.DrawString(dtgListe["barkod", i].Value.ToString().Substring(2, 5), font, solidBrush, 25f, 100 + offset);
+				e.Graphics.DrawString(dtgListe["stokAdi", i].Value.ToString(), font, solidBrush, 100f, 100 + offset);
 				// The row is drawn before this check. On a 1100-high Letter page, the check trips
-				// when num2 reaches 680, which gives 35 rows per page. Printing then resumes from
+				// when offset reaches 680, which gives 35 rows per page. Printing then resumes from
 				// i on the next page.
-				if (num2 + num + 300 > defaultPageSettings.PaperSize.Height)
+				if (offset + margin + 300 > defaultPageSettings.PaperSize.Height)
 				{
 					i++;
 					e.HasMorePages = true;
 					break;
 				}
 				i++;
-				num2 += 20;
+				offset += 20;
 			}
 		}
 
