@@ -20,12 +20,12 @@ using System.Windows.Forms;
 
 namespace ObleNo
 {
-    public partial class StartingFom : Form
+    public partial class StartingForm : Form
     {
         private Timer timer;
         private int dotCount = 0;
         private string baseText = "";
-        public StartingFom()
+        public StartingForm()
         {
             InitializeComponent();
 
@@ -43,7 +43,7 @@ namespace ObleNo
             dotCount = (dotCount + 1) % 4; // 0,1,2,3
             label1.Text = baseText + new string('.', dotCount);
         }
-        private async void StartingFom_Load(object sender, EventArgs e)
+        private async void StartingForm_Load(object sender, EventArgs e)
         {
             ConnectionStringConfigurator.UpdateAttachDbPath();
 
@@ -81,12 +81,12 @@ namespace ObleNo
             // (under Mono the paint waits for the window to be mapped, which DoEvents lets in).
             this.Refresh();
             Application.DoEvents();
-            BackUpTranaction();
+            BackUpTransaction();
 
             timer.Stop();
             Application.Exit();
         }
-        private void BackUpTranaction()
+        private void BackUpTransaction()
         {
             string backupDir = new dataAccessLayer.dataAccess().ayarlar().yedekPath;
             try

@@ -22,7 +22,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using dller = dataAccessLayer.dataAccess;
 
 namespace ObleNo
 {
@@ -236,7 +235,7 @@ namespace ObleNo
             ayr.OdemeButonuAdi = txtPayButtonName.Text;
             ayr.OkcAppIp = txtOkcAppIp.Text;
             ayr.OkcAppPort = int.TryParse(txtOkcAppPort.Text, out int okcAppPort) ? okcAppPort : ayr.OkcAppPort;
-            ayr.MutfakYazicisi = cmbKitcenPrinter.Text;
+            ayr.MutfakYazicisi = cmbKitchenPrinter.Text;
             ayr.MutfakYazicisiAktif = chcMutfakYaziciAktif.Checked;
             da.ayarlariKaydet(ayr);
         }
@@ -364,7 +363,7 @@ namespace ObleNo
         /// Opens the sign-up or licence dialog depending on the button caption. The two checks are
         /// independent, and any other caption does nothing.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOwnerSingUp_Click(object sender, EventArgs e)
         {
             if (btnOwnerSingUp.Text == "KAYDOL")
             {
@@ -564,7 +563,7 @@ namespace ObleNo
         /// Sends the selected bank row to the edit dialog and writes the returned values back into
         /// the list. The list columns are 0 id, 1 name, 3 okcBankId and 4 pos.
         /// </summary>
-        private void btnBankUbdate_Click(object sender, EventArgs e)
+        private void btnBankUpdate_Click(object sender, EventArgs e)
         {
             if (listView1.SelectedItems.Count > 0)
             {
@@ -647,7 +646,7 @@ namespace ObleNo
 
         private void button13_Click(object sender, EventArgs e)
         {
-            PrintDesingDetails pd = new PrintDesingDetails();
+            PrintDesignDetails pd = new PrintDesignDetails();
             pd.ShowDialog();
         }
 
@@ -660,10 +659,10 @@ namespace ObleNo
         }
 
         /// <summary>
-        /// Although wired to the Leave event, this validates txtPhoneNumber. On failure it shows
-        /// the validator's message and returns focus to the phone box.
+        /// Validates txtPhoneNumber when it loses focus. On failure it shows the validator's
+        /// message and returns focus to the phone box.
         /// </summary>
-        private void txtKullaniciKodu_Leave(object sender, EventArgs e)
+        private void txtPhoneNumber_Leave(object sender, EventArgs e)
         {
             PhoneNumberValidator validator = new PhoneNumberValidator();
 
