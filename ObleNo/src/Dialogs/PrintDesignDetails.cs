@@ -15,7 +15,7 @@ namespace ObleNo
         public ComboBox cmbDizayn = new ComboBox();
         public TextBox txtDizayn = new TextBox();
         public Button btnKaydet = new Button();
-        EfPrintDesignDal printDesinDal = new EfPrintDesignDal();
+        EfPrintDesignDal printDesignDal = new EfPrintDesignDal();
 
         public PrintDesignDetails()
         {
@@ -43,7 +43,7 @@ namespace ObleNo
         void Listele(int secili)
         {
             cmbDizayn.Items.Clear();
-            foreach (PrintDesing pd in printDesinDal.GetAll())
+            foreach (PrintDesing pd in printDesignDal.GetAll())
                 cmbDizayn.Items.Add(pd);
             if (cmbDizayn.Items.Count > secili)
                 cmbDizayn.SelectedIndex = secili;
@@ -60,7 +60,7 @@ namespace ObleNo
                 return;
             try
             {
-                printDesinDal.Update(new PrintDesing { Id = pd.Id, DesingName = pd.DesingName, DesingString = txtDizayn.Text });
+                printDesignDal.Update(new PrintDesing { Id = pd.Id, DesingName = pd.DesingName, DesingString = txtDizayn.Text });
                 Listele(cmbDizayn.SelectedIndex);
                 MessageBox.Show("KAYIT BAŞARILI...");
             }
