@@ -244,7 +244,7 @@ namespace ObleNo.Tests
         public void AStatusCheckWithTheDeviceUnreachableSendsNothing()
         {
             var form = Bekleme(new ST_PAYMENT_REQUEST { bankBkmId = 0, payAmount = 500 });
-            Ekran.Cagir(form, "ExternalDataContol", new ExternalDataGet(null, null, 0, 12, null, 1));
+            Ekran.Cagir(form, "ExternalDataControl", new ExternalDataGet(null, null, 0, 12, null, 1));
             // the device service has stopped since it answered
             var kapali = new TcpListener(IPAddress.Loopback, 0);
             kapali.Start();

@@ -90,7 +90,7 @@ namespace OKC.Ingenico.DeviceSend
                 Close();
             }
             // This runs on every tick whether or not the form closed above.
-            ExternalDataContol(_externalData);
+            ExternalDataControl(_externalData);
         }
         private void TamamlanmayanIslemdeDonenOdemeler()
         {
@@ -207,7 +207,7 @@ namespace OKC.Ingenico.DeviceSend
                     if (!OkcConnect())
                         return;
                     _externalData.Payment = itemsToRemove.ToArray();
-                    ExternalDataContol(_serviceOkcSend.ServerMessageSend(_externalData));
+                    ExternalDataControl(_serviceOkcSend.ServerMessageSend(_externalData));
                 }
                 else
                 {
@@ -218,7 +218,7 @@ namespace OKC.Ingenico.DeviceSend
                     if (!OkcConnect())
                         return;
                     var receivedEkdData = _serviceOkcSend.ServerMessageSend(_externalData);
-                    ExternalDataContol(receivedEkdData);
+                    ExternalDataControl(receivedEkdData);
                     TekrarGonderilenOdemeninSonucu(receivedEkdData);
                 }
             }
@@ -229,7 +229,7 @@ namespace OKC.Ingenico.DeviceSend
         /// status check, and finalize closes with OK. Type 0 with RedCode 0 sends a finalize
         /// request and closes only if the reply comes back as finalize.
         /// </summary>
-        private void ExternalDataContol(ExternalDataGet externalData)
+        private void ExternalDataControl(ExternalDataGet externalData)
         {
             _externalData = externalData;
             switch (externalData.IslemTipi)
@@ -275,7 +275,7 @@ namespace OKC.Ingenico.DeviceSend
 
         private void btnBack_Click(object sender, EventArgs e)
         {
-            // The button's action follows its label, which ExternalDataContol and
+            // The button's action follows its label, which ExternalDataControl and
             // TamamlanmayanIslemdeDonenOdemeler set.
             if (btnBack.Text == "İPTAL")
             {
