@@ -102,16 +102,16 @@ namespace OKC.Ingenico.DeviceSend
 
                 listView1.Items.Clear();
                 int i = 0;
-                foreach (ST_PAYMENT_REQUEST ss in _paymentRequestList)
+                foreach (ST_PAYMENT_REQUEST request in _paymentRequestList)
                 {
                     ListViewItem itm = new ListViewItem();
-                    if (ss.bankBkmId != 0)
-                        itm.Text = da.BkmIdyeGoreBankaAdiGetir((int)ss.bankBkmId);
+                    if (request.bankBkmId != 0)
+                        itm.Text = da.BkmIdyeGoreBankaAdiGetir((int)request.bankBkmId);
                     else
                         itm.Text = "NAKİT";
 
                     // Amounts are in hundredths, so 12550 is shown as 125.50.
-                    itm.SubItems.Add(string.Format("{0:N}", ss.payAmount / 100m));
+                    itm.SubItems.Add(string.Format("{0:N}", request.payAmount / 100m));
 
 
                     // A request with no reply entry at its index is shown with code "0" and a
@@ -127,7 +127,7 @@ namespace OKC.Ingenico.DeviceSend
                         itm.SubItems.Add("ZAMAN AŞIMI");
                     }
 
-                    itm.SubItems.Add(ss.bankBkmId.ToString());
+                    itm.SubItems.Add(request.bankBkmId.ToString());
                     listView1.Items.Add(itm);
                     btnCartCancel.Visible = true;
                     listView1.Visible = true;
