@@ -217,9 +217,9 @@ namespace OKC.Ingenico.DeviceSend
                     _externalData.IslemTipi = (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_IPTAL_SINGLE;
                     if (!OkcConnect())
                         return;
-                    var receivedEkdData = _serviceOkcSend.ServerMessageSend(_externalData);
-                    ExternalDataControl(receivedEkdData);
-                    TekrarGonderilenOdemeninSonucu(receivedEkdData);
+                    var receivedData = _serviceOkcSend.ServerMessageSend(_externalData);
+                    ExternalDataControl(receivedData);
+                    TekrarGonderilenOdemeninSonucu(receivedData);
                 }
             }
         }
