@@ -116,7 +116,7 @@ namespace OKC.Ingenico.DeviceSend
 
                     // A request with no reply entry at its index is shown with code "0" and a
                     // time-out message.
-                    if (i <= _externalData.Payment.Count<ST_PAYMENT>() - 1 && _externalData.Payment[i] != null)
+                    if (i <= _externalData.Payment.Count() - 1 && _externalData.Payment[i] != null)
                     {
                         itm.SubItems.Add(_externalData.Payment[i].stBankPayment.stPaymentErrMessage.ErrorCode);
                         itm.SubItems.Add(_externalData.Payment[i].stBankPayment.stPaymentErrMessage.ErrorMsg);
@@ -307,7 +307,7 @@ namespace OKC.Ingenico.DeviceSend
         {
             if (exData.Payment != null)
             {
-                int lastIndex = exData.Payment.Count<ST_PAYMENT>() - 1;
+                int lastIndex = exData.Payment.Count() - 1;
                 listView1.Items[seciliSatirIndex].SubItems[2].Text = exData.Payment[lastIndex].stBankPayment.stPaymentErrMessage.ErrorCode;
                 listView1.Items[seciliSatirIndex].SubItems[3].Text = exData.Payment[lastIndex].stBankPayment.stPaymentErrMessage.ErrorMsg;
             }
