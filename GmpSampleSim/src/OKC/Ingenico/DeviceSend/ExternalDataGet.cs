@@ -8,7 +8,7 @@ namespace OKC.Ingenico.DeviceSend
         public List<ST_ITEM> stItem { get; set; }
         
         public List<ST_PAYMENT_REQUEST> paymentRequest { get; set; }
-        //Invoice yazýlmasýnda Ödeme verileri
+        //Invoice yazılmasında Ödeme verileri
         public ST_PAYMENT[] Payment { get; set; }
         public uint discount { get; set; }
 
