@@ -90,7 +90,7 @@ namespace OKC.Ingenico.DeviceSend
                 Close();
             }
             // This runs on every tick whether or not the form closed above.
-            ExternalDataContol(_externalData);
+            ExternalDataControl(_externalData);
         }
         private void TamamlanmayanIslemdeDonenOdemeler()
         {
@@ -102,21 +102,21 @@ namespace OKC.Ingenico.DeviceSend
 
                 listView1.Items.Clear();
                 int i = 0;
-                foreach (ST_PAYMENT_REQUEST ss in _paymentRequestList)
+                foreach (ST_PAYMENT_REQUEST request in _paymentRequestList)
                 {
                     ListViewItem itm = new ListViewItem();
-                    if (ss.bankBkmId != 0)
-                        itm.Text = da.BkmIdyeGoreBankaAdiGetir((int)ss.bankBkmId);
+                    if (request.bankBkmId != 0)
+                        itm.Text = da.BkmIdyeGoreBankaAdiGetir((int)request.bankBkmId);
                     else
                         itm.Text = "NAKİT";
 
                     // Amounts are in hundredths, so 12550 is shown as 125.50.
-                    itm.SubItems.Add(string.Format("{0:N}", ss.payAmount / 100m));
+                    itm.SubItems.Add(string.Format("{0:N}", request.payAmount / 100m));
 
 
                     // A request with no reply entry at its index is shown with code "0" and a
                     // time-out message.
-                    if (i <= _externalData.Payment.Count<ST_PAYMENT>() - 1 && _externalData.Payment[i] != null)
+                    if (i <= _externalData.Payment.Count() - 1 && _externalData.Payment[i] != null)
                     {
                         itm.SubItems.Add(_externalData.Payment[i].stBankPayment.stPaymentErrMessage.ErrorCode);
                         itm.SubItems.Add(_externalData.Payment[i].stBankPayment.stPaymentErrMessage.ErrorMsg);
@@ -127,7 +127,7 @@ namespace OKC.Ingenico.DeviceSend
                         itm.SubItems.Add("ZAMAN AŞIMI");
                     }
 
-                    itm.SubItems.Add(ss.bankBkmId.ToString());
+                    itm.SubItems.Add(request.bankBkmId.ToString());
                     listView1.Items.Add(itm);
                     btnCartCancel.Visible = true;
                     listView1.Visible = true;
@@ -207,7 +207,7 @@ namespace OKC.Ingenico.DeviceSend
                     if (!OkcConnect())
                         return;
                     _externalData.Payment = itemsToRemove.ToArray();
-                    ExternalDataContol(_serviceOkcSend.ServerMessageSend(_externalData));
+                    ExternalDataControl(_serviceOkcSend.ServerMessageSend(_externalData));
                 }
                 else
                 {
@@ -217,9 +217,9 @@ namespace OKC.Ingenico.DeviceSend
                     _externalData.IslemTipi = (int)ExternalDataType.IslemTipleri.ISLEM_TIPI_IPTAL_SINGLE;
                     if (!OkcConnect())
                         return;
-                    var receivedEkdData = _serviceOkcSend.ServerMessageSend(_externalData);
-                    ExternalDataContol(receivedEkdData);
-                    TekrarGonderilenOdemeninSonucu(receivedEkdData);
+                    var receivedData = _serviceOkcSend.ServerMessageSend(_externalData);
+                    ExternalDataControl(receivedData);
+                    TekrarGonderilenOdemeninSonucu(receivedData);
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace OKC.Ingenico.DeviceSend
         /// status check, and finalize closes with OK. Type 0 with RedCode 0 sends a finalize
         /// request and closes only if the reply comes back as finalize.
         /// </summary>
-        private void ExternalDataContol(ExternalDataGet externalData)
+        private void ExternalDataControl(ExternalDataGet externalData)
         {
             _externalData = externalData;
             switch (externalData.IslemTipi)
@@ -275,7 +275,7 @@ namespace OKC.Ingenico.DeviceSend
 
         private void btnBack_Click(object sender, EventArgs e)
         {
-            // The button's action follows its label, which ExternalDataContol and
+            // The button's action follows its label, which ExternalDataControl and
             // TamamlanmayanIslemdeDonenOdemeler set.
             if (btnBack.Text == "İPTAL")
             {
@@ -307,7 +307,7 @@ namespace OKC.Ingenico.DeviceSend
         {
             if (exData.Payment != null)
             {
-                int lastIndex = exData.Payment.Count<ST_PAYMENT>() - 1;
+                int lastIndex = exData.Payment.Count() - 1;
                 listView1.Items[seciliSatirIndex].SubItems[2].Text = exData.Payment[lastIndex].stBankPayment.stPaymentErrMessage.ErrorCode;
                 listView1.Items[seciliSatirIndex].SubItems[3].Text = exData.Payment[lastIndex].stBankPayment.stPaymentErrMessage.ErrorMsg;
             }
